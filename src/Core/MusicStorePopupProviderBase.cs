@@ -1,0 +1,103 @@
+/*
+ * Maps a popup request to a view model and to a matching view, both selected by casting
+ * popupParam.PopupType to MusicStorePopupTypes. The two switches must stay in step: a type added
+ * to one but not the other makes that side return null. Dialog titles come from string resources,
+ * except WebBrowser and StoreMessage, which use the caller's PopupTitle. Only some popups are
+ * handed popupParam, so the data a dialog can see depends on which constructor it gets.
+ */
+using System.Windows.Controls;
+using Evvinor.Plugin.MusicStore.Models;
+using Evvinor.Plugin.MusicStore.Models.CommonResource;
+using Evvinor.Plugin.MusicStore.Views;
+using Evvinor.Plugin.MusicStore.Views.Popup;
+using Evvinor.Plugin.MusicStore.ViewModels;
+
+using Evvinor.Plugin.StoreLib.Popup;
+
+namespace Evvinor.Plugin.MusicStore.Core
+{
+	public abstract class MusicStorePopupProviderBase: StorePopupProviderBase
+	{
+        /// <summary>
+        /// Every view model receives the same three flags (true, false, true). DeviceInput, Lyrics,
+        /// Video, WebBrowser and StoreMessage also get popupParam, SignIn, SettingCountry, Download
+        /// and ServiceAgreement do not, and any unlisted type yields null.
+        /// </summary>
+        protected override IPopupableVM CreatePopupVM(IPopupParam popupParam)
+		{
+            switch ((MusicStorePopupTypes)popupParam.PopupType)
+            { 
+                case MusicStorePopupTypes.SignIn:
+                    return new SignInPopupVM(StringResource.MS_RES0033, true, false, true);
+
+                case MusicStorePopupTypes.SettingCountry:
+                    return new CurrentStorePopupVM(StringResource.MS_RES0041, true, false, true);
+
+                case MusicStorePopupTypes.Download:
+                    return new DownloadPopupVM(StringResource.MS_RES0299, true, false, true);
+
+                case MusicStorePopupTypes.DeviceInput:
+                    return new DeviceInputPopupVM(StringResource.MS_RES0247, true, false, true, popupParam);
+
+                case MusicStorePopupTypes.Lyrics:
+                    return new LyricsPopupVM(StringResource.MS_RES0076, true, false, true, popupParam);
+
+                case MusicStorePopupTypes.Video:
+                    return new VideoPopupVM(StringResource.MS_RES0300, true, false, true, popupParam);
+
+                case MusicStorePopupTypes.WebBrowser:
+                    // The title is taken from the request rather than from resources, so the
+                    // caller must fill PopupTitle for these two types.
+                    return new WebBrowserPopupVM(popupParam.PopupTitle, true, false, true, popupParam);
+
+                case MusicStorePopupTypes.StoreMessage:
+                    return new StoreMessagePopupVM(popupParam.PopupTitle, true, false, true, popupParam);
+
+                case MusicStorePopupTypes.ServiceAgreement:
+                    return new ServiceAgreementPopupVM(StringResource.MS_RES0327, true, false, true);
+                default:
+                    return null;
+            }
+		}
+
+		/// <summary>
+		/// Only VideoPopup and WebBrowserPopup take popupParam in their constructors; every other
+		/// view is created without it.
+		/// </summary>
+		protected override UserControl CreatePopup(IPopupParam popupParam)
+		{
+			switch ((MusicStorePopupTypes)popupParam.PopupType)
+			{
+                case MusicStorePopupTypes.SignIn:
+                    return new SignInPopup();
+			
+                case MusicStorePopupTypes.SettingCountry:
+                return new CurrentStorePopup();
+              
+                case MusicStorePopupTypes.Download:
+                    return new DownloadPopup();
+                
+                case MusicStorePopupTypes.DeviceInput:
+                    return new DeviceInputPopup();
+                
+                case MusicStorePopupTypes.Lyrics:
+                    return new LyricsPopup();
+                
+                case MusicStorePopupTypes.Video:
+                    return new VideoPopup(popupParam);
+                case MusicStorePopupTypes.WebBrowser:
+                    return new WebBrowserPopup(popupParam);
+
+                case MusicStorePopupTypes.StoreMessage:
+                    return new StoreMessagePopup();
+
+                case MusicStorePopupTypes.ServiceAgreement:
+                    return new ServiceAgreementPopup();
+
+                // Unlisted types yield null here, matching the default in CreatePopupVM.
+                default:
+					return null;
+			}
+		}
+	}
+}

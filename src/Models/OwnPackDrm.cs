@@ -1,0 +1,9 @@
+/*
+ * DRM package kind that adds nothing to PackageBase; only its type tells it apart.
+ */
+namespace Evvinor.Plugin.MusicStore.Models
+{
+    public class OwnPackDrm : PackageBase
+    {
+    }
+}

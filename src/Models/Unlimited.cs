@@ -1,0 +1,8 @@
+using Evvinor.Plugin.StoreLib.Models;
+
+namespace Evvinor.Plugin.MusicStore.Models
+{
+    public class Unlimited : PackageBase
+    {
+    }
+}

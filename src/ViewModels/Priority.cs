@@ -1,0 +1,9 @@
+namespace Evvinor.Plugin.MusicStore.ViewModels
+{
+  public enum Priority
+  {
+    AnotherAlbum = 0,
+    MusicVideo = 1,
+    RecommandAlbum = 2,
+  }
+}

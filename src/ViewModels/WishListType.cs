@@ -1,0 +1,14 @@
+namespace Evvinor.Plugin.MusicStore.ViewModels
+{
+  public enum WishListType
+  {
+    /// <summary>
+    /// Song type
+    /// </summary>
+    SongType,
+    /// <summary>
+    /// Music Video type
+    /// </summary>
+    MusicVideoType
+  }
+}

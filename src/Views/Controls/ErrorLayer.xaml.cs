@@ -1,0 +1,31 @@
+/*
+ * Only builds its XAML, an empty grid; the unused imports carry no behavior, and all content and
+ * handling come from elsewhere.
+ */
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+
+using CommonResources = System.Windows.Resources;
+
+using Evvinor.Plugin.MusicStore.ViewModels;
+using Evvinor.Plugin.MusicStore.Models;
+using Evvinor.Plugin.MusicStore.Core;
+
+using Evvinor.UI.Behaviors;
+using Evvinor.UI.Controls;
+
+namespace Evvinor.Plugin.MusicStore.Views.Controls
+{
+    /// <summary>
+    /// ErrorLayer.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class ErrorLayer : UserControl
+    {       
+        public ErrorLayer()
+        {
+            this.InitializeComponent();
+        }
+
+    }
+}

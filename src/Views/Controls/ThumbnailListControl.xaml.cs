@@ -1,0 +1,28 @@
+/*
+ * Code-behind for the thumbnail list; the constructor only loads the paired XAML, so the list's
+ * items, layout and bindings are all defined there.
+ */
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using Evvinor.Plugin.MusicStore.VM;
+
+namespace Evvinor.Plugin.MusicStore.Views.Controls
+{
+    /// <summary>
+    /// Interaction logic for ThumbnailListControl.xaml
+    /// </summary>
+    public partial class ThumbnailListControl : UserControl
+    {
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public ThumbnailListControl()
+        {
+            InitializeComponent();
+
+
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using Evvinor.Plugin.MusicStore.Core;
+using Evvinor.Plugin.StoreLib.Popup;
+using Evvinor.UI.Controls.Common.Utils;
+using Evvinor.Plugin.DeviceSolution;
+using Evvinor.Interface;
+using Evvinor.Plugin.MusicStore.ViewModels;
+using Evvinor.Plugin.MusicStore.Models;
+using Evvinor.Plugin.StoreLib;
+using Evvinor.Plugin.StoreLib.Models;
+using Evvinor.Plugin.MusicStore.Controls;
+
+namespace Evvinor.Plugin.MusicStore.Views
+{
+    public partial class DeviceDeletePopup : PopupViewBase
+    {
+        public DeviceDeletePopup()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using Evvinor.StoreLib;
+using System;
+using System.Windows.Controls;
+using System.Windows;
+using System.Windows.Media.Animation;
+using System.Security.Permissions;
+
+using Evvinor.Plugin.StoreLib.Navigation;
+using Evvinor.Plugin.StoreLib.UIControls;
+using Evvinor.Plugin.StoreLib.Popup;
+using Evvinor.Plugin.StoreLib.Models;
+using Evvinor.Plugin.StoreLib.Helpers.WebBrowserOveray;
+using Evvinor.Plugin.StoreLib.Utils;
+using Evvinor.Plugin.StoreLib.Helpers.XmlHelper;
+using Evvinor.Plugin.MusicStore.Core;
+using Evvinor.Plugin.MusicStore.Views.Controls;
+using Evvinor.Plugin.MusicStore.ViewModels;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Evvinor.Plugin.StoreLib;
+using System.Windows.Resources;
+using Evvinor.Interface.Util;
+using Evvinor.Plugin.StoreLib.Helpers;
+
+namespace Evvinor.Plugin.MusicStore.Views.Popup
+{
+    [ComVisibleAttribute(true)]
+    [PermissionSetAttribute(SecurityAction.Demand, Name = "FullTrust")]
+    public class ExternalObj
+    {
+        private PopupCloseEventHandler hd;
+
+        public event PopupCloseEventHandler PopupCloseCompleted
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add { hd += value; }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove { hd -= value; }
+        }
+
+        public void OnPopupCloseCompleted(EventArgs args)
+        {
+            if (hd == null)
+                return;
+
+            hd(this, args);
+        }
+
+        public void ClosePopup()
+        {
+            OnPopupCloseCompleted(new EventArgs());
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Windows.Controls;
+using Evvinor.UI.Controls;
+using Evvinor.Exception;
+using Evvinor.Interface.Framework;
+using Evvinor.Plugin.MusicStore.Core;
+
+namespace Evvinor.Plugin.MusicStore.Views.Popup
+{
+  /// <summary>
+  /// PopupCloseEventHandler.
+  /// </summary>
+  public delegate void PopupCloseEventHandler(object sender, EventArgs args);
+}

@@ -1,0 +1,13 @@
+using Evvinor.Plugin.StoreLib;
+using Evvinor.Plugin.StoreLib.Popup;
+
+namespace Evvinor.Plugin.MusicStore.Views
+{
+    public partial class StoreMessagePopup : PopupViewBase
+    {
+        public StoreMessagePopup()
+        {
+            InitializeComponent();
+        }
+    }
+}
