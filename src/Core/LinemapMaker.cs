@@ -16,7 +16,6 @@ namespace Evvinor.Plugin.MusicStore.Core
 {
 	using ViewModels;
 	using Evvinor.Plugin.MusicStore.Models;
-    using Evvinor.Plugin.MusicStore.Models.CommonResource;
 
 	public class LinemapMaker
 	{

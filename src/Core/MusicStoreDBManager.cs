@@ -3,13 +3,10 @@ using System.Linq;
 
 using System.Reflection;
 using System.IO;
+using Stream = System.IO.Stream;
 using System.Windows.Forms;
 
-using Evvinor.Plugin.MusicStore.Core.Net;
-using Evvinor.Plugin.MusicStore.Plugin;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Control;
-using Evvinor.Plugin.MusicStore.PlayList;
 
 using Evvinor.Interface.Framework;
 using Evvinor.Interface.Multimedia;
@@ -18,7 +15,6 @@ using Evvinor.Interface.Database;
 using Evvinor.MVVM;
 using System.Data;
 using System.Windows;
-using StoreLib.CP;
 
 namespace Evvinor.Plugin.MusicStore.Core
 {
@@ -58,7 +54,7 @@ namespace Evvinor.Plugin.MusicStore.Core
       //////////////////////////////////////////////////////////////////////////////
       public MusicStoreDBManager(IDBManager hostDBManager)
       {
-         MyContentsType = EContentsType.Content_StreamingMusic;
+         MyContentsType = EContentsType.MUSIC;
          HostDBManager = hostDBManager;
          Init();
       }
@@ -353,7 +349,7 @@ namespace Evvinor.Plugin.MusicStore.Core
       private void UpdatePlaylistItemsByRename(string oldPlaylistName, string newPlaylistName)
       {
          int count = 0;
-         DataTable streamingTable = GetPlaylistItemsTable(oldPlaylistName, EPlaylistType.Stream_Type);
+         DataTable streamingTable = GetPlaylistItemsTable(oldPlaylistName, EPlaylistType.CUSTOM);
          foreach (DataRow rename in streamingTable.Rows)
          {
             if (rename != null)
@@ -447,7 +443,7 @@ namespace Evvinor.Plugin.MusicStore.Core
       public int DeletePlaylistItem(string playlistName, EPlaylistType type, string uniqueID)
       {
          bool result = false;
-         if (type == EPlaylistType.Stream_Type)
+         if (type == EPlaylistType.CUSTOM)
          {
             DataRow row = GetPlaylistItemDataRow(playlistName, MyContentsType, uniqueID);
             if (row == null)
@@ -479,7 +475,7 @@ namespace Evvinor.Plugin.MusicStore.Core
          int count = 0;
 
          DataTable tableForDelete = null;
-         if (type == EPlaylistType.Stream_Type)
+         if (type == EPlaylistType.CUSTOM)
          {
             tableForDelete = GetPlaylistItemsTable(playlistName, type);
 
@@ -516,7 +512,7 @@ namespace Evvinor.Plugin.MusicStore.Core
       public DataTable GetPlaylistItemsTable(string playlistName, EPlaylistType type)
       {
          DataTable result = null;
-         if (type == EPlaylistType.Stream_Type)
+         if (type == EPlaylistType.CUSTOM)
          {
             result = GetStreamingPlaylistItemsTable(playlistName, type);
          }

@@ -7,7 +7,6 @@
  */
 using System.Windows.Controls;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 using Evvinor.Plugin.MusicStore.Views;
 using Evvinor.Plugin.MusicStore.Views.Popup;
 using Evvinor.Plugin.MusicStore.ViewModels;
@@ -28,22 +27,22 @@ namespace Evvinor.Plugin.MusicStore.Core
             switch ((MusicStorePopupTypes)popupParam.PopupType)
             { 
                 case MusicStorePopupTypes.SignIn:
-                    return new SignInPopupVM(StringResource.MS_RES0033, true, false, true);
+                    return new SignInPopupVM(CommonResource.StringResource.MS_RES0033, true, false, true);
 
                 case MusicStorePopupTypes.SettingCountry:
-                    return new CurrentStorePopupVM(StringResource.MS_RES0041, true, false, true);
+                    return new CurrentStorePopupVM(CommonResource.StringResource.MS_RES0041, true, false, true);
 
                 case MusicStorePopupTypes.Download:
-                    return new DownloadPopupVM(StringResource.MS_RES0299, true, false, true);
+                    return new DownloadPopupVM(CommonResource.StringResource.MS_RES0299, true, false, true);
 
                 case MusicStorePopupTypes.DeviceInput:
-                    return new DeviceInputPopupVM(StringResource.MS_RES0247, true, false, true, popupParam);
+                    return new DeviceInputPopupVM(CommonResource.StringResource.MS_RES0247, true, false, true, popupParam);
 
                 case MusicStorePopupTypes.Lyrics:
-                    return new LyricsPopupVM(StringResource.MS_RES0076, true, false, true, popupParam);
+                    return new LyricsPopupVM(CommonResource.StringResource.MS_RES0076, true, false, true, popupParam);
 
                 case MusicStorePopupTypes.Video:
-                    return new VideoPopupVM(StringResource.MS_RES0300, true, false, true, popupParam);
+                    return new VideoPopupVM(CommonResource.StringResource.MS_RES0300, true, false, true, popupParam);
 
                 case MusicStorePopupTypes.WebBrowser:
                     // The title is taken from the request rather than from resources, so the
@@ -54,7 +53,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                     return new StoreMessagePopupVM(popupParam.PopupTitle, true, false, true, popupParam);
 
                 case MusicStorePopupTypes.ServiceAgreement:
-                    return new ServiceAgreementPopupVM(StringResource.MS_RES0327, true, false, true);
+                    return new ServiceAgreementPopupVM(CommonResource.StringResource.MS_RES0327, true, false, true);
                 default:
                     return null;
             }

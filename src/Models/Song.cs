@@ -14,7 +14,7 @@ namespace Evvinor.Plugin.MusicStore.Models
 
     public class Song : IContentsStoreModel, INotifyPropertyChanged
     {
-        private PlayStates _playState = PlayStates.Stop;
+        private PlayStates _playState = PlayStates.STOP;
         private bool _IsLinkError;
         private MusicVideoGrade _musicVideoViewGrade;
 

@@ -10,12 +10,9 @@
 using Evvinor.MVVM;
 using Evvinor.Plugin.StoreLib.Models;
 using System.ComponentModel;
-using Evvinor.Plugin.MusicStore.Tasks;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.TelephonyJSON;
-using Evvinor.Plugin.MusicStore.StoreJSON;
 using Evvinor.Plugin.StoreLib;
 
 namespace Evvinor.Plugin.MusicStore.Models

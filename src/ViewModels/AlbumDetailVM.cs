@@ -5,13 +5,8 @@ using System.Linq;
 using System.Windows.Input;
 
 using Evvinor.Plugin.MusicStore.Core;
-using Evvinor.Plugin.MusicStore.Core.Facades;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
-using Evvinor.Plugin.MusicStore.Models.Delegate;
-using Evvinor.Plugin.MusicStore.Models.Response;
-using Evvinor.Plugin.MusicStore.ViewModels.Panel.Detail;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Base;
 using Evvinor.Plugin.StoreLib.Controls;

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using Evvinor.MVVM;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.MVVMEx;
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.WebData;

@@ -5,7 +5,6 @@ using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Models;
 using System.Windows.Input;
 using Evvinor.Plugin.StoreLib.Navigation;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 using Evvinor.Plugin.StoreLib.WebData;
 using Evvinor.Plugin.StoreLib;
 
@@ -87,7 +86,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             if (param is Artist)
             {
                 var artist = param as Artist;
-                SNSService.Post(StoreSetting.SNSArtistBaseURL + artist.ArtistUid, artist.ArtistName);
+                SNSService.Post(CommonResource.StoreSetting.SNSArtistBaseURL + artist.ArtistUid, artist.ArtistName);
             }
         }
     }

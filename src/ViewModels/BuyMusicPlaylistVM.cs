@@ -54,7 +54,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         public EContentsType DragContentsType
         {
-            get { return EContentsType.Song; }
+            get { return EContentsType.MUSIC; }
         }
 
         #endregion IDraggable
@@ -146,7 +146,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 {
                     if (item != null)
                     {
-                        if (((Song)item).PlayState == PlayStates.Playing)
+                        if (((Song)item).PlayState == PlayStates.PLAYING)
                             return false;
                     }
                 }
@@ -322,7 +322,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
                         SongList.Add(item);
 
-                        if (item.PlayState == PlayStates.Playing)
+                        if (item.PlayState == PlayStates.PLAYING)
                         {
                             nowPlayIndex = index;
                         }

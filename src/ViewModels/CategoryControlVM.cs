@@ -8,7 +8,6 @@ using Evvinor.Plugin.StoreLib.WebData;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.MVVM;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 
 namespace Evvinor.Plugin.MusicStore.ViewModels
 {
@@ -156,24 +155,24 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 if (cat.CategoryID.Equals(""))
                     return;
 
-                CurrentCategory.CategoryID = cat.CategoryID;
-                CurrentCategory.CategoryName = cat.CategoryName;
-                CurrentCategory.CategoryImage = cat.CategoryImage;
-                CurrentCategory.SubCategoryID = "all";
-                CurrentCategory.SubCategoryName = "all";
-                CurrentCategory.IsMainCategory = true;
+                CommonResource.CurrentCategory.CategoryID = cat.CategoryID;
+                CommonResource.CurrentCategory.CategoryName = cat.CategoryName;
+                CommonResource.CurrentCategory.CategoryImage = cat.CategoryImage;
+                CommonResource.CurrentCategory.SubCategoryID = "all";
+                CommonResource.CurrentCategory.SubCategoryName = "all";
+                CommonResource.CurrentCategory.IsMainCategory = true;
             }
 
             else if (model is SubCategory)
             {
                 var cat = model as SubCategory;
 
-                CurrentCategory.CategoryID = cat.MainCategoryID;
-                CurrentCategory.CategoryName = cat.MainCategoryName;
-                CurrentCategory.SubCategoryID = cat.SubCategoryID;
-                CurrentCategory.SubCategoryName = cat.SubCategoryName;
-                CurrentCategory.SubCategoryImage = cat.SubCategoryImage;
-                CurrentCategory.IsMainCategory = false;            
+                CommonResource.CurrentCategory.CategoryID = cat.MainCategoryID;
+                CommonResource.CurrentCategory.CategoryName = cat.MainCategoryName;
+                CommonResource.CurrentCategory.SubCategoryID = cat.SubCategoryID;
+                CommonResource.CurrentCategory.SubCategoryName = cat.SubCategoryName;
+                CommonResource.CurrentCategory.SubCategoryImage = cat.SubCategoryImage;
+                CommonResource.CurrentCategory.IsMainCategory = false;            
             }
             else
                 return;

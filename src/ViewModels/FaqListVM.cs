@@ -6,7 +6,6 @@ using Evvinor.MVVM;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
@@ -21,7 +20,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         public FaqListVM(INavigationParam param)
             : base(param)
         {
-            this.ViewName = StringResource.MS_RES0039;
+            this.ViewName = CommonResource.StringResource.MS_RES0039;
 
             if (param == null)
             {

@@ -4,7 +4,6 @@ using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 
 namespace Evvinor.Plugin.MusicStore.ViewModels
 {

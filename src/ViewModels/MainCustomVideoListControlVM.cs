@@ -1,6 +1,5 @@
 using System.Windows;
 
-using StringResource = Evvinor.Plugin.MusicStore.Models.CommonResource.StringResource;
 
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Models;

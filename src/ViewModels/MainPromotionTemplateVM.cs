@@ -7,8 +7,8 @@ using Evvinor.Plugin.MusicStore.Core;
 using System.Windows.Input;
 using Evvinor.MVVM;
 using Evvinor.Plugin.StoreLib.WebData;
+using Evvinor.Plugin.StoreLib.Navigation;
 using System.Net;
-using Evvinor.Plugin.MusicStore.Models.WebData;
 using Evvinor.Interface.Util;
 
 namespace Evvinor.Plugin.MusicStore.ViewModels

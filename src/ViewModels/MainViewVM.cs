@@ -3,7 +3,6 @@ namespace Evvinor.Plugin.MusicStore.ViewModels {
     using Evvinor.Plugin.MusicStore.Core;
     using Evvinor.Plugin.MusicStore.Core.Utils;
     using Evvinor.Plugin.MusicStore.Models;
-    using Evvinor.Plugin.MusicStore.Models.CommonResource;
     using Evvinor.Plugin.StoreLib.Arguments;
     using Evvinor.Plugin.StoreLib.Models;
     using Evvinor.Plugin.StoreLib.Navigation;

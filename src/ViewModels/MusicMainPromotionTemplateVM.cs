@@ -6,7 +6,6 @@ using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.MusicStore.Core;
 using System.Windows.Input;
 using Evvinor.MVVM;
-using Evvinor.Plugin.MusicStore.Models.WebData;
 using Evvinor.Plugin.StoreLib.WebData;
 
 namespace Evvinor.Plugin.MusicStore.ViewModels

@@ -448,9 +448,9 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
                     MusicStoreManager.Instance.Navigate(
                         new NavigationParam(playlist.PlaylistType == 
-                        Evvinor.Interface.Multimedia.EPlaylistType.AUDIO ?
-                        MusicStoreViewTypes.PlayListSongsInFolderMainView :
-                        MusicStoreViewTypes.PlayListVideosInFolderMainView,
+                        Evvinor.Interface.Multimedia.EPlaylistType.BUY_LIST ?
+                        MusicStoreViewTypes.BuyMusicPlaylistView :
+                        MusicStoreViewTypes.StreamingPlaylistView,
                         new PlayListModel(playlist)));
                 }
             }
@@ -691,7 +691,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 try
                 {
                     NavigatableVMs.Clear();
-                    NavigatableVMs.Add(MusicStoreManager.Instance.DisplayingVM);
+                    NavigatableVMs.Add(MusicStoreManager.Instance.DisplayingVM as MusicStoreNavigationVMBase);
                     ViewNameTree = MusicStoreManager.Instance.DisplayingVM.Linemap;
                 }
                 catch (Exception)
@@ -875,7 +875,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 MusicStoreManager.Instance.Navigate(new NavigationParam(MusicStoreViewTypes.StoreMainView, null));
                 IsNavigateMainView = true;
 
-                MusicStoreManager.Instance.SetStoreStatus(StoreStatus.NORMAL);
+                MusicStoreManager.Instance.SetStoreStatus(StoreStatus.ONLINE);
 
                 if (_isShowQuavilorMobileNotice == true)
                 {
@@ -902,7 +902,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 _isLoadStringResource = null;
                 _isLoadGoodsAgreement = null;
 
-                MusicStoreManager.Instance.SetStoreStatus(StoreStatus.SERVER_ERROR);
+                MusicStoreManager.Instance.SetStoreStatus(StoreStatus.SERVERERROR);
             }
             else if (args.Model is Result)
             {
@@ -1001,7 +1001,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 }
             }
             NavigatableVMs.Clear();
-            NavigatableVMs.Add(MusicStoreManager.Instance.DisplayingVM);
+            NavigatableVMs.Add(MusicStoreManager.Instance.DisplayingVM as MusicStoreNavigationVMBase);
             ViewNameTree = MusicStoreManager.Instance.DisplayingVM.Linemap;
             CurrentContentsType = MusicStoreManager.Instance.DisplayingVM.ContentsType;
         
@@ -1022,7 +1022,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private void OnSignOut(object param)
         {
-            MusicStoreManager.Instance.Logout(String.Empty);
+            MusicStoreManager.Instance.CPInfo.GetSignInProvider().Logout(String.Empty);
         }
 
         public void UnloadPlugin()

@@ -7,11 +7,9 @@ using System.Windows.Input;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 using Evvinor.Plugin.MusicStore.Interfaces;
-using Evvinor.Plugin.MusicStore.Core.Interfaces;
 using Evvinor.Interface.MainUI;
 using Evvinor.Interface.Framework;
 using GongSolutions.Wpf.DragDrop;
@@ -281,7 +279,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     {
                         if (!MusicStoreManager.Instance.CPInfo.GetSignInProvider().GetIsAdult())
                         {
-                            EvvinorMessageBox.Show(StringResource.MS_RES0259, StringResource.MS_RES0032);
+                            EvvinorMessageBox.Show(CommonResource.StringResource.MS_RES0259, CommonResource.StringResource.MS_RES0032);
                             return;
                         }
                         CheckHoldbackInfo(param as IContentsStoreModel);
@@ -295,7 +293,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                                 return;
                             if (!MusicStoreManager.Instance.CPInfo.GetSignInProvider().GetIsAdult())
                             {
-                                EvvinorMessageBox.Show(StringResource.MS_RES0259, StringResource.MS_RES0032);
+                                EvvinorMessageBox.Show(CommonResource.StringResource.MS_RES0259, CommonResource.StringResource.MS_RES0032);
                                 return;
                             }
                             CheckHoldbackInfo(param as IContentsStoreModel);

@@ -13,6 +13,7 @@ using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Popup;
 using Evvinor.Plugin.StoreLib.SNS;
 using Evvinor.Plugin.StoreLib.ViewModels;
+using Evvinor.MVVM;
 using Evvinor.Plugin.StoreLib.WebData;
 using Evvinor.UI.Controls;
 using Evvinor.UI.Dialogs;

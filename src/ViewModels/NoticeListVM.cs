@@ -4,9 +4,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
     using Evvinor.MVVM;
     using Evvinor.Plugin.MusicStore.Core;
     using Evvinor.Plugin.MusicStore.Core.Utils;
-    using Evvinor.Plugin.MusicStore.DummyManager;
     using Evvinor.Plugin.MusicStore.Models;
-    using Evvinor.Plugin.MusicStore.Models.CommonResource;
     using Evvinor.Plugin.StoreLib.Arguments;
     using Evvinor.Plugin.StoreLib.Models;
     using Evvinor.Plugin.StoreLib.Navigation;
@@ -26,7 +24,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         public NoticeListVM(INavigationParam param)
             : base(param)
         {
-            this.ViewName = StringResource.MS_RES0038;
+            this.ViewName = CommonResource.StringResource.MS_RES0038;
 
             if (param == null)
             {

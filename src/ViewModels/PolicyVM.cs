@@ -5,7 +5,6 @@
  */
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Core.Utils;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Models.JsonResult;
@@ -49,7 +48,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         public PolicyVM(INavigationParam param)
             : base(param)
         {
-            this.ViewName = StringResource.MS_RES0040;
+            this.ViewName = Models.CommonResource.StringResource.MS_RES0040;
 
             // Without a navigation parameter nothing is requested, so Policy stays null.
             if (param == null)

@@ -2,7 +2,6 @@ using System.Windows.Input;
 using Evvinor.MVVM;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Core.Utils;
-using Evvinor.Plugin.MusicStore.Managers.PlayManager;
 using Evvinor.Plugin.MusicStore.Models;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;

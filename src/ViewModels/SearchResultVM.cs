@@ -4,7 +4,6 @@ using Evvinor.MVVM;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
@@ -27,7 +26,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             if (naviParam.Model is SingleStringModel)
             {
                 SearchStringModel = naviParam.Model as SingleStringModel;
-                this.ViewName = StringResource.MS_RES0289;
+                this.ViewName = CommonResource.StringResource.MS_RES0289;
             }
             else
             {
@@ -36,7 +35,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
 
             RequestData(new DataRequestParam(DataRequestTypes.SearchResultSongLight, SearchStringModel), ReflectionUtility.GetPropertyName(() => this.IsSongListLoading));
-            this._artistThumbnailListControlVM = new ArtistThumbnailListControlVM(StringResource.MS_RES0184, DataRequestTypes.SearchResult_Artist, new RelayCommand((param) =>
+            this._artistThumbnailListControlVM = new ArtistThumbnailListControlVM(CommonResource.StringResource.MS_RES0184, DataRequestTypes.SearchResultArtistLight, new RelayCommand((param) =>
             {
                 this.OnNavigateSearchResultDetailArtist(param);
             }), naviParam.Model);
@@ -46,7 +45,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                    this.ExistResult |= arg.LoadedCount > 0;
                });
             this._artistThumbnailListControlVM.FailToLoadModel += _artistThumbnailListControlVM_FailToLoadModel;
-            this._albumThumbnailListControlVM = new AlbumThumbnailListControlVM(StringResource.MS_RES0188, DataRequestTypes.SearchResult_Album, new RelayCommand((param) =>
+            this._albumThumbnailListControlVM = new AlbumThumbnailListControlVM(CommonResource.StringResource.MS_RES0188, DataRequestTypes.SearchResultAlbumLight, new RelayCommand((param) =>
             {
                 this.OnNavigateSearchResultDetailAlbum(param);
             }), naviParam.Model);
@@ -56,7 +55,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                    this.ExistResult |= arg.LoadedCount > 0;
                });
             this._albumThumbnailListControlVM.FailToLoadModel += _albumThumbnailListControlVM_FailToLoadModel;
-            this._videoThumbnailListControlVM = new VideoThumbnailListControlVM(StringResource.MS_RES0189, DataRequestTypes.SearchResult_MusicVideo, new RelayCommand((param) =>
+            this._videoThumbnailListControlVM = new VideoThumbnailListControlVM(CommonResource.StringResource.MS_RES0189, DataRequestTypes.SearchResultMusicVideoLight, new RelayCommand((param) =>
             {
                 this.OnNavigateSearchResultDetailMusicVideo(param);
             }), naviParam.Model);
@@ -154,7 +153,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             if (param is Artist)
             {
                 Artist _artist = param as Artist;
-                SNSService.Post(StoreSetting.SNSArtistBaseURL + _artist.ArtistUid, _artist.ArtistName);
+                SNSService.Post(CommonResource.StoreSetting.SNSArtistBaseURL + _artist.ArtistUid, _artist.ArtistName);
             }
         }
 

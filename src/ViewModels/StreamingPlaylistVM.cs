@@ -60,7 +60,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 {
                     if (item != null)
                     {
-                        if (((Song)item).PlayState == PlayStates.Playing)
+                        if (((Song)item).PlayState == PlayStates.PLAYING)
                             return false;
                     }
                 }
@@ -298,7 +298,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     {
                         SongList.Add(item);
 
-                        if (item.PlayState == PlayStates.Playing)
+                        if (item.PlayState == PlayStates.PLAYING)
                         {
                             nowPlayIndex = index;
                         }

@@ -4,7 +4,6 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
     using Evvinor.Plugin.MusicStore.Core;
     using Evvinor.Plugin.MusicStore.Core.Utils;
     using Evvinor.Plugin.MusicStore.Models;
-    using Evvinor.Plugin.MusicStore.Models.CommonResource;
     using Evvinor.Plugin.StoreLib.Arguments;
     using Evvinor.Plugin.StoreLib.Navigation;
     using Evvinor.Plugin.StoreLib.WebData;
@@ -29,7 +28,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             // 메인 베너에서 오는 경우 상품명을 보여주지 않는다.
             if (param.Model == null || (MusicStoreViewTypes)param.StoreViewType == MusicStoreViewTypes.MusicMainView)
             {
-                this.ViewName = StringResource.MS_RES0306;
+                this.ViewName = CommonResource.StringResource.MS_RES0306;
             }
             else
             {

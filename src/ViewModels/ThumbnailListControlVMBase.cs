@@ -6,9 +6,7 @@ using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.StoreLib.WebData;
 using Evvinor.Plugin.MusicStore.Core;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Core.Resource;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 using Evvinor.Plugin.StoreLib.Arguments;
 
@@ -118,7 +116,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
             else
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log(StringResource.MS_RES0270);
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log(CommonResource.StringResource.MS_RES0270);
                 return;
             }
 

@@ -4,9 +4,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
     using Evvinor.MVVM;
     using Evvinor.Plugin.MusicStore.Core;
     using Evvinor.Plugin.MusicStore.Core.Utils;
-    using Evvinor.Plugin.MusicStore.DownloadManager;
     using Evvinor.Plugin.MusicStore.Models;
-    using Evvinor.Plugin.MusicStore.Models.CommonResource;
     using Evvinor.Plugin.MusicStore.Views;
     using Evvinor.Plugin.StoreLib.Arguments;
     using Evvinor.Plugin.StoreLib.Models;

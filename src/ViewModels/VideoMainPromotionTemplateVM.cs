@@ -1,7 +1,6 @@
 using Evvinor.MVVM;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
@@ -90,10 +89,10 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         protected override void InitializeSubVM()
         {
-            NewThumbnailListControlVM = new VideoThumbnailListControlVM(StringResource.MS_RES0059, DataRequestTypes.VideoMainNewVideoListLight, new RelayCommand(param => OnNavigateNewVideoList(param)));
+            NewThumbnailListControlVM = new VideoThumbnailListControlVM(CommonResource.StringResource.MS_RES0059, DataRequestTypes.VideoMainNewVideoListLight, new RelayCommand(param => OnNavigateNewVideoList(param)));
             NewThumbnailListControlVM.FailToLoadModel += NewThumbnailListControlVM_FailToLoadModel;
 
-            HotThumbnailListControlVM = new VideoThumbnailListControlVM(StringResource.MS_RES0060, DataRequestTypes.VideoMainHotVideoListLight, new RelayCommand(param => OnNavigateHotVideoList(param)));
+            HotThumbnailListControlVM = new VideoThumbnailListControlVM(CommonResource.StringResource.MS_RES0060, DataRequestTypes.VideoMainHotVideoListLight, new RelayCommand(param => OnNavigateHotVideoList(param)));
             HotThumbnailListControlVM.FailToLoadModel += HotThumbnailListControlVM_FailToLoadModel;
         }
 

@@ -3,9 +3,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
     using Evvinor.Interface.Util;
     using Evvinor.MVVM;
     using Evvinor.Plugin.MusicStore.Core;
-    using Evvinor.Plugin.MusicStore.DummyManager;
     using Evvinor.Plugin.MusicStore.Models;
-    using Evvinor.Plugin.MusicStore.Models.CommonResource;
     using Evvinor.Plugin.StoreLib.Arguments;
     using Evvinor.Plugin.StoreLib.Models;
     using Evvinor.Plugin.StoreLib.Navigation;
@@ -27,7 +25,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         public VideoMainVM(INavigationParam param)
             : base(param)
         {  
-            this.ViewName = StringResource.MS_RES0307;
+            this.ViewName = CommonResource.StringResource.MS_RES0307;
 
             this.VideoMainPromotionTemplateVM = new VideoMainPromotionTemplateVM();
             this.VideoMainPromotionTemplateVM.FailToLoadModel += VideoMainPromotionTemplateVM_FailToLoadModel;

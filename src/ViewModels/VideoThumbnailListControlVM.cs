@@ -1,6 +1,5 @@
 using Evvinor.MVVM;
 using Evvinor.Plugin.MusicStore.Core;
-using Evvinor.Plugin.MusicStore.Core.WebData;
 using Evvinor.Plugin.MusicStore.Models;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;

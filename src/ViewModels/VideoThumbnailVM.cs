@@ -13,7 +13,6 @@ using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 using Evvinor.Plugin.MusicStore.Interfaces;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.MusicStore.Models.CommonResource;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Interfaces;
 using Evvinor.Plugin.StoreLib.Models;
@@ -176,13 +175,13 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         public VideoThumbnailVM(INavigationParam param)
             : base(param)
         {
-            this.ViewName = StringResource.MS_RES0308;
+            this.ViewName = CommonResource.StringResource.MS_RES0308;
 
             // Set before LoadData so the first request asks for page "1".
             this.CurrentPageNumber = "1";
             this.NavigationParam = param;
 
-            this.SortingList = StoreSetting.VideoSortSetting;
+            this.SortingList = CommonResource.StoreSetting.VideoSortSetting;
             // With no configured sort options, SelectedSortInfo stays null and requests go out
             // with a null TailModel.
             if (this.SortingList.HasTailParam)
@@ -239,19 +238,19 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             {
                 case DataRequestTypes.VideoMainNewVideoList:
                     this.RequestData(new DataRequestParam(DataRequestTypes.VideoMainNewVideoList, CurrentModel, CurrentPageNumber) { TailModel = tailModel }, ReflectionUtility.GetPropertyName(() => IsVideoListLoading));
-                    this.ViewName = ViewTitle = StringResource.MS_RES0067;
+                    this.ViewName = ViewTitle = CommonResource.StringResource.MS_RES0067;
                     break;
                 case DataRequestTypes.VideoMainHotVideoList:
                 // The light variant sends the same request as the full hot list.
                 case DataRequestTypes.VideoMainHotVideoListLight:
                     this.RequestData(new DataRequestParam(DataRequestTypes.VideoMainHotVideoList, CurrentModel, CurrentPageNumber) { TailModel = tailModel }, ReflectionUtility.GetPropertyName(() => IsVideoListLoading));
-                    this.ViewName = ViewTitle = StringResource.MS_RES0069;
+                    this.ViewName = ViewTitle = CommonResource.StringResource.MS_RES0069;
                     break;
                 // CurrentModel must be an Album here, since its ArtistName fills both the
                 // formatted title and ViewName.
                 case DataRequestTypes.AlbumD_MusicVideoList:
                     this.RequestData(new DataRequestParam(DataRequestTypes.AlbumD_MusicVideoList, CurrentModel, CurrentPageNumber) { TailModel = tailModel }, ReflectionUtility.GetPropertyName(() => IsVideoListLoading));
-                    this.ViewTitle = String.Format(StringResource.MS_RES0302, (CurrentModel as Album).ArtistName);
+                    this.ViewTitle = String.Format(CommonResource.StringResource.MS_RES0302, (CurrentModel as Album).ArtistName);
 
                     this.ViewName = ((Models.Album)CurrentModel).ArtistName;
 

@@ -1,6 +1,5 @@
 using Evvinor.MVVM;
 using Evvinor.Plugin.MusicStore.Core;
-using Evvinor.Plugin.MusicStore.Core.Popups;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 using Evvinor.Plugin.MusicStore.Interfaces;
 using Evvinor.Plugin.MusicStore.Models;

@@ -27,7 +27,7 @@ namespace Evvinor.Plugin.MusicStore.Core.Utils
 		{
 			get
 			{
-				return EPlaylistType.Streaming;
+				return EPlaylistType.CUSTOM;
 			}
 		}
 
@@ -35,7 +35,7 @@ namespace Evvinor.Plugin.MusicStore.Core.Utils
 		{
 			get
 			{
-				return EPlaylistType.User;
+				return EPlaylistType.CUSTOM;
 			}
 		}
 
@@ -95,7 +95,7 @@ namespace Evvinor.Plugin.MusicStore.Core.Utils
                 item.Command = ((IMusicStorePlaylist) ((FrameworkElement) d).DataContext).AddPlaylistCommand;
             }
 
-            // The new-playlist entry passes EPlaylistType.Streaming as its parameter to
+            // The new-playlist entry passes EPlaylistType.CUSTOM as its parameter to
             // AddPlaylistCommand.
             item.CommandParameter = PlaylistService.StreamingPlaylist;
             rtnPlaylistsMenu.Add(item);

@@ -12,7 +12,6 @@ using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using Evvinor.Plugin.MusicStore.Common;
 
 namespace Evvinor.Plugin.MusicStore.Views.Controls
 {

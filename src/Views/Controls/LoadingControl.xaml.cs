@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using Evvinor.Plugin.MusicStore.Common;
 
 namespace Evvinor.Plugin.MusicStore.Views.Controls
 {

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Globalization;
-using Evvinor.Plugin.MusicStore.Common;
 
 namespace Evvinor.Plugin.MusicStore.Views.Controls
 {

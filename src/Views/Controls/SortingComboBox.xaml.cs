@@ -4,7 +4,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using Evvinor.Plugin.MusicStore.VM;
 
 namespace Evvinor.Plugin.MusicStore.Views.Controls
 {

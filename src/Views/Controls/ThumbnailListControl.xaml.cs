@@ -5,7 +5,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Evvinor.Plugin.MusicStore.VM;
 
 namespace Evvinor.Plugin.MusicStore.Views.Controls
 {

@@ -1,4 +1,3 @@
-using Evvinor.StoreLib;
 using System;
 using System.Windows.Controls;
 using System.Windows;

@@ -10,7 +10,6 @@ using Evvinor.Plugin.MusicStore.ViewModels;
 using Evvinor.Plugin.MusicStore.Models;
 using Evvinor.Plugin.StoreLib;
 using Evvinor.Plugin.StoreLib.Models;
-using Evvinor.Plugin.MusicStore.Controls;
 
 namespace Evvinor.Plugin.MusicStore.Views
 {

@@ -1,0 +1,12 @@
+namespace Evvinor.Plugin.MusicStore.ViewModels
+{
+    using Evvinor.Plugin.StoreLib.Popup;
+
+    public class DeviceInputPopupVM : MusicStorePopupVMBase
+    {
+        public DeviceInputPopupVM(string popupTitle, bool hasCloseButton, bool isFullScreenMode, bool isCenterScreen, IPopupParam popupParam)
+            : base(popupTitle, hasCloseButton, isFullScreenMode, isCenterScreen)
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the host framework's drag origin kinds.
+namespace Evvinor.Interface.Framework
+{
+    public enum DragFromType
+    {
+        Playlist
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the host framework's contents kinds.
+namespace Evvinor.Interface.Multimedia
+{
+    public enum EContentsType
+    {
+        MUSIC
+    }
+}
