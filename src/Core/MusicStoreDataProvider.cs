@@ -23,16 +23,6 @@ namespace Evvinor.Plugin.MusicStore.Core
     /// </summary>
     public class MusicStoreDataProvider : MusicStoreDataProviderBase
     {
-        #region 필드
-
-        /// <summary>
-        /// The last model sent per request type: paging requests (ArtistDetailTopChartSongList,
-        /// VideoD_AnotherVideoList, ...) come without a model and ask for the same item again.
-        /// </summary>
-        private readonly Dictionary<Enum, IContentsStoreModel> _lastModels = new Dictionary<Enum, IContentsStoreModel>();
-
-        #endregion
-
         #region 생성자
 
         /// <summary>
@@ -69,7 +59,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 AppendQuery(url, "page", dataParam.PageNumber);
             }
 
-            IContentsStoreModel model = GetModel(param);
+            IContentsStoreModel model = param.Model;
             if (requestType == DataRequestTypes.WishList_AddContents || requestType == DataRequestTypes.WishList_DeleteContents)
             {
                 AppendWishItems(url, model);
@@ -97,26 +87,6 @@ namespace Evvinor.Plugin.MusicStore.Core
                 url.Append(dataParam.TailModel.SerializeTailModel());
             }
             return url.ToString();
-        }
-
-        /// <summary>
-        /// The request's model, or the last one sent for the same request type when it has none.
-        /// </summary>
-        private IContentsStoreModel GetModel(IDataRequestParam param)
-        {
-            lock (_lastModels)
-            {
-                IContentsStoreModel model = param.Model;
-                if (model != null)
-                {
-                    _lastModels[param.DataRequestType] = model;
-                }
-                else
-                {
-                    _lastModels.TryGetValue(param.DataRequestType, out model);
-                }
-                return model;
-            }
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Evvinor.MVVM.ViewModels;
 using Evvinor.Plugin.StoreLib.Models;
 
 namespace Evvinor.Plugin.MusicStore.Interfaces

@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using Evvinor.Interface.Multimedia;
 using Evvinor.Interface.Framework;
-using Evvinor.MVVM.ViewModels;
 using Evvinor.Interface.MainUI;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 

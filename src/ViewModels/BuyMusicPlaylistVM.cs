@@ -23,7 +23,6 @@ using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.UI.Dialogs;
 
-using PlaylistType = Evvinor.Interface.Framework.PlaylistType;
 
 namespace Evvinor.Plugin.MusicStore.ViewModels
 {

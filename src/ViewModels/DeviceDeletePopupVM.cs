@@ -6,13 +6,10 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
     using MSCommonResource = Evvinor.Plugin.MusicStore.Models.CommonResource;
 
     using Evvinor.MVVM;
-    using Evvinor.Interface.Communication.DataObject;
     using Evvinor.Plugin.StoreLib.Arguments;
-    using Evvinor.Plugin.StoreLib.Models.UIContents;
     using Evvinor.Plugin.MusicStore.Models;
     using Evvinor.Interface.Util;
     using DM = Evvinor.Plugin.MusicStore.Models;
-    using UIC = Evvinor.Plugin.StoreLib.Models.UIContents;
 
     /// <summary>
     /// 기기 삭제 Popup ViewModel입니다.

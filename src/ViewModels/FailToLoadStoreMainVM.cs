@@ -2,7 +2,6 @@ using Evvinor.MVVM;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Navigation;
-using Evvinor.UI.Interface;
 using System.Windows.Input;
 
 namespace Evvinor.Plugin.MusicStore.ViewModels

@@ -11,7 +11,6 @@ using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.StoreLib.ViewModels;
 using Evvinor.Plugin.StoreLib.WebData;
-using Evvinor.Plugin.StoreLib.WebData.Interfaces;
 
 namespace Evvinor.Plugin.MusicStore.ViewModels
 {

@@ -7,7 +7,6 @@ using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;
 
 using Evvinor.MVVM;
-using Evvinor.UI.Control.Dialog;
 
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.StoreLib.WebData;

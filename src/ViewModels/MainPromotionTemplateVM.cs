@@ -106,18 +106,18 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             List<CoverflowModeItem> coverflowDataList = new List<CoverflowModeItem>();
 
             coverflowDataList.Add
-                (new CoverflowModeItem(StringResource.MS_RES0060, DataRequestTypes.MainHotAlbumListLight));
+                (new CoverflowModeItem(CommonResource.StringResource.MS_RES0060, DataRequestTypes.MainHotAlbumListLight));
             coverflowDataList.Add
-                (new CoverflowModeItem(StringResource.MS_RES0059, DataRequestTypes.MainNewAlbumListLight));
+                (new CoverflowModeItem(CommonResource.StringResource.MS_RES0059, DataRequestTypes.MainNewAlbumListLight));
             this.CoverflowListControlVM = new CoverflowControlVM(coverflowDataList);
 
             NewThumbnailListControlVM = new AlbumThumbnailListControlVM
-                    (StringResource.MS_RES0059
+                    (CommonResource.StringResource.MS_RES0059
                     , DataRequestTypes.MainNewAlbumListLight
                     , new RelayCommand(param => OnNavigateNewAlbumList(param)));
             this.NewThumbnailListControlVM.FailToLoadModel += new EventHandler(NewThumbnailListControlVM_FailToLoadModel);
             HotThumbnailListControlVM = new AlbumThumbnailListControlVM
-                (StringResource.MS_RES0060
+                (CommonResource.StringResource.MS_RES0060
                 , DataRequestTypes.MainHotAlbumListLight
                 , new RelayCommand(param => OnNavigateHotAlbumList(param)));
 
@@ -152,7 +152,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
             subCategory.SubCategoryID = "all";
             subCategory.SubCategoryImage = @"http://images.musicstore.example/default/submain_02_music_DefaultImage02_korea.png";
-            subCategory.SubCategoryName = StringResource.MS_RES0174;
+            subCategory.SubCategoryName = CommonResource.StringResource.MS_RES0174;
 
             IContentsStoreModel model = subCategory;
             CommonResource.CurrentCategory.CategoryID = subCategory.MainCategoryID;

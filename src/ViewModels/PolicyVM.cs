@@ -7,7 +7,6 @@ using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;
-using Evvinor.Plugin.StoreLib.Models.JsonResult;
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.StoreLib.WebData;
 

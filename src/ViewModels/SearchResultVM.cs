@@ -8,7 +8,6 @@ using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.StoreLib.WebData;
-using Evvinor.Plugin.StoreLib.WebData.Interfaces;
 
 namespace Evvinor.Plugin.MusicStore.ViewModels
 {

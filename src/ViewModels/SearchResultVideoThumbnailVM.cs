@@ -4,7 +4,6 @@ using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Core.Utils;
 using Evvinor.Plugin.MusicStore.Models;
 using Evvinor.Plugin.StoreLib.Arguments;
-using Evvinor.Plugin.StoreLib.Managers;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.StoreLib.ViewModels;

@@ -20,7 +20,6 @@ using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.StoreLib.WebData;
 using Evvinor.UI.Dialogs;
 
-using PlaylistType = Evvinor.Interface.Framework.PlaylistType;
 
 namespace Evvinor.Plugin.MusicStore.ViewModels
 {

@@ -6,7 +6,6 @@ namespace Evvinor.Plugin.MusicStore.ViewModels {
     using Evvinor.Plugin.MusicStore.Models;
     using Evvinor.Plugin.StoreLib.Arguments;
     using Evvinor.Plugin.StoreLib.Popup;
-    using Evvinor.Plugin.StoreLib.Utility;
     using Evvinor.Plugin.StoreLib.WebData;
     using Evvinor.UI.Dialogs;
     using Evvinor.UI.Util;

@@ -7,7 +7,6 @@ using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Popup;
 using Evvinor.Plugin.StoreLib.WebData;
-using Evvinor.Resource;
 using GongSolutions.Wpf.DragDrop;
 using System;
 using System.Collections.Generic;

@@ -12,7 +12,6 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
     using Evvinor.Plugin.MusicStore.Models;
     using Evvinor.Plugin.StoreLib.Arguments;
     using Evvinor.Plugin.StoreLib.Models;
-    using Evvinor.Plugin.StoreLib.Models.UIContents;
     using Evvinor.Plugin.StoreLib.Navigation;
     using Evvinor.Plugin.StoreLib.ViewModels;
     using Evvinor.Plugin.StoreLib.WebData;

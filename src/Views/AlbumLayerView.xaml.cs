@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Diagnostics.Contracts;
-using Evvinor.Plugin.StoreLib.Controls;
 using Evvinor.Plugin.StoreLib.Helpers;
 using Evvinor.Plugin.StoreLib.Models;
 

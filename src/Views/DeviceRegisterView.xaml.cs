@@ -3,8 +3,6 @@ using System.Windows.Controls;
 
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.StoreLib.Popup;
-using Evvinor.UI.Controls.Common.Utils;
-using Evvinor.Plugin.DeviceSolution;
 using Evvinor.Interface;
 using Evvinor.Plugin.MusicStore.ViewModels;
 using Evvinor.Plugin.MusicStore.Models;

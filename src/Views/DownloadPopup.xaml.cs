@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Evvinor.Plugin.StoreLib.Popup;
-using Evvinor.UI.Controls.Controls;
 
 namespace Evvinor.Plugin.MusicStore.Views
 {

@@ -2,10 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Evvinor.Plugin.MusicStore.ViewModels;
-using Evvinor.UI.Controls.Cache;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.StoreLib.Navigation;
-using Evvinor.Plugin.StoreLib.UIControls;
 using Evvinor.Plugin.StoreLib;
 using Evvinor.Interface;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-using Evvinor.Plugin.StoreLib.UIControls;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.StoreLib.Popup;
 using Evvinor.Plugin.StoreLib.Navigation;

@@ -2,12 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-using Evvinor.Plugin.StoreLib.UIControls;
 using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.StoreLib;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Locale;
-using Evvinor.UI.Controls.Cache;
 using Evvinor.Plugin.MusicStore.Views.Controls;
 
 namespace Evvinor.Plugin.MusicStore.Views

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using Evvinor.MVVM.ViewModels;
 using Evvinor.Interface.MainUI;
 using Evvinor.Interface.Framework;
 using Evvinor.Plugin.MusicStore.Core;

@@ -6,7 +6,6 @@ using Evvinor.Plugin.StoreLib.Navigation;
 using Evvinor.Plugin.MusicStore.Views.Controls;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.UI.Controls;
-using Evvinor.UI.Controls.Cache;
 
 namespace Evvinor.Plugin.MusicStore.Views
 {

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Evvinor.Plugin.StoreLib;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.UI.Controls;
-using Evvinor.UI.Controls.Cache;
 
 namespace Evvinor.Plugin.MusicStore.Views
 {

@@ -1,5 +1,4 @@
 using Evvinor.Interface.MainUI;
-using Evvinor.MVVM.ViewModels;
 
 namespace Evvinor.Plugin.MusicStore.Core.Utils
 {

@@ -12,7 +12,6 @@ using Evvinor.Plugin.MusicStore.ViewModels;
 using Evvinor.Plugin.MusicStore.Models;
 using Evvinor.Plugin.MusicStore.Core;
 
-using Evvinor.UI.Behaviors;
 using Evvinor.UI.Controls;
 
 namespace Evvinor.Plugin.MusicStore.Views.Controls

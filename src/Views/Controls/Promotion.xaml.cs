@@ -13,7 +13,6 @@ using Evvinor.Plugin.MusicStore.Models;
 using Evvinor.Plugin.StoreLib.Helpers;
 using System.Diagnostics.Contracts;
 using System.Threading;
-using Evvinor.Plugin.StoreLib.Controls;
 
 namespace Evvinor.Plugin.MusicStore.Views.Controls
 {

@@ -5,7 +5,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Evvinor.Plugin.MusicStore.Models;
-using Evvinor.Plugin.StoreLib.Controls;
 
 namespace Evvinor.Plugin.MusicStore.Views.Controls
 {

@@ -4,7 +4,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using Evvinor.UI.Control;
 
 namespace Evvinor.Plugin.MusicStore.Views.Controls
 {

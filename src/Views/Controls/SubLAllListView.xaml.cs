@@ -4,7 +4,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using Evvinor.UI.Control;
 using Evvinor.Plugin.MusicStore;
 
 namespace Evvinor.Plugin.MusicStore.Views.Controls

@@ -5,12 +5,10 @@ using System.Windows.Media.Animation;
 using System.Security.Permissions;
 
 using Evvinor.Plugin.StoreLib.Navigation;
-using Evvinor.Plugin.StoreLib.UIControls;
 using Evvinor.Plugin.StoreLib.Popup;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Helpers.WebBrowserOveray;
 using Evvinor.Plugin.StoreLib.Utils;
-using Evvinor.Plugin.StoreLib.Helpers.XmlHelper;
 using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.Views.Controls;
 using Evvinor.Plugin.MusicStore.ViewModels;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Controls;
 using Evvinor.UI.Controls;
-using Evvinor.Exception;
 using Evvinor.Interface.Framework;
 using Evvinor.Plugin.MusicStore.Core;
 

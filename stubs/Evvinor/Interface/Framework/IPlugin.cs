@@ -10,5 +10,13 @@ namespace Evvinor.Interface.Framework
         IEvvinorLogger EvvinorLogger { get; }
 
         PluginContextMenu ContextMenu { get; }
+
+        /// <summary>The host hands its services to the plug-in it loads.</summary>
+        void Load(IPluginHost pluginHost);
+
+        /// <summary>The plug-in's main view (a WPF element) that the host shows.</summary>
+        object GetMainView();
+
+        void Unload();
     }
 }

@@ -1,0 +1,56 @@
+// Stand-in for the host program, and the program's start: builds the host's services, starts the store
+// stand-in on a free loopback port, points the KT_TestServerDomain setting at it, loads the plug-in through
+// IPlugin as the host would and shows its main view in a window.
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using Evvinor.Host;
+using Evvinor.Interface.Framework;
+using Evvinor.Plugin.MusicStore.Plugin;
+using Evvinor.Plugin.StoreLib.Utils;
+
+namespace Host
+{
+    public static class Program
+    {
+        [STAThread]
+        public static void Main()
+        {
+            string dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EvvinorHost");
+            PluginHost pluginHost = PluginHost.Create(dataFolder);
+
+            using (StoreServer.StoreServer store = new StoreServer.StoreServer())
+            {
+                store.Start(0);
+                StoreRegistryUtil.SetMusicStoreValue("KT_TestServerDomain", store.Address);
+
+                IPlugin plugin = new MusicStorePlugin();
+                plugin.Load(pluginHost);
+                ((PluginTree)pluginHost.PluginTree).CurrentPlugin = plugin;
+
+                ListBox playlists = new ListBox
+                {
+                    Width = 200,
+                    DisplayMemberPath = "Name",
+                    ItemsSource = ((IPlaylistFramework)plugin).PlaylistList,
+                    ContextMenu = new ContextMenu { ItemsSource = plugin.ContextMenu.Items }
+                };
+                playlists.SelectionChanged += (sender, e) =>
+                {
+                    IPluginPlaylist playlist = playlists.SelectedItem as IPluginPlaylist;
+                    if (playlist != null)
+                        pluginHost.PluginTree.SelectPlaylist(plugin, playlist.Name);
+                };
+
+                DockPanel panel = new DockPanel();
+                DockPanel.SetDock(playlists, Dock.Left);
+                panel.Children.Add(playlists);
+                panel.Children.Add((UIElement)plugin.GetMainView());
+
+                new Application().Run(new Window { Title = "Music Store", Width = 1280, Height = 800, Content = panel });
+                plugin.Unload();
+            }
+        }
+    }
+}
