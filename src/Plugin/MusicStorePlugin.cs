@@ -12,7 +12,7 @@ namespace Evvinor.Plugin.MusicStore.Plugin
     /// <summary>
     /// 호스트가 로드하는 뮤직 스토어 플러그인의 진입 클래스.
     /// Builds the providers every job goes through, creates the MusicStoreManager and hands the
-    /// store's main view to the host.
+    /// store's main view to the host. The popup provider is joined with the main view, where WPF starts.
     /// </summary>
     public class MusicStorePlugin : IPlugin, IPlayerControlFramework, IPlaylistFramework
     {
@@ -47,7 +47,7 @@ namespace Evvinor.Plugin.MusicStore.Plugin
             ContentsProviderInfo cpInfo = new ContentsProviderInfo(
                 new MusicStoreDataProvider(),
                 new MusicStoreNavigationBase(),
-                new MusicStorePopupProvider(),
+                null,
                 new MusicStoreSignIn(),
                 new MusicStoreDownloadProvider(),
                 StoreName);
@@ -55,8 +55,12 @@ namespace Evvinor.Plugin.MusicStore.Plugin
             MusicStoreManager.Create(this, cpInfo);
         }
 
+        /// <summary>
+        /// WPF starts here: the popup provider (its views are WPF windows), the main view model and its view.
+        /// </summary>
         public object GetMainView()
         {
+            MusicStoreManager.Instance.CPInfo.SetPopupProvider(new MusicStorePopupProvider());
             _mainVM = new MusicStoreMainVM(this);
             return new MusicStoreMainView { DataContext = _mainVM };
         }

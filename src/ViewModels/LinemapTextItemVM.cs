@@ -11,9 +11,5 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             : base(null, lineName)
         {
         }
-
-        protected override void OnSelectLinemapCommand(object param)
-        {
-        }
     }
 }

@@ -11,7 +11,7 @@ namespace Evvinor.Plugin.StoreLib
     {
         private readonly StoreDataProviderBase _dataProvider;
         private readonly INavigationProvider _navigationProvider;
-        private readonly IPopupProvider _popupProvider;
+        private IPopupProvider _popupProvider;
         private readonly ISignInProvider _signInProvider;
         private readonly IDownloadProvider _downloadProvider;
         private readonly string _storeName;
@@ -40,6 +40,14 @@ namespace Evvinor.Plugin.StoreLib
         public IPopupProvider GetPopupProvider()
         {
             return _popupProvider;
+        }
+
+        /// <summary>
+        /// The popup provider shows WPF windows: a store joins it where its views start.
+        /// </summary>
+        public void SetPopupProvider(IPopupProvider popupProvider)
+        {
+            _popupProvider = popupProvider;
         }
 
         public ISignInProvider GetSignInProvider()

@@ -35,7 +35,7 @@ namespace Evvinor.Plugin.MusicStore.Core.Utils
 		{
 			get
 			{
-				return EPlaylistType.CUSTOM;
+				return EPlaylistType.User;
 			}
 		}
 

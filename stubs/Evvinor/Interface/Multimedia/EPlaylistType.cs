@@ -1,4 +1,4 @@
-// Stand-in for the host framework's playlist kinds (CUSTOM: a user's streaming playlist; BUY_LIST: purchased music).
+// Stand-in for the host framework's playlist kinds (CUSTOM: a user's streaming playlist; BUY_LIST: purchased music; User: the host's own playlists).
 namespace Evvinor.Interface.Multimedia
 {
     public enum EPlaylistType
@@ -6,6 +6,7 @@ namespace Evvinor.Interface.Multimedia
         CUSTOM,
         BUY_LIST,
         AUDIO,
-        VIDEO
+        VIDEO,
+        User
     }
 }
