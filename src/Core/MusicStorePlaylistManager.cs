@@ -105,7 +105,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                         {
                             _player = iPlayerControlFramework.Player;
                         }
-                        if (PlayListProvider != null)
+                        if (_player != null)
                         {
                             _player.PlayListProvider = PlayListProvider;
                         }
@@ -1120,7 +1120,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             TimeSpan currentTotalTime = Player.Current;
             TimeSpan differTime = currentTotalTime.Subtract(BeforePlayedTime);
             //5초 이상 현재시간이 wakelock시간과 벌어진경우 슬라이스 요청
-            if (differTime.Seconds > 5 || differTime.Seconds < -5)
+            if (differTime.TotalSeconds > 5 || differTime.TotalSeconds < -5)
             {
                 if (obj.Source.Equals(CurrentPlaySongURL))
                 {
@@ -1554,16 +1554,11 @@ namespace Evvinor.Plugin.MusicStore.Core
 
                                 foreach (Song musicItem in iList)
                                 {
-                                    foreach (XElement element in songElements)
+                                    if (!songElements.Any(element => element.Element("SongUid").Value == musicItem.SongUid) && CurrentPlaylistItems != null)
                                     {
-                                        String uid = element.Element("SongUid").Value.ToString();
-                                        if (musicItem.SongUid != uid && CurrentPlaylistItems != null)
+                                        if (MSDBManager.AddToPlaylist(playlist, musicItem))
                                         {
-                                            if (MSDBManager.AddToPlaylist(playlist, musicItem))
-                                            {
-                                                CurrentPlaylistItems.Add(musicItem);
-                                                break;
-                                            }
+                                            CurrentPlaylistItems.Add(musicItem);
                                         }
                                     }
 

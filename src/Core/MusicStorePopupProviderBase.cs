@@ -2,8 +2,9 @@
  * Maps a popup request to a view model and to a matching view, both selected by casting
  * popupParam.PopupType to MusicStorePopupTypes. The two switches must stay in step: a type added
  * to one but not the other makes that side return null. Dialog titles come from string resources,
- * except WebBrowser and StoreMessage, which use the caller's PopupTitle. Only some popups are
- * handed popupParam, so the data a dialog can see depends on which constructor it gets.
+ * except WebBrowser and the store messages (StoreMessage, the video alarm, the mobile notice),
+ * which use the caller's PopupTitle. Only some popups are handed popupParam, so the data a dialog
+ * can see depends on which constructor it gets.
  */
 using System.Windows.Controls;
 using Evvinor.Plugin.MusicStore.Models;
@@ -18,9 +19,10 @@ namespace Evvinor.Plugin.MusicStore.Core
 	public abstract class MusicStorePopupProviderBase: StorePopupProviderBase
 	{
         /// <summary>
-        /// Every view model receives the same three flags (true, false, true). DeviceInput, Lyrics,
-        /// Video, WebBrowser and StoreMessage also get popupParam, SignIn, SettingCountry, Download
-        /// and ServiceAgreement do not, and any unlisted type yields null.
+        /// Every view model receives the same three flags (true, false, true). Download, DeviceInput,
+        /// Lyrics, Video, WebBrowser and StoreMessage also get popupParam, SignIn, SettingCountry and
+        /// ServiceAgreement do not; the video alarm and the mobile notice are store messages made here,
+        /// and any unlisted type yields null.
         /// </summary>
         protected override IPopupableVM CreatePopupVM(IPopupParam popupParam)
 		{
@@ -33,7 +35,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                     return new CurrentStorePopupVM(CommonResource.StringResource.MS_RES0041, true, false, true);
 
                 case MusicStorePopupTypes.Download:
-                    return new DownloadPopupVM(CommonResource.StringResource.MS_RES0299, true, false, true);
+                    return new DownloadPopupVM(CommonResource.StringResource.MS_RES0299, true, false, true, popupParam);
 
                 case MusicStorePopupTypes.DeviceInput:
                     return new DeviceInputPopupVM(CommonResource.StringResource.MS_RES0247, true, false, true, popupParam);
@@ -54,6 +56,14 @@ namespace Evvinor.Plugin.MusicStore.Core
 
                 case MusicStorePopupTypes.ServiceAgreement:
                     return new ServiceAgreementPopupVM(CommonResource.StringResource.MS_RES0327, true, false, true);
+
+                case MusicStorePopupTypes.StoreVideoAlramMessageBox:
+                    return new StoreMessagePopupVM(popupParam.PopupTitle, true, false, true, new PopupParam(popupParam.PopupType,
+                        new StoreMessage("뮤직비디오를 다운로드 하시겠습니까?", CommonResource.StringResource.MS_RES0001, CommonResource.StringResource.MS_RES0002), popupParam.PopupTitle));
+
+                case MusicStorePopupTypes.QuavilorMobileNotice:
+                    return new StoreMessagePopupVM(popupParam.PopupTitle, true, false, true, new PopupParam(popupParam.PopupType,
+                        new StoreMessage("Quavilor 모바일 서비스를 이용해 보세요.", CommonResource.StringResource.MS_RES0001, "오늘 하루 보지 않기"), popupParam.PopupTitle));
                 default:
                     return null;
             }
@@ -92,6 +102,10 @@ namespace Evvinor.Plugin.MusicStore.Core
 
                 case MusicStorePopupTypes.ServiceAgreement:
                     return new ServiceAgreementPopup();
+
+                case MusicStorePopupTypes.StoreVideoAlramMessageBox:
+                case MusicStorePopupTypes.QuavilorMobileNotice:
+                    return new StoreMessagePopup();
 
                 // Unlisted types yield null here, matching the default in CreatePopupVM.
                 default:

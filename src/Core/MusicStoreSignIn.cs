@@ -12,7 +12,9 @@ namespace Evvinor.Plugin.MusicStore.Core
     /// <summary>
     /// 뮤직 스토어 로그인 제공자.
     /// Signs in at {KTDomainName}/mapping.action?key=Login; the session cookie lands in the shared
-    /// CookieHelper.Cookies, so every later data request goes with it.
+    /// CookieHelper.Cookies, so every later data request goes with it. Login raises SignInSuccess or
+    /// SignInFail; Logout raises LogoutSuccess, both for the sign-out and for an ended session
+    /// (MusicStoreVMBase calls Logout when SessionAvailable answers false).
     /// </summary>
     public class MusicStoreSignIn : MusicStoreSignInBase
     {

@@ -223,11 +223,9 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private bool GetLicenseExpired(string stExpired)
         {
-            bool blExpired = true;
+            bool blExpired;
 
-            bool.TryParse(stExpired, out blExpired);
-
-            return blExpired;
+            return !bool.TryParse(stExpired, out blExpired) || blExpired;
         }
 
         private List<Song> GetPurchasedItems(DataTable items)

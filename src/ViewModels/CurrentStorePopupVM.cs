@@ -10,6 +10,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
     using Evvinor.Plugin.MusicStore.Models;
     using Evvinor.Plugin.StoreLib.Arguments;
     using Evvinor.Plugin.StoreLib.Models;
+    using Evvinor.Plugin.StoreLib.WebData;
 
     /// <summary>
     /// 국가설정 Popup ViewModel입니다.
@@ -71,6 +72,12 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }   
 
             this.CountryCode = country.CountryCode;
+
+            // 선택한 국가를 스토어의 현재 국가로 한다.
+            CommonResource.CurrentCountry.CountryCode = country.CountryCode;
+            CommonResource.CurrentCountry.CountryName = country.CountryName;
+            CommonResource.CurrentCountry.CpDomain = country.CpDomain;
+            CommonResource.CurrentCountry.ResourceUrl = country.ResourceUrl;
 
             this.PopupResult = true;
         }
@@ -164,6 +171,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         protected override void RequestInitializingData()
         {
             base.RequestInitializingData();
+
+            RequestData(new DataRequestParam(DataRequestTypes.CountryList, null));
         }
 
         /// <summary>
@@ -177,12 +186,11 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
             DataRequestTypes reqType = (DataRequestTypes)args.DataRequestParam.DataRequestType;
 
-            if (reqType == DataRequestTypes.CountryList)
+            if (reqType == DataRequestTypes.CountryList && args.Model is ContinentList)
             {
                 this.ContinentList = args.Model as ContinentList;
+                this.CountryCode = this.ContinentList.CurrnetCountryCode;
             }
-
-            this.CountryCode = this.ContinentList.CurrnetCountryCode; 
         }
 
         #endregion Region Override Methods      

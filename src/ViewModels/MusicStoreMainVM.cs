@@ -870,6 +870,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             // 이전에 TIV 가 켜져 있다가 Store 로딩하려면 StaticStoreInfo.IsFailToLoadStore 를 다시 false로 바꿔줘야 한다.
             if (IsLoadAllModel() == true && IsNavigateMainView == false)
             {
+                AutoSignInProcess();
                 CommonResource.StaticStoreInfo.IsFailToLoadStore = false;
                 IsFirstLoading = false;
                 MusicStoreManager.Instance.Navigate(new NavigationParam(MusicStoreViewTypes.StoreMainView, null));
@@ -958,7 +959,6 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             if (_isLoadCategoryList == true && _isLoadStoreSetting == true && _isLoadCPStringResource == true
                 && _isLoadStringResource == true && _isLoadGoodsAgreement == true)
             {
-                AutoSignInProcess();
                 return true;
             }
 

@@ -800,7 +800,11 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 XElement errorElement = doc.Root.Element("Error");
                 if (errorElement != null && errorElement.Element("ErrorCode") != null)
                 {
-                    string errorCode = errorElement.Element("ErrorCode").Value;
+                    // 서비스 점검 중(503)이면 서비스 공지를 보여준다.
+                    if (errorElement.Element("ErrorCode").Value == ((int)HttpStatusCode.ServiceUnavailable).ToString())
+                    {
+                        RequestData(new DataRequestParam(DataRequestTypes.ServiceAvailabilityNotice, null));
+                    }
                 }
             };
 
@@ -960,7 +964,11 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 XElement errorElement = doc.Root.Element("Error");
                 if (errorElement != null && errorElement.Element("ErrorCode") != null)
                 {
-                    string errorCode = errorElement.Element("ErrorCode").Value;
+                    // 서비스 점검 중(503)이면 서비스 공지를 보여준다.
+                    if (errorElement.Element("ErrorCode").Value == ((int)HttpStatusCode.ServiceUnavailable).ToString())
+                    {
+                        RequestData(new DataRequestParam(DataRequestTypes.ServiceAvailabilityNotice, null));
+                    }
                 }
             };
 
@@ -1154,7 +1162,11 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 XElement errorElement = doc.Root.Element("Error");
                 if (errorElement != null && errorElement.Element("ErrorCode") != null)
                 {
-                    string errorCode = errorElement.Element("ErrorCode").Value;
+                    // 서비스 점검 중(503)이면 서비스 공지를 보여준다.
+                    if (errorElement.Element("ErrorCode").Value == ((int)HttpStatusCode.ServiceUnavailable).ToString())
+                    {
+                        RequestData(new DataRequestParam(DataRequestTypes.ServiceAvailabilityNotice, null));
+                    }
                 }
             };
 

@@ -65,7 +65,7 @@ namespace Evvinor.Plugin.MusicStore.Views {
 	        {
 	            mediaPlayer.Stop();
                 ui_btnPlayPause.IsChecked = false;
-                if (CommonResource.StringResource.MS_RES0355.Equals(string.Empty))
+                if (string.IsNullOrEmpty(CommonResource.StringResource.MS_RES0355))
                 {
                     CommonResource.StringResource.MS_RES0355 = "회원님은 45초 미리듣기만 가능합니다.";
                 }

@@ -19,7 +19,7 @@ namespace StoreServer
     /// 404 (unknown uid or path), 503 (ServiceUnavailable set), each with the body
     /// root/Error/{ErrorCode, ErrorMessage}.
     /// </summary>
-    public class StoreServer : IDisposable
+    public partial class StoreServer : IDisposable
     {
         private const string SessionCookie = "MSSESSIONID";
         private const int DefaultPageSize = 10;
@@ -133,6 +133,10 @@ namespace StoreServer
                 {
                     response.ContentType = "text/plain; charset=utf-8";
                     body = Encoding.UTF8.GetBytes(A(SongByUid(path.Substring("/lyrics/".Length)), "lyric"));
+                }
+                else if (path.StartsWith("/download/") || path == "/payment")
+                {
+                    body = Purchase(path, response);
                 }
                 else if (path != "/mapping.action")
                 {

@@ -17,6 +17,9 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.ComponentModel;
 
+// The pager's template is the style in Themes/Generic.xaml of this assembly.
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
+
 namespace Evvinor.Plugin.MusicStore.Views.Controls
 {
     public class NormalListPagingControl : UserControl, ICommandSource, INotifyPropertyChanged
@@ -95,6 +98,12 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
         private ListBox pageButtonsElement;
         private Button leftButtonElement;
         private Button rightButtonElement;
+
+        static NormalListPagingControl()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(NormalListPagingControl), new FrameworkPropertyMetadata(typeof(NormalListPagingControl)));
+        }
+
         /// <summary>
         /// Every count starts at 1, so the divisions and remainders by PageButtonCount and
         /// ItemCountPerPage have nonzero divisors. A PageButtonCount set in XAML later replaces the

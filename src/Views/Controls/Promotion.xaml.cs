@@ -159,7 +159,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 		private void ui_lstThumbnailCover_SelectItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
 		{
 
-			FindResource("ui_stbPromotionBackground");
+			((Storyboard)FindResource("ui_stbPromotionBackground")).Begin(this);
 		}
 
 	}

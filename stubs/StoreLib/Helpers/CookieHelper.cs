@@ -65,6 +65,14 @@ namespace Evvinor.Plugin.StoreLib.Helpers
                         data = reader.ReadToEnd();
                     }
                 }
+                catch (WebException ex) when (ex.Response != null)
+                {
+                    // an error answer's body (the store's root/Error) goes to the handler as it is
+                    using (StreamReader reader = new StreamReader(ex.Response.GetResponseStream()))
+                    {
+                        data = reader.ReadToEnd();
+                    }
+                }
                 catch (Exception)
                 {
                     data = null;
