@@ -949,7 +949,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                     storeSettingInfo.UseNotice = useNotice;
                 }
                 bool useEvent = false;
-                if (bool.TryParse((string)elementParentStoreSetting.Element("PageSetting").Element("UseNotice"), out useEvent))
+                if (bool.TryParse((string)elementParentStoreSetting.Element("PageSetting").Element("UseEvent"), out useEvent))
                 {
                     storeSettingInfo.UseEvent = useEvent;
                 }

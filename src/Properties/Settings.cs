@@ -24,7 +24,7 @@ namespace Evvinor.Plugin.MusicStore.Properties
         [DefaultSettingValue("")]
         public string DownloadMusicFolder
         {
-            get { return ((string)(this["DownloadMusicFolder"])); }
+            get { return DefaultFolder((string)(this["DownloadMusicFolder"]), Environment.SpecialFolder.MyMusic); }
             set { this["DownloadMusicFolder"] = value; }
         }
 
@@ -32,7 +32,7 @@ namespace Evvinor.Plugin.MusicStore.Properties
         [DefaultSettingValue("")]
         public string DownloadVideoFolder
         {
-            get { return ((string)(this["DownloadVideoFolder"])); }
+            get { return DefaultFolder((string)(this["DownloadVideoFolder"]), Environment.SpecialFolder.MyVideos); }
             set { this["DownloadVideoFolder"] = value; }
         }
 
@@ -74,6 +74,14 @@ namespace Evvinor.Plugin.MusicStore.Properties
         {
             get { return ((string)(this["UserPwd"])); }
             set { this["UserPwd"] = value; }
+        }
+
+        /// <summary>
+        /// A download folder not chosen yet is the store's folder under the user's music or videos folder.
+        /// </summary>
+        private static string DefaultFolder(string folder, Environment.SpecialFolder userFolder)
+        {
+            return string.IsNullOrEmpty(folder) ? System.IO.Path.Combine(Environment.GetFolderPath(userFolder), "MusicStore") : folder;
         }
     }
 }

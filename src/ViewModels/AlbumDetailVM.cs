@@ -627,7 +627,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             {
                 this.CurrentPageNumber = newPageNumber;
             }
-            RequestData(new DataRequestParam(DataRequestTypes.AlbumCommentList, AlbumInfo, this.CurrentPageNumber), ReflectionUtility.GetPropertyName(() => IsIncludeSongListLoading));
+            RequestData(new DataRequestParam(DataRequestTypes.AlbumCommentList, AlbumInfo, this.CurrentPageNumber));
         }
     }
 }

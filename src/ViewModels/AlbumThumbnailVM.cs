@@ -656,7 +656,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 if (IsSelectedSongTab == true)
                     PlaylistManager.PlaybackItems(null, Songs, SelectedItems[0] as Song);
                 else
-                    PlaylistManager.PlaybackItems(null, SongsInSummarizedAlbum, param as Song);
+                    PlaylistManager.PlaybackItems(null, SongsInSummarizedAlbum, SelectedItems[0] as Song);
             }
         }
 

@@ -120,7 +120,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
             RequestData(new DataRequestParam(
                         DataRequestTypes.ArtistDetailTopChartSongList,
-                        null,
+                        CurrentModel,
                         CurrentPageNumber
                         ),
                     ReflectionUtility.GetPropertyName(() => IsSongListLoading)

@@ -523,8 +523,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 if (playlist == null) // create new playlist
                 {
                     String newTitle = (dropInfo.Data as Song).SongTitle.Replace("'", "");
-                    String newUDN = MusicStoreManager.Instance.PlaylistManager.AddPlaylist(Evvinor.Interface.Multimedia.EPlaylistType.AUDIO, newTitle);
-                    playlist = new PluginPlaylist(newUDN, Evvinor.Interface.Multimedia.EPlaylistType.AUDIO);
+                    String newUDN = MusicStoreManager.Instance.PlaylistManager.AddPlaylist(Evvinor.Interface.Multimedia.EPlaylistType.CUSTOM, newTitle);
+                    playlist = new PluginPlaylist(newUDN, Evvinor.Interface.Multimedia.EPlaylistType.CUSTOM);
                 }
 
                 MusicStoreManager.Instance.PlaylistManager.AddToPlaylist(playlist, dragObjects);
@@ -538,8 +538,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 if (playlist == null) // create new playlist
                 {
                     String newTitle = (dropInfo.Data as Album).AlbumTitle.Replace("'", "");
-                    String newUDN = MusicStoreManager.Instance.PlaylistManager.AddPlaylist(Evvinor.Interface.Multimedia.EPlaylistType.AUDIO, newTitle);
-                    playlist = new PluginPlaylist(newUDN, Evvinor.Interface.Multimedia.EPlaylistType.AUDIO);
+                    String newUDN = MusicStoreManager.Instance.PlaylistManager.AddPlaylist(Evvinor.Interface.Multimedia.EPlaylistType.CUSTOM, newTitle);
+                    playlist = new PluginPlaylist(newUDN, Evvinor.Interface.Multimedia.EPlaylistType.CUSTOM);
                 }
                 PlaylistSongsInAlbumVM AddSongFromMusicStore = new PlaylistSongsInAlbumVM(playlist);
                 AddSongFromMusicStore.LoadSongItems(dragAlbum);
@@ -552,8 +552,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     if (playlist == null) // create new playlist
                     {
                         String newTitle = ((Song)(dropInfo.Data as IList)[0]).SongTitle.Replace("'", "");
-                        String newUDN = MusicStoreManager.Instance.PlaylistManager.AddPlaylist(Evvinor.Interface.Multimedia.EPlaylistType.AUDIO, newTitle);
-                        playlist = new PluginPlaylist(newUDN, Evvinor.Interface.Multimedia.EPlaylistType.AUDIO);
+                        String newUDN = MusicStoreManager.Instance.PlaylistManager.AddPlaylist(Evvinor.Interface.Multimedia.EPlaylistType.CUSTOM, newTitle);
+                        playlist = new PluginPlaylist(newUDN, Evvinor.Interface.Multimedia.EPlaylistType.CUSTOM);
                     }
 
                     MusicStoreManager.Instance.PlaylistManager.AddToPlaylist(playlist, (dropInfo.Data) as IList);
@@ -573,8 +573,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                         if (playlist == null) // create new playlist
                         {
                             String newTitle = ((Song)dragObjects[0]).SongTitle.Replace("'", "");
-                            String newUDN = MusicStoreManager.Instance.PlaylistManager.AddPlaylist(Evvinor.Interface.Multimedia.EPlaylistType.AUDIO, newTitle);
-                            playlist = new PluginPlaylist(newUDN, Evvinor.Interface.Multimedia.EPlaylistType.AUDIO);
+                            String newUDN = MusicStoreManager.Instance.PlaylistManager.AddPlaylist(Evvinor.Interface.Multimedia.EPlaylistType.CUSTOM, newTitle);
+                            playlist = new PluginPlaylist(newUDN, Evvinor.Interface.Multimedia.EPlaylistType.CUSTOM);
                         }
 
                         MusicStoreManager.Instance.PlaylistManager.AddToPlaylist(playlist, dragObjects);
@@ -592,8 +592,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                                 if (playlist == null) // create new playlist
                                 {
                                     String newTitle = (_item as Album).AlbumTitle.Replace("'", "");
-                                    String newUDN = MusicStoreManager.Instance.PlaylistManager.AddPlaylist(Evvinor.Interface.Multimedia.EPlaylistType.AUDIO, newTitle);
-                                    playlist = new PluginPlaylist(newUDN, Evvinor.Interface.Multimedia.EPlaylistType.AUDIO);
+                                    String newUDN = MusicStoreManager.Instance.PlaylistManager.AddPlaylist(Evvinor.Interface.Multimedia.EPlaylistType.CUSTOM, newTitle);
+                                    playlist = new PluginPlaylist(newUDN, Evvinor.Interface.Multimedia.EPlaylistType.CUSTOM);
                                 }
                                 PlaylistSongsInAlbumVM AddSongFromMusicStore = new PlaylistSongsInAlbumVM(playlist);
                                 AddSongFromMusicStore.LoadSongItems(dragAlbum);

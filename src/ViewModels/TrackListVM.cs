@@ -19,6 +19,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         private ICommand _listPagingChangedCommand = null;
         private string _currentPageNumber = null;
         private SongList _songList = null;
+        private IContentsStoreModel _model = null;
 
         public TrackListVM(INavigationParam param)
             : base(param)
@@ -29,7 +30,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 return;
             }
 
-            this.RequestData(new DataRequestParam(DataRequestTypes.MainTopChartSongList, param.Model, "1"));
+            _model = param.Model;
+            this.RequestData(new DataRequestParam(DataRequestTypes.MainTopChartSongList, _model, "1"));
 
             // 새 요청이므로 List Paging을 1로 초기화
             this.CurrentPageNumber = "1";
@@ -56,7 +58,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 this.CurrentPageNumber = pageNumber;
             }
 
-            this.RequestData(new DataRequestParam(DataRequestTypes.MainTopChartSongList, null, this.CurrentPageNumber));
+            this.RequestData(new DataRequestParam(DataRequestTypes.MainTopChartSongList, _model, this.CurrentPageNumber));
         }
 
 

@@ -98,7 +98,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             {
                 this.CurrentPageNumber = pageNumber;
             }
-            this.RequestData(new DataRequestParam(DataRequestTypes.VideoD_AnotherVideoList, null, this.CurrentPageNumber), ReflectionUtility.GetPropertyName(() => this.IsVideoListLoading));
+            this.RequestData(new DataRequestParam(DataRequestTypes.VideoD_AnotherVideoList, this.CurrentModel, this.CurrentPageNumber), ReflectionUtility.GetPropertyName(() => this.IsVideoListLoading));
         }   
 
         protected override void OnPostMsgToFacebookCommand(object param)

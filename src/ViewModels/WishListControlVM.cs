@@ -356,7 +356,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 }
                 else if (dropInfo.Data is System.Collections.IList)    //전체 선택의 경우
                 {
-                    AddContentsToWishListCommand.Execute(null);
+                    AddContentsToWishListCommand.Execute(new MusicStoreDragDropObject(dropInfo.Data as System.Collections.IList));
                 }
                 else if (dropInfo.Data is DataObject) // 리스트에서 DragDrop한 대상은 Song/Album/MusicVideo object가 아닌 DataObject이다.
                 {
