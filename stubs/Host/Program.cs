@@ -29,6 +29,20 @@ namespace Host
                 plugin.Load(pluginHost);
                 ((PluginTree)pluginHost.PluginTree).CurrentPlugin = plugin;
 
+                ShowWindow(plugin, pluginHost);
+                plugin.Unload();
+            }
+        }
+
+        /// <summary>
+        /// WPF starts here: the host's window with the plug-in's playlists beside its main view.
+        /// </summary>
+        private static void ShowWindow(IPlugin plugin, PluginHost pluginHost)
+        {
+            Application application = new Application();
+            // the views are built once the dispatcher runs, so the store's answers come back on its thread
+            application.Startup += (sender, e) =>
+            {
                 ListBox playlists = new ListBox
                 {
                     Width = 200,
@@ -36,7 +50,7 @@ namespace Host
                     ItemsSource = ((IPlaylistFramework)plugin).PlaylistList,
                     ContextMenu = new ContextMenu { ItemsSource = plugin.ContextMenu.Items }
                 };
-                playlists.SelectionChanged += (sender, e) =>
+                playlists.SelectionChanged += (s, args) =>
                 {
                     IPluginPlaylist playlist = playlists.SelectedItem as IPluginPlaylist;
                     if (playlist != null)
@@ -48,9 +62,9 @@ namespace Host
                 panel.Children.Add(playlists);
                 panel.Children.Add((UIElement)plugin.GetMainView());
 
-                new Application().Run(new Window { Title = "Music Store", Width = 1280, Height = 800, Content = panel });
-                plugin.Unload();
-            }
+                new Window { Title = "Music Store", Width = 1280, Height = 800, Content = panel }.Show();
+            };
+            application.Run();
         }
     }
 }
