@@ -11,9 +11,8 @@ namespace Evvinor.Host
 {
     /// <summary>
     /// Every item lasts trackLength. While playing, a timer advances Current once a second on the
-    /// dispatcher of the thread that created the player (as a media element would report it);
-    /// Advance moves time the same way without waiting. At the end of an item it plays the next
-    /// one, or stops after the last.
+    /// dispatcher of the thread that created the player (as a media element would report it).
+    /// At the end of an item it plays the next one, or stops after the last.
     /// </summary>
     public class Player : IPlayerControl
     {
@@ -159,7 +158,7 @@ namespace Evvinor.Host
         }
 
         /// <summary>Moves the position of a playing item by elapsed and raises ProgressUpdated; at the end of the item plays the next one or stops.</summary>
-        public void Advance(TimeSpan elapsed)
+        private void Advance(TimeSpan elapsed)
         {
             if (CurrentPlayState != PlayStates.PLAYING)
                 return;
