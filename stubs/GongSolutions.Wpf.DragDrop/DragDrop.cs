@@ -25,12 +25,6 @@ namespace GongSolutions.Wpf.DragDrop
             DependencyProperty.RegisterAttached("IsDropTarget", typeof(bool), typeof(DragDrop),
                 new UIPropertyMetadata(false, IsDropTargetChanged));
 
-        public static readonly DependencyProperty DragHandlerProperty =
-            DependencyProperty.RegisterAttached("DragHandler", typeof(IDragSource), typeof(DragDrop));
-
-        public static readonly DependencyProperty DropHandlerProperty =
-            DependencyProperty.RegisterAttached("DropHandler", typeof(IDropTarget), typeof(DragDrop));
-
         public static bool GetIsDragSource(UIElement target)
         {
             return (bool)target.GetValue(IsDragSourceProperty);
@@ -49,26 +43,6 @@ namespace GongSolutions.Wpf.DragDrop
         public static void SetIsDropTarget(UIElement target, bool value)
         {
             target.SetValue(IsDropTargetProperty, value);
-        }
-
-        public static IDragSource GetDragHandler(UIElement target)
-        {
-            return (IDragSource)target.GetValue(DragHandlerProperty);
-        }
-
-        public static void SetDragHandler(UIElement target, IDragSource value)
-        {
-            target.SetValue(DragHandlerProperty, value);
-        }
-
-        public static IDropTarget GetDropHandler(UIElement target)
-        {
-            return (IDropTarget)target.GetValue(DropHandlerProperty);
-        }
-
-        public static void SetDropHandler(UIElement target, IDropTarget value)
-        {
-            target.SetValue(DropHandlerProperty, value);
         }
 
         private static void IsDragSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -130,11 +104,11 @@ namespace GongSolutions.Wpf.DragDrop
 
             s_DragStartPosition = null;
 
-            IDragSource handler = GetDragHandler(element) ?? (element as FrameworkElement)?.DataContext as IDragSource;
+            IDragSource handler = (element as FrameworkElement)?.DataContext as IDragSource;
             if (handler == null)
                 return;
 
-            DragInfo dragInfo = new DragInfo(GetSelectedItems(element));
+            DragInfo dragInfo = new DragInfo();
             handler.StartDrag(dragInfo);
 
             if (dragInfo.Data != null && dragInfo.Effects != DragDropEffects.None)
@@ -144,21 +118,10 @@ namespace GongSolutions.Wpf.DragDrop
             }
         }
 
-        private static IEnumerable GetSelectedItems(UIElement element)
-        {
-            if (element is ListBox)
-                return ((ListBox)element).SelectedItems;
-            if (element is MultiSelector)
-                return ((MultiSelector)element).SelectedItems;
-            if (element is Selector)
-                return ((Selector)element).SelectedItem != null ? new[] { ((Selector)element).SelectedItem } : new object[0];
-            return new[] { (element as FrameworkElement)?.DataContext };
-        }
-
         private static void DropTarget_PreviewDragOver(object sender, DragEventArgs e)
         {
             UIElement element = (UIElement)sender;
-            IDropTarget handler = GetDropHandler(element) ?? (element as FrameworkElement)?.DataContext as IDropTarget;
+            IDropTarget handler = (element as FrameworkElement)?.DataContext as IDropTarget;
             if (handler == null)
                 return;
 
@@ -180,7 +143,7 @@ namespace GongSolutions.Wpf.DragDrop
             RemoveAdorner();
 
             UIElement element = (UIElement)sender;
-            IDropTarget handler = GetDropHandler(element) ?? (element as FrameworkElement)?.DataContext as IDropTarget;
+            IDropTarget handler = (element as FrameworkElement)?.DataContext as IDropTarget;
             if (handler == null)
                 return;
 

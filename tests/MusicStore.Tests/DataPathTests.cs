@@ -17,7 +17,7 @@ using Xunit;
 namespace MusicStore.Tests
 {
     /// <summary>
-    /// The data path (issue 10): each request as the screens send it, through MusicStoreManager.RequestData, the
+    /// The data path: each request as the screens send it, through MusicStoreManager.RequestData, the
     /// plug-in's data provider and the store stand-in; expected values come from Catalogue.xml.
     /// </summary>
     [Collection("store")]
@@ -37,7 +37,7 @@ namespace MusicStore.Tests
             Assert.Equal("IXTADOR", setting.CpCode);
             Assert.Equal(new[] { "new", "hot", "title" }, setting.AlbumSortSetting.TailParams.Select(t => t.Value));
             Assert.True(setting.UseNotice);
-            Assert.False(setting.UseEvent);   // issue 9 slip 1: read from its own element, not UseNotice
+            Assert.False(setting.UseEvent);   // the event page follows its own flag, not the notice's
 
             StringResource texts = Assert.IsType<StringResource>(_store.Request(DataRequestTypes.StoreStringResource));
             Assert.Equal("Notices", texts.MS_RES0038);
@@ -228,10 +228,10 @@ namespace MusicStore.Tests
             }
         }
 
-        #region issue 9: slips on the view models' paths
+        #region paging on the view models' paths
 
         /// <summary>
-        /// Slip 2: page 2 onward asks for the list of the item the screen shows (the artist's songs, the video's
+        /// Page 2 onward asks for the list of the item the screen shows (the artist's songs, the video's
         /// artist's other videos, the track list's model), as page 1 did.
         /// </summary>
         [Fact]
@@ -263,7 +263,7 @@ namespace MusicStore.Tests
         }
 
         /// <summary>
-        /// Slip 4: paging the comments turns no song list spinner.
+        /// Paging the comments turns no song list spinner.
         /// </summary>
         [Fact]
         public void CommentPagingLeavesTheSongListSpinnerAlone()

@@ -64,10 +64,10 @@ namespace Evvinor.Host
             _device = device;
         }
 
-        /// <summary>Copies the files into the device folder (or its TargetFolder); an existing file is replaced only with FORCE or ReplaceExisting.</summary>
+        /// <summary>Copies the files into the device folder; an existing file is replaced only with FORCE or ReplaceExisting.</summary>
         public void TransferToDevice(TransferDeviceASyncParam param, TransferDeviceASyncFlag flag)
         {
-            string target = param.TargetFolder == null ? _device.Folder : Path.Combine(_device.Folder, param.TargetFolder);
+            string target = _device.Folder;
             Directory.CreateDirectory(target);
             bool overwrite = (flag & (TransferDeviceASyncFlag.FORCE | TransferDeviceASyncFlag.ReplaceExisting)) != 0;
             foreach (string file in param.Files)

@@ -10,8 +10,6 @@ namespace Evvinor.Host
 
         public IPlugin CurrentPlugin { get; set; }
 
-        public IPluginPlaylist SelectedPlaylist { get; private set; }
-
         /// <summary>Makes the plug-in current and, when it has a playlist of that name, selects it and tells the plug-in.</summary>
         public void SelectPlaylist(IPlugin plugin, string playlistName)
         {
@@ -19,7 +17,6 @@ namespace Evvinor.Host
             IPluginPlaylist playlist = FindPlaylist(plugin, playlistName);
             if (playlist == null)
                 return;
-            SelectedPlaylist = playlist;
             ((IPlaylistFramework)plugin).OnPlaylistSelected(playlist, true);
         }
 

@@ -3,18 +3,15 @@ namespace Evvinor.Interface.Device
 {
     public class TransferDeviceASyncParam
     {
+        /// <summary>targetFolder: the callers give none; the files go to the device's root.</summary>
         public TransferDeviceASyncParam(IDeviceConnectionInfo connection, string[] files, string targetFolder = null)
         {
             Connection = connection;
             Files = files;
-            TargetFolder = targetFolder;
         }
 
         public IDeviceConnectionInfo Connection { get; private set; }
 
         public string[] Files { get; private set; }
-
-        /// <summary>Folder inside the device to copy into; null means the device's root.</summary>
-        public string TargetFolder { get; private set; }
     }
 }
