@@ -22,6 +22,8 @@ namespace MusicStore.Tests
     {
         public StoreFixture()
         {
+            // the store stand-in and the plug-in's requests share the pool, which starts small under Mono
+            ThreadPool.SetMinThreads(32, 32);
             Server = new StoreServer.StoreServer();
             Server.Start(0);
             StoreRegistryUtil.SetMusicStoreValue("KT_TestServerDomain", Server.Address);
