@@ -6,6 +6,7 @@ using Evvinor.Plugin.MusicStore.Core;
 using Evvinor.Plugin.MusicStore.ViewModels;
 using Evvinor.Plugin.MusicStore.Views;
 using Evvinor.Plugin.StoreLib;
+using GongSolutions.Wpf.DragDrop;
 
 namespace Evvinor.Plugin.MusicStore.Plugin
 {
@@ -75,6 +76,11 @@ namespace Evvinor.Plugin.MusicStore.Plugin
             MusicStoreManager.Destroy();
         }
 
+        public void SearchContents(string keyword)
+        {
+            MusicStoreManager.Instance.SearchContents(keyword);
+        }
+
         #endregion
 
         #region IPlayerControlFramework
@@ -98,6 +104,38 @@ namespace Evvinor.Plugin.MusicStore.Plugin
             if (_mainVM != null)
             {
                 _mainVM.OnPlaylistSelected(playlist, isSelected);
+            }
+        }
+
+        public void OnPlaylistNameEdited(object editableTextChangedEventArgs)
+        {
+            if (_mainVM != null)
+            {
+                _mainVM.RenamePlaylistCommand.Execute(editableTextChangedEventArgs);
+            }
+        }
+
+        public void OnPlaylistKeyUp(object keyEventArgs)
+        {
+            if (_mainVM != null)
+            {
+                _mainVM.KeyUpCommand.Execute(keyEventArgs);
+            }
+        }
+
+        public void OnPlaylistDragOver(object dropInfo, IPluginPlaylist playlist)
+        {
+            if (_mainVM != null)
+            {
+                _mainVM.DragOver((DropInfo)dropInfo, playlist);
+            }
+        }
+
+        public void OnPlaylistDrop(object dropInfo, IPluginPlaylist playlist)
+        {
+            if (_mainVM != null)
+            {
+                _mainVM.Drop((DropInfo)dropInfo, playlist);
             }
         }
 

@@ -1,10 +1,9 @@
 // Stand-in for the host program, and the program's start: builds the host's services, starts the store
 // stand-in on a free loopback port, points the KT_TestServerDomain setting at it, loads the plug-in through
-// IPlugin as the host would and shows its main view in a window.
+// IPlugin as the host would and shows its main view in the host's window.
 using System;
 using System.IO;
 using System.Windows;
-using System.Windows.Controls;
 using Evvinor.Host;
 using Evvinor.Interface.Framework;
 using Evvinor.Plugin.MusicStore.Plugin;
@@ -29,41 +28,19 @@ namespace Host
                 plugin.Load(pluginHost);
                 ((PluginTree)pluginHost.PluginTree).CurrentPlugin = plugin;
 
-                ShowWindow(plugin, pluginHost);
+                ShowWindow(plugin);
                 plugin.Unload();
             }
         }
 
         /// <summary>
-        /// WPF starts here: the host's window with the plug-in's playlists beside its main view.
+        /// WPF starts here: the host's window with the plug-in's node, its playlists and its main view.
         /// </summary>
-        private static void ShowWindow(IPlugin plugin, PluginHost pluginHost)
+        private static void ShowWindow(IPlugin plugin)
         {
             Application application = new Application();
             // the views are built once the dispatcher runs, so the store's answers come back on its thread
-            application.Startup += (sender, e) =>
-            {
-                ListBox playlists = new ListBox
-                {
-                    Width = 200,
-                    DisplayMemberPath = "Name",
-                    ItemsSource = ((IPlaylistFramework)plugin).PlaylistList,
-                    ContextMenu = new ContextMenu { ItemsSource = plugin.ContextMenu.Items }
-                };
-                playlists.SelectionChanged += (s, args) =>
-                {
-                    IPluginPlaylist playlist = playlists.SelectedItem as IPluginPlaylist;
-                    if (playlist != null)
-                        pluginHost.PluginTree.SelectPlaylist(plugin, playlist.Name);
-                };
-
-                DockPanel panel = new DockPanel();
-                DockPanel.SetDock(playlists, Dock.Left);
-                panel.Children.Add(playlists);
-                panel.Children.Add((UIElement)plugin.GetMainView());
-
-                new Window { Title = "Music Store", Width = 1280, Height = 800, Content = panel }.Show();
-            };
+            application.Startup += (sender, e) => new HostWindow(plugin).Show();
             application.Run();
         }
     }

@@ -27,5 +27,15 @@ namespace MusicStore.Tests
             Assert.Equal(MusicStorePlugin.StoreName, manager.CPInfo.GetStoreName());
             Assert.Same(_store.Host.Player, ((IPlayerControlFramework)_store.Plugin).Player);
         }
+
+        [Fact]
+        public void AHostSearchIsKeptUntilTheStoreIsOnline()
+        {
+            // the store isn't online until the main view has loaded it; navigating to the results can't run under Mono
+            _store.Plugin.SearchContents("night");
+            Assert.Equal("night", MusicStoreManager.Instance.ExternalSearchingKeyword);
+            Assert.Null(MusicStoreManager.Instance.DisplayingVM);
+            MusicStoreManager.Instance.ExternalSearchingKeyword = null;
+        }
     }
 }

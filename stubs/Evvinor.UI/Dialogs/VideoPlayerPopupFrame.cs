@@ -1,10 +1,12 @@
 // Stand-in for the host's video player popup frame window and its view model.
-using System.Windows;
-
 namespace Evvinor.UI.Dialogs
 {
     public class VideoPlayerPopupFrame : EvvinorPopupFrame
     {
+        public VideoPlayerPopupFrame()
+        {
+            DataContext = new VideoPlayerFramePopupVM();
+        }
     }
 
     public class VideoPlayerFramePopupVM : EvvinorPopupFrameVM

@@ -79,7 +79,10 @@ namespace Evvinor.Host
 
         #region Commands
 
-        /// <summary>Resumes when paused; otherwise starts the provider's current item (or Source) from the beginning.</summary>
+        /// <summary>
+        /// Resumes when paused (Resumed, then Played as the item plays on); otherwise starts the
+        /// provider's current item (or Source) from the beginning.
+        /// </summary>
         public void Play()
         {
             if (CurrentPlayState == PlayStates.PLAYING)
@@ -88,6 +91,7 @@ namespace Evvinor.Host
             {
                 SetPlaying();
                 Resumed?.Invoke(this);
+                Played?.Invoke(this);
                 return;
             }
             if (PlayListProvider != null && PlayListProvider.Current != null)

@@ -1,6 +1,7 @@
 // Stand-in for the host's plug-in tree: finds a plug-in's playlists by name and selects them.
 using System.Collections.Generic;
 using Evvinor.Interface.Framework;
+using Evvinor.MVVM;
 
 namespace Evvinor.Host
 {
@@ -49,8 +50,11 @@ namespace Evvinor.Host
         }
     }
 
-    public class PluginTreeItem : IPluginTreeItem
+    /// <summary>A playlist node; the host's tree shows its name in edit mode while IsInEditMode is set.</summary>
+    public class PluginTreeItem : ViewModelBase, IPluginTreeItem
     {
+        private bool _isInEditMode;
+
         public PluginTreeItem(IPluginPlaylist playlist)
         {
             DataContext = playlist;
@@ -58,6 +62,14 @@ namespace Evvinor.Host
 
         public object DataContext { get; private set; }
 
-        public bool IsInEditMode { get; set; }
+        public bool IsInEditMode
+        {
+            get { return _isInEditMode; }
+            set
+            {
+                _isInEditMode = value;
+                OnPropertyChanged("IsInEditMode");
+            }
+        }
     }
 }

@@ -1,6 +1,8 @@
-// Stand-in for StoreLib's popup provider base: pairs the popup's view model with its view and shows them in a modal window.
+// Stand-in for StoreLib's popup provider base: pairs the popup's view model with its view and shows them in the host's
+// popup frame, modally.
 using System.Windows;
 using System.Windows.Controls;
+using Evvinor.UI.Dialogs;
 
 namespace Evvinor.Plugin.StoreLib.Popup
 {
@@ -19,9 +21,9 @@ namespace Evvinor.Plugin.StoreLib.Popup
 
             popupView.DataContext = popupVM;
 
-            Window window = new Window();
+            EvvinorPopupFrame window = CreatePopupFrame(popupParam);
             window.Title = popupVM.PopupTitle;
-            window.Content = popupView;
+            window.PopupContent = popupView;
             window.SizeToContent = SizeToContent.WidthAndHeight;
             window.ShowInTaskbar = false;
 
@@ -42,6 +44,12 @@ namespace Evvinor.Plugin.StoreLib.Popup
             if (result == null && popupView is PopupViewBase)
                 result = ((PopupViewBase)popupView).DialogResult;
             return result == true;
+        }
+
+        /// <summary>The host's popup frame the popup is shown in.</summary>
+        protected virtual EvvinorPopupFrame CreatePopupFrame(IPopupParam popupParam)
+        {
+            return new EvvinorPopupFrame();
         }
 
         protected abstract IPopupableVM CreatePopupVM(IPopupParam popupParam);

@@ -18,5 +18,8 @@ namespace Evvinor.Interface.Framework
         object GetMainView();
 
         void Unload();
+
+        /// <summary>A search typed into the host's search box.</summary>
+        void SearchContents(string keyword);
     }
 }
