@@ -11,6 +11,8 @@ using ModelError = Evvinor.Plugin.StoreLib.Models.Error;
 using IContentsStoreModel = Evvinor.Plugin.StoreLib.Models.IContentsStoreModel;
 using CustomListInfo = Evvinor.Plugin.StoreLib.Models.CustomListInfo;
 using SingleStringModel = Evvinor.Plugin.StoreLib.Models.SingleStringModel;
+using CurrentCategory = Evvinor.Plugin.StoreLib.Models.CurrentCategory;
+using SubCategory = Evvinor.Plugin.StoreLib.Models.SubCategory;
 
 #endregion
 
@@ -69,12 +71,14 @@ namespace Evvinor.Plugin.MusicStore.Core
                 AppendModel(url, requestType, model);
             }
 
-            // 장르별 리스트는 현재 선택된 카테고리를 보낸다.
+            // 장르별 리스트는 요청의 카테고리 모델을, 모델이 없으면 현재 선택된 카테고리를 보낸다.
             DataRequestTypes keyType;
             if (Enum.TryParse(key, out keyType) && IsGenreRequest(keyType))
             {
-                AppendQuery(url, "categoryId", CommonResource.CurrentCategory.CategoryID);
-                AppendQuery(url, "subCategoryId", CommonResource.CurrentCategory.SubCategoryID);
+                CurrentCategory category = (model == null) ? CommonResource.CurrentCategory : model as CurrentCategory;
+                SubCategory subCategory = model as SubCategory;
+                AppendQuery(url, "categoryId", (subCategory != null) ? subCategory.MainCategoryID : (category != null) ? category.CategoryID : null);
+                AppendQuery(url, "subCategoryId", (subCategory != null) ? subCategory.SubCategoryID : (category != null) ? category.SubCategoryID : null);
             }
 
             if (customInfo != null && !string.IsNullOrEmpty(customInfo.Parameter))
@@ -90,7 +94,8 @@ namespace Evvinor.Plugin.MusicStore.Core
         }
 
         /// <summary>
-        /// Genre lists below the genre main screen (filtered by CommonResource.CurrentCategory).
+        /// Genre lists below the genre main screen (filtered by the request's category model, or by
+        /// CommonResource.CurrentCategory when the request carries no model).
         /// </summary>
         private bool IsGenreRequest(DataRequestTypes requestType)
         {

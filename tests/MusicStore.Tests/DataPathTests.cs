@@ -263,6 +263,41 @@ namespace MusicStore.Tests
         }
 
         /// <summary>
+        /// A sub-genre screen's "more" (new albums) lists the sub-genre the screen shows, though the shared
+        /// category no longer names it (the breadcrumb clears the shared sub-category once the screen is made).
+        /// The "more" screen (AlbumThumbnailVM) has WPF-typed members and can't be made under Mono: the request
+        /// it sends for the model the genre screen hands it goes out here.
+        /// </summary>
+        [Fact]
+        public void SubGenreMoreListsItsSubGenre()
+        {
+            LoadSetting();
+            CurrentCategory shared = CommonResource.CurrentCategory;
+            string[] old = { shared.CategoryID, shared.CategoryName, shared.SubCategoryID, shared.SubCategoryName };
+            try
+            {
+                // the category tree's choice: Pop / Rock
+                shared.CategoryID = "pop";
+                shared.CategoryName = "Pop";
+                shared.SubCategoryID = "rock";
+                shared.SubCategoryName = "Rock";
+                SubMainVM genre = new SubMainVM(new NavigationParam(MusicStoreViewTypes.GenreMainView, new SubCategory { MainCategoryID = "pop", SubCategoryID = "rock" }));
+                shared.SubCategoryID = shared.SubCategoryName = string.Empty;
+
+                IContentsStoreModel handedToMore = genre.MusicMainPromotionTemplateVM.NewThumbnailListControlVM.Model;
+                AlbumList more = Assert.IsType<AlbumList>(_store.Request(DataRequestTypes.GenreNewAlbumList, handedToMore, "1"));
+                Assert.Equal(new[] { "Static Hearts", "Northern Lights" }, more.Albums.Select(a => a.AlbumTitle));
+            }
+            finally
+            {
+                shared.CategoryID = old[0];
+                shared.CategoryName = old[1];
+                shared.SubCategoryID = old[2];
+                shared.SubCategoryName = old[3];
+            }
+        }
+
+        /// <summary>
         /// Paging the comments turns no song list spinner.
         /// </summary>
         [Fact]
