@@ -361,10 +361,10 @@ namespace StoreServer
                     return VideoList(q, Videos.Where(v => A(v, "promotion") == "true"), "new");
                 case "VideoMainNewVideoList":
                 case "VideoMainNewVideoListLight":
-                    return VideoList(q, Videos, "new");
+                    return VideoList(q, Videos.Where(v => ByArtist(q, AlbumOf(v))), "new");
                 case "VideoMainHotVideoList":
                 case "VideoMainHotVideoListLight":
-                    return VideoList(q, Videos, "hot");
+                    return VideoList(q, Videos.Where(v => ByArtist(q, AlbumOf(v))), "hot");
                 case "VideoDetailInfo":
                     return Root(VideoXml(VideoByUid(q["musicVideoUid"])));
                 case "VideoD_AnotherVideoList":
@@ -596,7 +596,15 @@ namespace StoreServer
         {
             string category = q["categoryId"], sub = q["subCategoryId"];
             return Albums.Where(a => (string.IsNullOrEmpty(category) || A(GenreOf(a), "id") == category)
-                && (string.IsNullOrEmpty(sub) || sub == "all" || A(a, "genre") == sub));
+                && (string.IsNullOrEmpty(sub) || sub == "all" || A(a, "genre") == sub) && ByArtist(q, a));
+        }
+
+        /// <summary>True when the request names no artist, or the album is by the artist it names:
+        /// artistUid, or else the artist of albumUid.</summary>
+        private bool ByArtist(NameValueCollection q, XElement album)
+        {
+            string artist = !string.IsNullOrEmpty(q["artistUid"]) ? q["artistUid"] : string.IsNullOrEmpty(q["albumUid"]) ? null : A(AlbumByUid(q["albumUid"]), "artist");
+            return artist == null || A(album, "artist") == artist;
         }
 
         private static bool Matches(NameValueCollection q, params string[] texts)
