@@ -65,6 +65,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 client.Dispose();
                 if (e.Error != null)
                 {
+                    File.Delete(filePath);
                     MusicStoreManager.Instance.Plugin.EvvinorLogger.Log("[MusicStoreDownloadProvider] " + file + " : " + e.Error.Message);
                     return;
                 }
