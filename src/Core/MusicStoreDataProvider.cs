@@ -103,10 +103,8 @@ namespace Evvinor.Plugin.MusicStore.Core
             {
                 case DataRequestTypes.GenrePromotionAlbumList:
                 case DataRequestTypes.GenreNewAlbumList:
-                case DataRequestTypes.GenreNewAlbumListLight:
                 case DataRequestTypes.GenreNewSongList:
                 case DataRequestTypes.GenreHotAlbumList:
-                case DataRequestTypes.GenreHotAlbumListLight:
                 case DataRequestTypes.GenreHotSongList:
                     return true;
                 default:

@@ -73,12 +73,6 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
             this.CountryCode = country.CountryCode;
 
-            // 선택한 국가를 스토어의 현재 국가로 한다.
-            CommonResource.CurrentCountry.CountryCode = country.CountryCode;
-            CommonResource.CurrentCountry.CountryName = country.CountryName;
-            CommonResource.CurrentCountry.CpDomain = country.CpDomain;
-            CommonResource.CurrentCountry.ResourceUrl = country.ResourceUrl;
-
             this.PopupResult = true;
         }
         #endregion ICommand Handler

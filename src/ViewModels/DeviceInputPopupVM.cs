@@ -2,13 +2,10 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 {
     using System.Windows.Input;
     using Evvinor.MVVM;
-    using Evvinor.Plugin.MusicStore.Models;
-    using Evvinor.Plugin.StoreLib.Models;
     using Evvinor.Plugin.StoreLib.Popup;
 
     /// <summary>
-    /// 기기 이름 입력 팝업 ViewModel: a name typed for the computer handed in the popup's model (MyComputer);
-    /// OK gives it the name and answers true.
+    /// 기기 이름 입력 팝업 ViewModel: a name typed in; OK answers true.
     /// </summary>
     public class DeviceInputPopupVM : MusicStorePopupVMBase
     {
@@ -18,14 +15,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         public DeviceInputPopupVM(string popupTitle, bool hasCloseButton, bool isFullScreenMode, bool isCenterScreen, IPopupParam popupParam)
             : base(popupTitle, hasCloseButton, isFullScreenMode, isCenterScreen)
         {
-            this.Model = popupParam == null ? null : popupParam.Model;
-            if (this.Model is MyComputer)
-            {
-                this.InputText = (this.Model as MyComputer).NickName;
-            }
         }
-
-        public IContentsStoreModel Model { get; private set; }
 
         public string InputText
         {
@@ -50,11 +40,6 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             {
                 _okCommand = _okCommand ?? new RelayCommand((param) =>
                 {
-                    if (this.Model is MyComputer)
-                    {
-                        (this.Model as MyComputer).NickName = this.InputText;
-                    }
-
                     this.PopupResult = true;
                     this.PopupCloseCommand.Execute(param);
                 });
