@@ -264,20 +264,16 @@ namespace StoreServer
                 case "MainNewAlbumList":
                 case "MainNewAlbumListLight":
                 case "GenreMainNewAlbumList":
-                case "GenreMainNewAlbumListLight":
                     return AlbumList(q, Albums, "new");
                 case "MainHotAlbumList":
                 case "MainHotAlbumListLight":
                 case "MainTopChartAlbumList":
                 case "MainTopChartAlbumListLight":
                 case "GenreMainHotAlbumList":
-                case "GenreMainHotAlbumListLight":
                     return AlbumList(q, Albums, "hot");
                 case "GenreNewAlbumList":
-                case "GenreNewAlbumListLight":
                     return AlbumList(q, InCategory(q), "new");
                 case "GenreHotAlbumList":
-                case "GenreHotAlbumListLight":
                     return AlbumList(q, InCategory(q), "hot");
 
                 // song lists
@@ -349,12 +345,6 @@ namespace StoreServer
                         var artist = A(ArtistByUid(q["artistUid"]), "uid");
                         return VideoList(q, Videos.Where(v => A(AlbumOf(v), "artist") == artist), "new");
                     }
-                case "ArtistD_RecommandAlbumList":
-                    {
-                        var artist = A(ArtistByUid(q["artistUid"]), "uid");
-                        var genres = Albums.Where(a => A(a, "artist") == artist).Select(GenreOf).ToList();
-                        return AlbumList(q, Albums.Where(a => A(a, "artist") != artist && genres.Contains(GenreOf(a))), "hot");
-                    }
 
                 // music videos
                 case "VideoPromotionVideoList":
@@ -374,11 +364,6 @@ namespace StoreServer
                     }
                 case "VideoD_AnotherAlbumList":
                     return AlbumList(q, Albums.Where(a => A(a, "artist") == A(AlbumOf(VideoByUid(q["musicVideoUid"])), "artist")), "new");
-                case "VideoD_RecommentAlbumList":
-                    {
-                        var album = AlbumOf(VideoByUid(q["musicVideoUid"]));
-                        return AlbumList(q, Albums.Where(a => A(a, "artist") != A(album, "artist") && GenreOf(a) == GenreOf(album)), "hot");
-                    }
 
                 // search: the keyword is looked for in titles and names, case-insensitively
                 case "SearchResultSong":

@@ -1,16 +1,13 @@
-// Stand-in for the host's transfer request: which files go to which device connection.
+// Stand-in for the host's transfer request: the files to copy (the helper it is handed to is the device's).
 namespace Evvinor.Interface.Device
 {
     public class TransferDeviceASyncParam
     {
-        /// <summary>targetFolder: the callers give none; the files go to the device's root.</summary>
+        /// <summary>connection and targetFolder: the device's helper copies the files to its root.</summary>
         public TransferDeviceASyncParam(IDeviceConnectionInfo connection, string[] files, string targetFolder = null)
         {
-            Connection = connection;
             Files = files;
         }
-
-        public IDeviceConnectionInfo Connection { get; private set; }
 
         public string[] Files { get; private set; }
     }
