@@ -264,20 +264,16 @@ namespace StoreServer
                 case "MainNewAlbumList":
                 case "MainNewAlbumListLight":
                 case "GenreMainNewAlbumList":
-                case "GenreMainNewAlbumListLight":
                     return AlbumList(q, Albums, "new");
                 case "MainHotAlbumList":
                 case "MainHotAlbumListLight":
                 case "MainTopChartAlbumList":
                 case "MainTopChartAlbumListLight":
                 case "GenreMainHotAlbumList":
-                case "GenreMainHotAlbumListLight":
                     return AlbumList(q, Albums, "hot");
                 case "GenreNewAlbumList":
-                case "GenreNewAlbumListLight":
                     return AlbumList(q, InCategory(q), "new");
                 case "GenreHotAlbumList":
-                case "GenreHotAlbumListLight":
                     return AlbumList(q, InCategory(q), "hot");
 
                 // song lists
@@ -349,22 +345,16 @@ namespace StoreServer
                         var artist = A(ArtistByUid(q["artistUid"]), "uid");
                         return VideoList(q, Videos.Where(v => A(AlbumOf(v), "artist") == artist), "new");
                     }
-                case "ArtistD_RecommandAlbumList":
-                    {
-                        var artist = A(ArtistByUid(q["artistUid"]), "uid");
-                        var genres = Albums.Where(a => A(a, "artist") == artist).Select(GenreOf).ToList();
-                        return AlbumList(q, Albums.Where(a => A(a, "artist") != artist && genres.Contains(GenreOf(a))), "hot");
-                    }
 
                 // music videos
                 case "VideoPromotionVideoList":
                     return VideoList(q, Videos.Where(v => A(v, "promotion") == "true"), "new");
                 case "VideoMainNewVideoList":
                 case "VideoMainNewVideoListLight":
-                    return VideoList(q, Videos, "new");
+                    return VideoList(q, Videos.Where(v => ByArtist(q, AlbumOf(v))), "new");
                 case "VideoMainHotVideoList":
                 case "VideoMainHotVideoListLight":
-                    return VideoList(q, Videos, "hot");
+                    return VideoList(q, Videos.Where(v => ByArtist(q, AlbumOf(v))), "hot");
                 case "VideoDetailInfo":
                     return Root(VideoXml(VideoByUid(q["musicVideoUid"])));
                 case "VideoD_AnotherVideoList":
@@ -374,11 +364,6 @@ namespace StoreServer
                     }
                 case "VideoD_AnotherAlbumList":
                     return AlbumList(q, Albums.Where(a => A(a, "artist") == A(AlbumOf(VideoByUid(q["musicVideoUid"])), "artist")), "new");
-                case "VideoD_RecommentAlbumList":
-                    {
-                        var album = AlbumOf(VideoByUid(q["musicVideoUid"]));
-                        return AlbumList(q, Albums.Where(a => A(a, "artist") != A(album, "artist") && GenreOf(a) == GenreOf(album)), "hot");
-                    }
 
                 // search: the keyword is looked for in titles and names, case-insensitively
                 case "SearchResultSong":
@@ -596,7 +581,15 @@ namespace StoreServer
         {
             string category = q["categoryId"], sub = q["subCategoryId"];
             return Albums.Where(a => (string.IsNullOrEmpty(category) || A(GenreOf(a), "id") == category)
-                && (string.IsNullOrEmpty(sub) || sub == "all" || A(a, "genre") == sub));
+                && (string.IsNullOrEmpty(sub) || sub == "all" || A(a, "genre") == sub) && ByArtist(q, a));
+        }
+
+        /// <summary>True when the request names no artist, or the album is by the artist it names:
+        /// artistUid, or else the artist of albumUid.</summary>
+        private bool ByArtist(NameValueCollection q, XElement album)
+        {
+            string artist = !string.IsNullOrEmpty(q["artistUid"]) ? q["artistUid"] : string.IsNullOrEmpty(q["albumUid"]) ? null : A(AlbumByUid(q["albumUid"]), "artist");
+            return artist == null || A(album, "artist") == artist;
         }
 
         private static bool Matches(NameValueCollection q, params string[] texts)
