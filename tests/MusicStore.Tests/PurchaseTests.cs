@@ -15,7 +15,7 @@ namespace MusicStore.Tests
 {
     /// <summary>
     /// Buying and downloading through the download popup's view model, the plug-in's download provider and the
-    /// store stand-in. The popup provider returns WPF views and can't be made under
+    /// store stand-in, and the country popup's list. The popup provider returns WPF views and can't be made under
     /// Mono, so a provider of the tests' own answers the payment page (the web browser popup): unpaid, as the
     /// billing stand-in leaves every purchase, or paid. The holdback check of MusicStoreVMBase answers on the WPF
     /// dispatcher (Application.Current) and can't run here; the download popup's own check for the wish list can.
@@ -110,6 +110,22 @@ namespace MusicStore.Tests
                 _store.Request(DataRequestTypes.WishList_DeleteContents, wished);
                 MusicStoreManager.Instance.CPInfo.GetSignInProvider().Logout(string.Empty);
             }
+        }
+
+        [Fact]
+        public void TheCountryPopupLoadsTheCountryListAndTakesTheChoice()
+        {
+            CurrentStorePopupVM popup = new CurrentStorePopupVM("Store country", true, false, true);
+            Assert.True(SpinWait.SpinUntil(() => popup.CountryCode != null, TimeSpan.FromSeconds(20)), "no country list");
+            Assert.Equal("KR", popup.CountryCode);
+            Assert.Equal(new[] { "Asia", "Europe", "North America" }, popup.ContinentList.Continents.Select(c => c.ContinentName).ToArray());
+
+            Country germany = popup.ContinentList.Continents.SelectMany(c => c.CountryList.Countrys).Single(c => c.CountryCode == "DE");
+            popup.NationSelectedCommand.Execute(germany);
+
+            Assert.True(popup.PopupResult);
+            Assert.Equal("DE", popup.CountryCode);
+            Assert.Equal(1, popup.ContinentSelectedIndex);
         }
 
         private static DownloadPopupVM NewDownloadPopup(DownloadGoods goods, object param)
