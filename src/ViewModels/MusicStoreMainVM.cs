@@ -981,8 +981,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             if (param is IContentsStoreModel)
             {
                 MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigateMusicMain] " + param.ToString());
-                CommonResource.CurrentCategory.CategoryID = param.ToString();
-                MusicStoreManager.Instance.Navigate(new NavigationParam(MusicStoreViewTypes.GenreMainView, param as IContentsStoreModel));
+                MusicStoreManager.Instance.Navigate(new NavigationParam(MusicStoreViewTypes.MusicMainView, param as IContentsStoreModel));
             }
         }
 
