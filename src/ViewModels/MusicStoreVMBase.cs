@@ -1350,8 +1350,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         public void RequestData(IDataRequestParam dataRequestParam, string propertyName)
         {
-			MusicStoreManager.Instance.RequestData(dataRequestParam, OnModelLoaded);
             RegisterLoadingItemInfo(dataRequestParam.DataRequestType, propertyName);
+			MusicStoreManager.Instance.RequestData(dataRequestParam, OnModelLoaded);
         }
 
         private void OnResult(object param)
