@@ -465,8 +465,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 }
                 else
                 {
-                    RequestData(new DataRequestParam(DataRequestTypes.SessionAvailable, null));
                     CommonResource.IsCheckingSessionAvailable = true;
+                    RequestData(new DataRequestParam(DataRequestTypes.SessionAvailable, null));
                 }
             }
             this.UnregisterLoadingItemInfo(args);
