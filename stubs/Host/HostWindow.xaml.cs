@@ -3,6 +3,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using Evvinor.Interface.Framework;
 using Evvinor.UI.Controls;
 using GongSolutions.Wpf.DragDrop;
@@ -13,6 +14,7 @@ namespace Host
     {
         private readonly IPlugin _plugin;
         private readonly IPlaylistFramework _playlists;
+        private bool _isShowingPlaylists;
 
         public HostWindow(IPlugin plugin)
         {
@@ -25,16 +27,19 @@ namespace Host
             ui_pluginNode.Drop += (sender, e) => { _playlists.OnPlaylistDrop(new DropInfo(e), null); e.Handled = true; };
             ui_tree.SelectedItemChanged += Tree_SelectedItemChanged;
             ui_tree.KeyUp += (sender, e) => _playlists.OnPlaylistKeyUp(e);
-            ui_tree.AddHandler(EditableTextBlock.TextChangedEvent, new EditableTextChangedEventHandler((sender, e) => _playlists.OnPlaylistNameEdited(e)));
             _playlists.PlaylistList.CollectionChanged += (sender, e) => Dispatcher.BeginInvoke((Action)ShowPlaylists);
             ShowPlaylists();
 
             ui_ctcMain.Content = plugin.GetMainView();
         }
 
-        /// <summary>One node per playlist, in the plug-in's order.</summary>
+        /// <summary>One node per playlist, in the plug-in's order; the selected playlist's node stays selected, and
+        /// the rebuild's own selection changes open nothing.</summary>
         private void ShowPlaylists()
         {
+            TreeViewItem selected = ui_tree.SelectedItem as TreeViewItem;
+            object selectedNode = selected != null && selected != ui_pluginNode ? selected.Header : null;
+            _isShowingPlaylists = true;
             ui_pluginNode.Items.Clear();
             foreach (IPluginPlaylist playlist in _playlists.PlaylistList)
             {
@@ -54,12 +59,23 @@ namespace Host
                 };
                 item.Drop += (sender, e) => { _playlists.OnPlaylistDrop(new DropInfo(e), target); e.Handled = true; };
                 ui_pluginNode.Items.Add(item);
+                if (node != null && node == selectedNode)
+                    item.IsSelected = true;
             }
+            _isShowingPlaylists = false;
+        }
+
+        /// <summary>Handled on the node's own block, where the event's Source is still the EditableTextBlock.</summary>
+        private void Node_TextChanged(object sender, EditableTextChangedEventArgs e)
+        {
+            _playlists.OnPlaylistNameEdited(e);
         }
 
         /// <summary>A playlist node opens its playlist; the plug-in's node goes back to the store.</summary>
         private void Tree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (_isShowingPlaylists)
+                return;
             IPluginTreeItem node = e.NewValue is TreeViewItem ? ((TreeViewItem)e.NewValue).Header as IPluginTreeItem : null;
             if (node != null)
                 _plugin.PluginHost.PluginTree.SelectPlaylist(_plugin, ((IPluginPlaylist)node.DataContext).Name);
@@ -70,6 +86,12 @@ namespace Host
         private void Search_Click(object sender, RoutedEventArgs e)
         {
             _plugin.SearchContents(ui_txtSearch.Text);
+        }
+
+        private void Search_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Enter)
+                _plugin.SearchContents(ui_txtSearch.Text);
         }
     }
 }
