@@ -91,7 +91,7 @@ namespace Host
         private void Search_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Enter)
-                _plugin.SearchContents(ui_txtSearch.Text);
+                Search_Click(sender, e);
         }
     }
 }
