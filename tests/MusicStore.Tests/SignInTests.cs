@@ -127,9 +127,11 @@ namespace MusicStore.Tests
             Assert.True(wishList.SessionChecked.Wait(TimeSpan.FromSeconds(20)));
             Assert.True(_signIn.GetSignInState());
 
-            // the server ends the session: the wish list refresh fails, the check says false, the user is signed out
+            // the server ends the session: the wish list's song request fails, the check says false, the user is signed
+            // out (one request: UpdateWishList's two failures could each start a check, and a second sign-out could
+            // land in the next test)
             EndSessionOnServer();
-            wishList.UpdateWishList(null);
+            wishList.RequestData(new DataRequestParam(DataRequestTypes.WishListControl_SongList, null, "1"));
             Assert.True(SpinWait.SpinUntil(() => { lock (_states) return _states.Contains(SignInStates.LogoutSuccess); }, TimeSpan.FromSeconds(20)));
             Assert.False(_signIn.GetSignInState());
         }
