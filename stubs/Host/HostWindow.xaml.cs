@@ -38,7 +38,7 @@ namespace Host
         private void ShowPlaylists()
         {
             TreeViewItem selected = ui_tree.SelectedItem as TreeViewItem;
-            object selectedNode = selected != null && selected != ui_pluginNode ? selected.Header : null;
+            object selectedNode = selected != null ? selected.Header : null;
             _isShowingPlaylists = true;
             ui_pluginNode.Items.Clear();
             foreach (IPluginPlaylist playlist in _playlists.PlaylistList)
