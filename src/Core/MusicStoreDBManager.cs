@@ -136,14 +136,20 @@ namespace Evvinor.Plugin.MusicStore.Core
       //////////////////////////////////////////////////////////////////////////////
       private void CreatePlaylistTables()
       {
-         Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Evvinor.Plugin.MusicStore.Core.XML.PlaylistPropertyTable.xml");
-         CreateTable(stream, PLAYLIST_TABLE_NAME, out _playlistPropertyTable);
+         using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Evvinor.Plugin.MusicStore.Core.XML.PlaylistPropertyTable.xml"))
+         {
+            CreateTable(stream, PLAYLIST_TABLE_NAME, out _playlistPropertyTable);
+         }
 
-         stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Evvinor.Plugin.MusicStore.Core.XML.PlayListItemsTable.xml");
-         CreateTable(stream, PLAYLISTITEM_TABLE_NAME, out _playlistItemsTable);
+         using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Evvinor.Plugin.MusicStore.Core.XML.PlayListItemsTable.xml"))
+         {
+            CreateTable(stream, PLAYLISTITEM_TABLE_NAME, out _playlistItemsTable);
+         }
 
-         stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Evvinor.Plugin.MusicStore.Core.XML.PurchasedPlayListItemsTable.xml");
-         CreateTable(stream, PURCHASED_PLAYLISTITEM_TABLE_NAME, out _purchasedPlaylistItemsTable);
+         using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Evvinor.Plugin.MusicStore.Core.XML.PurchasedPlayListItemsTable.xml"))
+         {
+            CreateTable(stream, PURCHASED_PLAYLISTITEM_TABLE_NAME, out _purchasedPlaylistItemsTable);
+         }
       }
 
       //////////////////////////////////////////////////////////////////////////////
@@ -275,6 +281,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             catch (System.Exception e)
             {
                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[## DB ##] AddPlaylist[Rows.Add(row)] : " + e.ToString());
+               return false;
             }               
          }
 
@@ -328,13 +335,17 @@ namespace Evvinor.Plugin.MusicStore.Core
             {
                renameDataRow["PlaylistName"] = newPlaylistName;
 
-               HostDBManager.UpdateTable(PLAYLIST_TABLE_NAME, renameDataRow);
+               if (!HostDBManager.UpdateTable(PLAYLIST_TABLE_NAME, renameDataRow))
+               {
+                  return false;
+               }
 
                UpdatePlaylistItemsByRename(oldPlaylistName, newPlaylistName);
             }
             catch (Exception ex)
             {
                Console.WriteLine(ex.ToString());
+               return false;
             }
             return true;
          }
@@ -598,7 +609,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             return;
          }
 
-         DataRow updateRow = PlaylistItemsTable.Rows.Find(filePath);
+         DataRow updateRow = PurchasedPlaylistItemsTable.Rows.Find(filePath);
 
          if (updateRow != null)
          {
@@ -606,7 +617,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             updateRow[columnName] = value;
             updateRow.EndEdit();
 
-            HostDBManager.UpdateTable(ContentsTableName, updateRow);
+            HostDBManager.UpdateTable(PURCHASED_PLAYLISTITEM_TABLE_NAME, updateRow);
          }
       }
    }

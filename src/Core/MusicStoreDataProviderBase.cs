@@ -527,7 +527,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                                              AlbumTitle = ((string)item.Element("AlbumTitle") ?? string.Empty).Trim(),
                                              AlbumImageUrl = ((string)item.Element("AlbumImageUrl") ?? string.Empty).Trim(),
                                              MusicVideoUid = ((string)item.Element("MusicVideoUid") ?? string.Empty).Trim(),
-                                             IsExistMusicVideo = (int.Parse((((string)item.Element("MusicVideoUid") ?? "0").Trim())) == 0 ? false : true),
+                                             IsExistMusicVideo = (int.TryParse((((string)item.Element("MusicVideoUid") ?? "0").Trim()), out int musicVideoUid) && musicVideoUid != 0),
                                              OrderDate = ((string)item.Element("OrderDate") ?? string.Empty).Trim(),
                                              HumanRoleName = ((string)item.Element("HumanRoleName") ?? string.Empty).Trim(),
                                              AodStreamingPossible = ((string)item.Element("AodStreamingPossible") ?? string.Empty).Trim(),

@@ -851,7 +851,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             }
             requestURL = String.Format("{0}/mapping.action?key=CheckStreaming&duration={1}&streamingType=S&uid={2}"
                     , CommonResource.KTDomainName, duration, currentSong.SongUid);
-            ST_ServiceCookieHelper.HttpWebRequestAsync(requestURL);
+            StreamingHashCode = ST_ServiceCookieHelper.HttpWebRequestAsync(requestURL);
             ST_ServiceCookieHelper.HttpRequestCompleted += requestCompleted;
             BeforePlayedTime = new TimeSpan();
             return requestURL;
@@ -863,12 +863,14 @@ namespace Evvinor.Plugin.MusicStore.Core
             //1. 현재곡-PlayerTime 이용해서 호출
             requestURL = String.Format("{0}/mapping.action?key=CheckStreaming&duration={1}&StreamingType=S&uid={2}"
                 , CommonResource.KTDomainName, (int)(Player.Total.TotalSeconds - Player.Current.TotalSeconds), currentSong.SongUid);
-            ST_ServiceCookieHelper.HttpWebRequestAsync(requestURL);
+            StreamingHashCode = ST_ServiceCookieHelper.HttpWebRequestAsync(requestURL);
             ST_ServiceCookieHelper.HttpRequestCompleted += requestCompleted;
             return requestURL;
         }
 
         private String CurrentPlaySongURL { get; set; }
+
+        private int StreamingHashCode { get; set; }
 
         private PlayStates CurrentPlaySongState
         {
@@ -880,6 +882,9 @@ namespace Evvinor.Plugin.MusicStore.Core
         {
             try
             {
+                if (args.ReqHashCode != StreamingHashCode)
+                    return;
+
                 ST_ServiceCookieHelper.HttpRequestCompleted -= requestCompleted;
                 EvvinorLogger.Log(String.Format("[MusicStore] Music CheckStreaming Response : {0} - jdoe", args.Data.Replace("\n", "")));
 
@@ -1333,7 +1338,7 @@ namespace Evvinor.Plugin.MusicStore.Core
 
             if (Player.Source != null && Player.PlayListProvider != null)
             {
-                if (Player.Source.Equals(item.StreamingUrl))
+                if (item != null && Player.Source.Equals(item.StreamingUrl))
                 {
                     //음악 play 중...
                     if (Player.CurrentPlayState == PlayStates.PLAYING)
@@ -1526,11 +1531,15 @@ namespace Evvinor.Plugin.MusicStore.Core
             String requestURL = String.Format("{0}/mapping.action?key=HoldbackInfo&uidList={1}&contentType=song"
                 , CommonResource.KTDomainName, sUids);
 
-            ST_ServiceCookieHelper.HttpWebRequestAsync(requestURL);
+            int hashCode = ST_ServiceCookieHelper.HttpWebRequestAsync(requestURL);
 
-            ST_ServiceCookieHelper.HttpRequestCompleted +=
+            HttpRequestCompletedEventHandler holdbackCompleted = null;
+            holdbackCompleted =
                 (sender, args) =>
                 {
+                    if (args.ReqHashCode != hashCode)
+                        return;
+                    ST_ServiceCookieHelper.HttpRequestCompleted -= holdbackCompleted;
                     if (args.Data == null)
                         return;
 
@@ -1556,7 +1565,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                                 {
                                     if (!songElements.Any(element => element.Element("SongUid").Value == musicItem.SongUid) && CurrentPlaylistItems != null)
                                     {
-                                        if (MSDBManager.AddToPlaylist(playlist, musicItem))
+                                        if (MSDBManager.AddToPlaylist(playlist, musicItem) && CurrentPlaylist != null && CurrentPlaylist.Name.Equals(playlist.Name) && CurrentPlaylist.PlaylistType == playlist.PlaylistType)
                                         {
                                             CurrentPlaylistItems.Add(musicItem);
                                         }
@@ -1590,6 +1599,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                         EvvinorLogger.Log(String.Format("[MusicStore] CheckHoldbackInfo Response : {0}", "xml Parsing Failed"));
                     }              
                 };
+            ST_ServiceCookieHelper.HttpRequestCompleted += holdbackCompleted;
         }
 
         public string AddPlaylist(EPlaylistType playlistType)

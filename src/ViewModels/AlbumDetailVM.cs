@@ -475,7 +475,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             {
                 PlaylistManager.PlaybackItems(null, this.AlbumSongList.Songs, param as Song);
             }
-            else if (param == null && this.SelectedItems != null)
+            else if (param == null && this.SelectedItems != null && this.SelectedItems.Count > 0)
             {
                 PlaylistManager.PlaybackItems(null, this.AlbumSongList.Songs, this.SelectedItems[0] as Song);
             }
@@ -484,7 +484,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private void PostSNSMessage()
         {
-            if (this.SNSService == null)
+            if (this.SNSService == null || this.AlbumInfo == null)
             {
                 return;
             }
@@ -528,7 +528,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 ValuationInfo valuationInfo = new ValuationInfo();
                 valuationInfo.Point = OpinionRating;
                 valuationInfo.UserReview = OpinionContent;
-                valuationInfo.CvSeq = this.AlbumCommentList.MyValuationInfo.CvSeq;
+                valuationInfo.CvSeq = this.AlbumCommentList.MyValuationInfo != null ? this.AlbumCommentList.MyValuationInfo.CvSeq : null;
 
                 CommentList commentList = new CommentList();
                 commentList.ContentUid = AlbumCommentList.ContentUid;

@@ -119,9 +119,12 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             switch (reqType)
             {
                 case DataRequestTypes.AlbumDetailInfo:
-                    this.SummarizedAlbumInfo = args.Model as Album;
+                    if (args.DataRequestParam.Model == this.CurrSelectedAlbum)
+                        this.SummarizedAlbumInfo = args.Model as Album;
                     break;
                 case DataRequestTypes.AlbumDetailIncludeSongList:
+                    if (args.DataRequestParam.Model != this.CurrSelectedAlbum)
+                        break;
                     foreach (var song in ((SongList)args.Model).Songs)
                     {
                         this.SongsInSummarizedAlbum.Add(song);
@@ -250,7 +253,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             {
                 PlaylistManager.PlaybackItems(null, this.SongsInSummarizedAlbum, param as Song);
             }
-            else if (param == null && this.SelectedItems != null)
+            else if (param == null && this.SelectedItems != null && this.SelectedItems.Count > 0)
             {
                 PlaylistManager.PlaybackItems(null, this.SongsInSummarizedAlbum, this.SelectedItems[0] as Song);
             }
@@ -291,6 +294,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         }
         private void OnMoveSummarizedAlbumInfoCommand(bool isNext)
         {
+            if (this.Albums.Count == 0)
+                return;
             int currentIndex = this.Albums.IndexOf(this.CurrSelectedAlbum);
             if (isNext)
             {
@@ -298,7 +303,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
             else
             {
-                currentIndex = (currentIndex == 0) ? this.Albums.Count - 1 : currentIndex - 1;
+                currentIndex = (currentIndex <= 0) ? this.Albums.Count - 1 : currentIndex - 1;
             }
             this.CurrSelectedAlbum = this.Albums[currentIndex];
             LoadSummarizedAlbumInfo();

@@ -110,8 +110,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 case DataRequestTypes.GenreMainNewAlbumList:	//장르별 신보 - Main
                     _reqeustAlbumType = DataRequestTypes.GenreMainNewAlbumList;
                     _requestSongType = DataRequestTypes.GenreMainNewSongList;
-                    ViewTitle = CommonResource.StringResource.MS_RES0276;
-                    ViewName = CommonResource.StringResource.MS_RES0276;
+                    ViewTitle = CommonResource.StringResource.MS_RES0275;
+                    ViewName = CommonResource.StringResource.MS_RES0275;
                     break;
                 case DataRequestTypes.GenreHotAlbumList:		//장르별 인기앨범 - Detail
                     _reqeustAlbumType = DataRequestTypes.GenreHotAlbumList;
@@ -323,12 +323,14 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private void OnMoveSummarizedAlbumInfoCommand(bool isNext)
         {
+            if (Albums.Count == 0)
+                return;
             int index = Albums.IndexOf(CurrSelectedAlbum);
             
             if(isNext == true)
                 index = index == Albums.Count - 1 ? 0 : index + 1;
             else
-                index = index == 0 ? Albums.Count - 1: index - 1;
+                index = index <= 0 ? Albums.Count - 1: index - 1;
 
             CurrSelectedAlbum = Albums[index];
 
@@ -593,9 +595,12 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             switch ((DataRequestTypes)args.DataRequestParam.DataRequestType)
             {
                 case DataRequestTypes.AlbumDetailInfo:
-                    SummarizedAlbumInfo = args.Model as Album;                    
+                    if (args.DataRequestParam.Model == CurrSelectedAlbum)
+                        SummarizedAlbumInfo = args.Model as Album;                    
                     break;
                 case DataRequestTypes.AlbumDetailIncludeSongList:
+                    if (args.DataRequestParam.Model != CurrSelectedAlbum)
+                        break;
                     foreach (var song in ((SongList)args.Model).Songs)
                     {
                         SongsInSummarizedAlbum.Add(song);
@@ -651,7 +656,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 else
                     PlaylistManager.PlaybackItems(null, SongsInSummarizedAlbum, param as Song);
             }
-            else if ((param == null) && (SelectedItems != null))
+            else if ((param == null) && (SelectedItems != null) && (SelectedItems.Count > 0))
             {
                 if (IsSelectedSongTab == true)
                     PlaylistManager.PlaybackItems(null, Songs, SelectedItems[0] as Song);

@@ -144,7 +144,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private void PostSNSMessage()
         {
-            if (SNSService == null)
+            if (SNSService == null || ArtistDetailInfo == null)
             {
                 return;
             }

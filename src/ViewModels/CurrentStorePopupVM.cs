@@ -194,6 +194,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         {
             this.ContinentSelectedIndex = 0;
             _nationSelectedIndex = 0;
+            currentIndex = 0;
 
             foreach (var continent in this.ContinentList.Continents)
             {
@@ -208,11 +209,10 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
                         ++_nationSelectedIndex;
                     }
-                                                      
-                    ++this.ContinentSelectedIndex;
-                    _nationSelectedIndex = 0;
                 }
-
+                                                      
+                ++this.ContinentSelectedIndex;
+                _nationSelectedIndex = 0;
             }
         }           
         #endregion private member methods

@@ -84,7 +84,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                                 index++;
                             }
 
-                            SelectedAlbumIndex = index;
+                            SelectedAlbumIndex = index < AlbumList.Albums.Count ? index : -1;
                         }
                     }
                 }

@@ -243,16 +243,22 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                             WebClient wcAlbumThumbnail = new WebClient();
                             wcAlbumThumbnail.Headers.Add("user-agent", "QUAVILOR_EVVINOR");
                             wcAlbumThumbnail.CachePolicy = new System.Net.Cache.RequestCachePolicy(System.Net.Cache.RequestCacheLevel.Revalidate);
-                            RegisterPromotionLoadingInfo(wcAlbumThumbnail, album);
                             wcAlbumThumbnail.DownloadDataAsync(new Uri(album.AlbumImageUrl));
+                            RegisterPromotionLoadingInfo(wcAlbumThumbnail, album);
                             wcAlbumThumbnail.DownloadDataCompleted += new DownloadDataCompletedEventHandler(wcAlbumThumbnail_DownloadDataCompleted);
-
+                        }
+                        catch (Exception e)
+                        {
+                            EvvinorLogger.Log("[MusicStore] uri is the wrong value. :" + e.Message);
+                        }
+                        try
+                        {
                             //Back Img
                             WebClient wcAlbumBackImg = new WebClient();
                             wcAlbumBackImg.Headers.Add("user-agent", "QUAVILOR_EVVINOR");
                             wcAlbumBackImg.CachePolicy = new System.Net.Cache.RequestCachePolicy(System.Net.Cache.RequestCacheLevel.Revalidate);
-                            RegisterPromotionLoadingInfo(wcAlbumBackImg, album);
                             wcAlbumBackImg.DownloadDataAsync(new Uri(album.PromotionBackgroundUrl));
+                            RegisterPromotionLoadingInfo(wcAlbumBackImg, album);
                             wcAlbumBackImg.DownloadDataCompleted += new DownloadDataCompletedEventHandler(wcAlbumBackImg_DownloadDataCompleted);
                         }
                         catch (Exception e)
@@ -272,8 +278,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 {
                     if (info.Key == sender as WebClient)
                     {
-                        info.Value.AlbumImageRawData = e.Result;
                         UnregisterPromotionLoadingInfo(info.Key);
+                        info.Value.AlbumImageRawData = e.Result;
                         break;
                     }
                 }
@@ -291,8 +297,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 {
                     if (info.Key == sender as WebClient)
                     {
-                        info.Value.PromotionBackgroundRawData = e.Result;
                         UnregisterPromotionLoadingInfo(info.Key);
+                        info.Value.PromotionBackgroundRawData = e.Result;
                         break;
                     }
                 }

@@ -99,7 +99,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             Album albumData = null;
             if (param == null)
             {
-                if (SelectedItems != null && SelectedItems[0] is Album)
+                if (SelectedItems != null && SelectedItems.Count > 0 && SelectedItems[0] is Album)
                 {
                     albumData = SelectedItems[0] as Album;
                 }
@@ -163,8 +163,9 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
 
             string url = string.Format("{0}/mapping.action?key=HoldbackInfo&uidList={1}&contentType=mv", CommonResource.KTDomainName, uids);
-            ST_ServiceCookieHelper.HttpWebRequestAsync(url);
+            ST_ServiceCookieHelper.HttpRequestCompleted -= HoldbackInfoRequestCompleted;
             ST_ServiceCookieHelper.HttpRequestCompleted += HoldbackInfoRequestCompleted;
+            ST_ServiceCookieHelper.HttpWebRequestAsync(url);
         }
 
         void HoldbackInfoRequestCompleted(object sender, StoreLib.Helpers.HttpRequestDataEventArgs args)
@@ -238,7 +239,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
             if (param == null)
             {
-                if (SelectedItems != null)
+                if (SelectedItems != null && SelectedItems.Count > 0)
                 {
                     PlayMusicVideoCommand.Execute(SelectedItems[0]);
                 }
@@ -337,7 +338,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 selectedItems.Add(selectedItem);
                 PlaylistManager.PlaybackItems(null, selectedItems, param as Song);
             }
-            else if (param == null && SelectedItems != null)
+            else if (param == null && SelectedItems != null && SelectedItems.Count > 0)
             {
                 selectedItem = SelectedItems[0] as Song;
 

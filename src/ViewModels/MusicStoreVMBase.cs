@@ -681,7 +681,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     CheckHoldbackInfo(param);
                 }
             }
-            else if (SelectedItems != null)
+            else if (SelectedItems != null && SelectedItems.Count > 0)
             {
                 if (SelectedItems[0] is Album)
                 {
@@ -886,10 +886,12 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             {
                 uriString = string.Format("{0}/mapping.action?key=HoldbackInfo&uidList={1}&contentType=song", CommonResource.KTDomainName, uidSongList);
             }
-            ST_ServiceCookieHelper.HttpWebRequestAsync(uriString);
+            int hashCode = ST_ServiceCookieHelper.HttpWebRequestAsync(uriString);
 
             ST_ServiceCookieHelper.HttpRequestCompleted += (object sender, HttpRequestDataEventArgs args) =>
             {
+                if (args.ReqHashCode != hashCode)
+                    return;
                 if (args.Data == null)
                     return;
                 XDocument doc = XDocument.Parse(args.Data);
@@ -1050,11 +1052,14 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 uriString = string.Format("{0}/mapping.action?key=HoldbackInfo&uidList={1}&contentType=song", CommonResource.KTDomainName, uidSongList);
             }
 
+            int hashCode = 0;
             if((uidMvList + uidSongList).Length >0)
-                ST_ServiceCookieHelper.HttpWebRequestAsync(uriString);
+                hashCode = ST_ServiceCookieHelper.HttpWebRequestAsync(uriString);
 
             ST_ServiceCookieHelper.HttpRequestCompleted += (object sender, HttpRequestDataEventArgs args) =>
             {
+                if (args.ReqHashCode != hashCode)
+                    return;
                 if (args.Data == null)
                     return;
                 XDocument doc = XDocument.Parse(args.Data);

@@ -339,7 +339,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 return;
             }
 
-            if (param == null && SelectedItems != null)
+            if (param == null && SelectedItems != null && SelectedItems.Count > 0)
             {
                 PlaylistManager.PlaybackItems(null, SongsInSummarizedAlbum, SelectedItems[0] as Song);
                 return;

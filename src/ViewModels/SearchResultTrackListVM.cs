@@ -166,7 +166,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 return;
             }
 
-            if (param == null && SelectedItems != null)
+            if (param == null && SelectedItems != null && SelectedItems.Count > 0)
             {
                 PlaylistManager.PlaybackItems(null, SearchResultD_Song.Songs, SelectedItems[0] as Song);
                 return;

@@ -215,7 +215,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             {
                 PlaylistManager.PlaybackItems(null, this.SearchResultSong.Songs, param as Song);
             }
-            else if (param == null && this.SelectedItems != null)
+            else if (param == null && this.SelectedItems != null && this.SelectedItems.Count > 0)
             {
                 PlaylistManager.PlaybackItems(null, this.SearchResultSong.Songs, this.SelectedItems[0] as Song);
             }

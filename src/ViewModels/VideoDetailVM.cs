@@ -115,7 +115,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private void PostSNSMessage(object param)
         {
-            if (this.SNSService == null)
+            if (this.SNSService == null || this.VideoDetailInfo == null)
             {
                 return;
             }

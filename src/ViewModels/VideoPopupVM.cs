@@ -148,7 +148,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels {
 
         private void LoadMusicVideoStreamming()
         {
-            if (!this.MusicVideoInfo.MusicVideoStreamingUrl.Equals(string.Empty))
+            if (this.MusicVideoInfo != null && !string.IsNullOrEmpty(this.MusicVideoInfo.MusicVideoStreamingUrl))
             {
                 this.StreamingUri = new Uri(this.MusicVideoInfo.MusicVideoStreamingUrl);
             }

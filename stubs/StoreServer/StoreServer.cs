@@ -742,7 +742,7 @@ namespace StoreServer
                 E("LyricUrl", Lyric(s)), E("ValuationPoint", Valuation(album)), E("StreamingUrl", _server + "/stream/song/" + A(s, "uid") + ".mp3"),
                 E("ArtistUid", A(artist, "uid")), E("ArtistName", A(artist, "name")), E("AlbumUid", A(album, "uid")), E("AlbumTitle", A(album, "title")),
                 E("AlbumImageUrl", Image("album", A(album, "uid"))),
-                video == null ? null : E("MusicVideoUid", A(video, "uid")),
+                E("MusicVideoUid", video == null ? "" : A(video, "uid")),
                 E("AodStreamingPossible", "true"), E("DownloadPossible", "true"),
                 video == null ? null : E("MusicVideoViewGrade", A(video, "grade")));
         }

@@ -11,6 +11,7 @@ using Evvinor.Plugin.MusicStore.ViewModels;
 using Evvinor.Plugin.StoreLib.Arguments;
 using Evvinor.Plugin.StoreLib.Models;
 using Evvinor.Plugin.StoreLib.Navigation;
+using Evvinor.Plugin.StoreLib.Popup;
 using Evvinor.Plugin.StoreLib.WebData;
 using Xunit;
 
@@ -315,7 +316,106 @@ namespace MusicStore.Tests
 
         #endregion
 
+        #region commands before the screen's answers
+
+        /// <summary>
+        /// Play (list, album) with nothing selected and share before the screen has its item do nothing. (Play video
+        /// runs on WPF and can't run here.)
+        /// </summary>
+        [Fact]
+        public void PlayWithNothingSelectedAndShareBeforeTheItemLoadsDoNothing()
+        {
+            LoadSetting();
+            AlbumDetailVM album = new UnansweredAlbumDetailVM(new NavigationParam(MusicStoreViewTypes.AlbumDetailView, new Album { AlbumUid = "2001", AlbumTitle = "Quiet Rooms" }));
+            ArtistDetailVM artist = new UnansweredArtistDetailVM(new NavigationParam(MusicStoreViewTypes.ArtistDetailView, new Artist { ArtistUid = "1002", ArtistName = "Neon Tide" }));
+            VideoDetailVM video = new UnansweredVideoDetailVM(new NavigationParam(MusicStoreViewTypes.VideoDetailView, new MusicVideo { MusicVideoUid = "4001", ArtistName = "Neon Tide" }));
+            WishListVM wishList = new UnansweredWishListVM(new NavigationParam(MusicStoreViewTypes.WishListView, new SingleStringModel(WishListType.SongType.ToString())));
+            foreach (MusicStorePlayVMBase screen in new MusicStorePlayVMBase[] { album, artist, video, wishList })
+            {
+                screen.SelectedItems = new List<object>();
+                screen.PlayBackCommand.Execute(null);
+                screen.PlaySongsInAlbumCommand.Execute(null);
+                screen.PostMsgToFacebookCommand.Execute(null);
+            }
+            Assert.Null(_store.Host.Player.Source);
+        }
+
+        /// <summary>
+        /// The video popup opened for a song whose video detail doesn't come (the store is down) shows no video.
+        /// </summary>
+        [Fact]
+        public void VideoPopupWhoseDetailFailsShowsNoVideo()
+        {
+            _store.Server.ServiceUnavailable = true;
+            try
+            {
+                AnswerWatchVideoPopupVM popup = new AnswerWatchVideoPopupVM(new PopupParam(MusicStorePopupTypes.Video, new Song { SongUid = "30011", MusicVideoUid = "4001" }));
+                Until(() => { lock (popup.Answered) return popup.Answered.Contains(DataRequestTypes.VideoDetailInfo) && popup.Answered.Contains(DataRequestTypes.ServiceAvailabilityNotice); });
+                Assert.Null(popup.Thrown);
+                Assert.Null(popup.StreamingUri);
+            }
+            finally
+            {
+                _store.Server.ServiceUnavailable = false;
+            }
+        }
+
+        #endregion
+
         #region helpers
+
+        /// <summary>The video popup, noting each answer it handled and what handling one threw.</summary>
+        private class AnswerWatchVideoPopupVM : VideoPopupVM
+        {
+            public readonly List<DataRequestTypes> Answered = new List<DataRequestTypes>();
+            public Exception Thrown;
+
+            public AnswerWatchVideoPopupVM(IPopupParam param) : base("video", true, false, true, param) { }
+
+            public override void OnModelLoaded(ModelLoadedEventArgs args)
+            {
+                try
+                {
+                    base.OnModelLoaded(args);
+                }
+                catch (Exception e)
+                {
+                    Thrown = e;
+                }
+                lock (Answered)
+                {
+                    Answered.Add((DataRequestTypes)args.DataRequestParam.DataRequestType);
+                }
+            }
+        }
+
+        private class UnansweredAlbumDetailVM : AlbumDetailVM
+        {
+            public UnansweredAlbumDetailVM(INavigationParam param) : base(param) { }
+
+            public override void OnModelLoaded(ModelLoadedEventArgs args) { }
+        }
+
+        private class UnansweredArtistDetailVM : ArtistDetailVM
+        {
+            public UnansweredArtistDetailVM(INavigationParam param) : base(param) { }
+
+            public override void OnModelLoaded(ModelLoadedEventArgs args) { }
+        }
+
+        private class UnansweredVideoDetailVM : VideoDetailVM
+        {
+            public UnansweredVideoDetailVM(INavigationParam param) : base(param) { }
+
+            public override void OnModelLoaded(ModelLoadedEventArgs args) { }
+        }
+
+        private class UnansweredWishListVM : WishListVM
+        {
+            public UnansweredWishListVM(INavigationParam param) : base(param) { }
+
+            public override void OnModelLoaded(ModelLoadedEventArgs args) { }
+        }
 
         private class RecordingTrackListVM : TrackListVM
         {

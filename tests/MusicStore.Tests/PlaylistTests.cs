@@ -52,6 +52,14 @@ namespace MusicStore.Tests
             Assert.Equal(new[] { "S1", "S2" }, SongUids(renamed));
             Assert.Empty(SongUids(name));
 
+            // a name another playlist holds is refused, and both playlists keep theirs
+            string other = name + " other";
+            Assert.True(_db.AddPlaylist(new PlaylistProperty(other, EContentsType.MUSIC, EPlaylistType.CUSTOM)));
+            Assert.False(_db.RenamePlaylist(renamed, other));
+            Assert.Equal(new[] { renamed, other }, PlaylistNames(renamed, other));
+            Assert.Equal(new[] { "S1", "S2" }, SongUids(renamed));
+            Assert.True(_db.DeletePlaylist(new PlaylistProperty(other, EContentsType.MUSIC, EPlaylistType.CUSTOM)));
+
             // DeletePlaylistCore: the items, then the playlist; the purchased list keeps its rows.
             Assert.Equal(2, _db.DeletePlaylistItems(renamed, EPlaylistType.CUSTOM));
             Assert.True(_db.DeletePlaylist(new PlaylistProperty(renamed, EContentsType.MUSIC, EPlaylistType.CUSTOM)));
@@ -74,6 +82,13 @@ namespace MusicStore.Tests
             row["IsLicenseExpired"] = "unknown";
             Assert.True(_store.Host.CoreDBManager.UpdateTable("Music", row));
             Assert.True(PurchasedSongs().Single(s => s.StreamingUrl == file).IsLicenseExpired);
+
+            // the purchased row's path changes in the purchased list
+            string moved = file + ".moved";
+            _db.SetDataRowValue(file, "FilePath", moved);
+            string[] rows = _store.Host.CoreDBManager.GetQueryTable("select FilePath from PurchasedPlaylistItems", "purchased").Rows.Cast<DataRow>().Select(r => (string)r["FilePath"]).ToArray();
+            Assert.Contains(moved, rows);
+            Assert.DoesNotContain(file, rows);
         }
 
         /// <summary>What the DownloadCompleted handler does with a finished mp3.</summary>

@@ -36,7 +36,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
         /// UpdatePageButtonNumbers indexes that many items.
         /// </summary>
         public static readonly DependencyProperty PageButtonCountProperty = DependencyProperty.Register("PageButtonCount", typeof(int),
-            typeof(NormalListPagingControl), new PropertyMetadata(null));
+            typeof(NormalListPagingControl), new PropertyMetadata(1));
 
         /// <summary>
         /// Each change recomputes the page count from ItemCountPerPage, so ItemCountPerPage has to
@@ -70,9 +70,9 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
             new FrameworkPropertyMetadata((IInputElement)null));
 
         /// <summary>
-        /// Set when a nonzero TotalItemCount arrives and cleared only by OnApplyTemplate. While it
-        /// is set, CalculateDisplayedPageNumber leaves DisplayedLastPageNumber untouched for pages
-        /// in the first group.
+        /// Set when a nonzero TotalItemCount arrives before the template is applied, and cleared by
+        /// OnApplyTemplate. While it is set, CalculateDisplayedPageNumber leaves
+        /// DisplayedLastPageNumber untouched for pages in the first group.
         /// </summary>
         private bool IsInitializedTotalCount; //resolve a sequence problem between TotalItemCountProperty and TemplateApply
         /// <summary>
@@ -89,11 +89,10 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
         private bool IsPageNumberChanged;
         public event PropertyChangedEventHandler PropertyChanged;
         /// <summary>
-        /// Being static, this is one slot for all instances: AddCommand overwrites it and any
-        /// Unloaded clears it. CommandManager holds RoutedCommand CanExecuteChanged handlers
-        /// weakly, so this reference keeps the latest one alive.
+        /// This pager's handler: AddCommand sets it and Unloaded clears it. CommandManager holds
+        /// RoutedCommand CanExecuteChanged handlers weakly, so this reference keeps it alive.
         /// </summary>
-        private static EventHandler canExecuteChangedHandler;
+        private EventHandler canExecuteChangedHandler;
 
         private ListBox pageButtonsElement;
         private Button leftButtonElement;
@@ -117,6 +116,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
             this.SelectedPageNumber = 1;
             this.DisplayedPrimaryPageNumber = 1;
             IsInitializing = true;
+            this.Loaded += new RoutedEventHandler(pagingControl_Loaded);
             this.Unloaded += new RoutedEventHandler(pagingControl_Unloaded);
 
         }
@@ -351,7 +351,9 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
             SelectedPageNumber = DisplayedPrimaryPageNumber - 1;
             DisplayedPrimaryPageNumber = SelectedPageNumber - PageButtonCount + 1;
             DisplayedLastPageNumber = SelectedPageNumber;
+            IsPageNumberChanged = true;
             UpdatePageButtonNumbers();
+            IsPageNumberChanged = false;
             UpdateNextButtonEnable();
             RaisePagingInfoChanged(this.SelectedPageNumber.ToString());
         }
@@ -377,7 +379,9 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
                 }
             }
 
+            IsPageNumberChanged = true;
             UpdatePageButtonNumbers();
+            IsPageNumberChanged = false;
             UpdateNextButtonEnable();
             RaisePagingInfoChanged(this.SelectedPageNumber.ToString());
         }
@@ -405,7 +409,10 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 
             if (!myControl.IsInitializing)
             {
+                // a button checked here sends no command
+                myControl.IsPageNumberChanged = true;
                 myControl.UpdatePageButtonNumbers();
+                myControl.IsPageNumberChanged = false;
                 myControl.UpdateNextButtonEnable();
             }
         }
@@ -428,14 +435,14 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
                 return;
             }
 
-            // A count of 0 collapses the pager to a single page, while DisplayedPrimaryPageNumber
-            // is left as it was.
+            // A count of 0 collapses the pager to a single page, back in the first group.
             if (args.NewValue.ToString() == "" || args.NewValue.ToString() == "0")
             {
                 if (control != null)
                 {
                     if (!control.IsPageNumberChanged)
                         control.SelectedPageNumber = 1;
+                    control.DisplayedPrimaryPageNumber = 1;
                     control.DisplayedLastPageNumber = 1;
                     control.TotalPageCount = 1;
                     control.UpdatePageButtonNumbers();
@@ -448,17 +455,18 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
             {
                 // Recorded so that OnApplyTemplate refreshes the buttons if the template has not
                 // been applied yet.
-                control.IsInitializedTotalCount = true;
+                if (control.IsInitializing)
+                    control.IsInitializedTotalCount = true;
 
                 control.CalculateTotalPageCount();
                 // The selection is clamped to the new last page, and unless IsPageNumberChanged is
-                // set, the group restarts at page 1.
+                // set, the group becomes the one holding the selection.
                 if (control.TotalPageCount < control.SelectedPageNumber)
                 {
                     control.SelectedPageNumber = control.TotalPageCount;
                 }
                 if (!control.IsPageNumberChanged)
-                    control.DisplayedPrimaryPageNumber = 1;
+                    control.DisplayedPrimaryPageNumber = (control.SelectedPageNumber - 1) / control.PageButtonCount * control.PageButtonCount + 1;
                 control.DisplayedLastPageNumber = control.DisplayedPrimaryPageNumber + control.PageButtonCount - 1;
                 // For example, 23 items at 10 per page give 3 pages. With five buttons and page 1
                 // selected, the final group starts at 1, so the range 1–5 is cut to 1–3.
@@ -489,9 +497,24 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
         }
 
         /// <summary>
-        /// Detaches itself, so only the first Unloaded is handled. Clearing Command runs
-        /// OnCommandChanged, which unsubscribes from the old command. The shared handler slot is
-        /// emptied for every instance.
+        /// Hooks the command again when the pager is loaded after an Unloaded (a tab switch), and
+        /// handles the next Unloaded.
+        /// </summary>
+        private static void pagingControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            NormalListPagingControl pagingControl = sender as NormalListPagingControl;
+            if (pagingControl != null)
+            {
+                pagingControl.Unloaded -= new RoutedEventHandler(pagingControl_Unloaded);
+                pagingControl.Unloaded += new RoutedEventHandler(pagingControl_Unloaded);
+                if (pagingControl.Command != null)
+                    pagingControl.HookUpCommand(pagingControl.Command, pagingControl.Command);
+            }
+        }
+
+        /// <summary>
+        /// Detaches itself until the next Loaded. Unsubscribes from the command, which keeps its
+        /// binding, and empties this pager's handler slot.
         /// </summary>
         private static void pagingControl_Unloaded(object sender, RoutedEventArgs e)
         {
@@ -499,9 +522,10 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
             NormalListPagingControl pagingControl = sender as NormalListPagingControl;
             if (pagingControl != null)
             {
-                pagingControl.Command = null;
+                if (pagingControl.Command != null)
+                    pagingControl.RemoveCommand(pagingControl.Command, null);
+                pagingControl.canExecuteChangedHandler = null;
             }
-            canExecuteChangedHandler = null;
         }
         #endregion
         #region INotifyPropertyChanged

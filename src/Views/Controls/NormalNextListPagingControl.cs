@@ -16,7 +16,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 
         //TotalCountVisibility
         public static readonly DependencyProperty TotalCountVisibilityProperty = DependencyProperty.Register("TotalCountVisibility", typeof(Visibility),
-           typeof(NormalNextListPagingControl), new FrameworkPropertyMetadata(null));
+           typeof(NormalNextListPagingControl), new FrameworkPropertyMetadata(Visibility.Visible));
 
         public Visibility TotalCountVisibility
         {
