@@ -30,7 +30,7 @@ namespace Evvinor.Plugin.MusicStore.Interfaces
       get;
     }
     /// <summary>
-    /// Set a back to front of a prog bar
+    /// Play the given song or the selected songs
     /// </summary>
     ICommand PlayBackCommand
     {

@@ -12,7 +12,7 @@ using Evvinor.Plugin.MusicStore.Models;
 namespace Evvinor.Plugin.MusicStore.Interfaces
 {
   /// <summary>
-  /// IMusicStorePlayManager interface.
+  /// IMusicStorePlaylistManager interface.
   /// </summary>
   public interface IMusicStorePlaylistManager
   {
@@ -90,7 +90,7 @@ namespace Evvinor.Plugin.MusicStore.Interfaces
     /// <param name="iPluginPlaylist">Playlist.</param>
     IList CheckCurrentPlaylistItems(IPluginPlaylist iPluginPlaylist);
 
-    /// <summary>Return playlist item tabe list</summary>
+    /// <summary>Return playlist item table list</summary>
     /// <param name = "type">Type of playlist.</param>
     DataTable GetPlaylistItemsTable(string playlistName, EPlaylistType type);
   }
