@@ -179,7 +179,7 @@ namespace Evvinor.Plugin.MusicStore.Core
       }
 
       //////////////////////////////////////////////////////////////////////////////
-      public bool AddToPurchasedPlatlist(string filePath)
+      public bool AddToPurchasedPlaylist(string filePath)
       {
          bool addRow = false;
          DataRow row = GetPurchasedPlaylistItem(filePath);
@@ -198,7 +198,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             }
             catch (System.Exception e)
             {
-               MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[## DB ##] AddToPurchasedPlatlist[Rows.Add(row)] : " + e.ToString());
+               MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[## DB ##] AddToPurchasedPlaylist[Rows.Add(row)] : " + e.ToString());
             }
          }
 

@@ -290,7 +290,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 case DataRequestTypes.ServiceAvailabilityNotice:
                     return ParsingServiceAvailabilityNotice(doc);
                 case DataRequestTypes.SeviceMobileServiceNotice:
-                    return ParsingNoticeQuavilorMobilService(doc);
+                    return ParsingNoticeQuavilorMobileService(doc);
                 case DataRequestTypes.StoreAlbumCategoryList:
                     return ParsingCategoryList(doc);
 
@@ -302,7 +302,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 case DataRequestTypes.WishListControl_MusicVideoList:
                     return ParsingWishItemAsMusicVideo(doc);
                 case DataRequestTypes.WishHeader:
-                    return parsingWishHeader(doc);
+                    return ParsingWishHeader(doc);
 
                 // 결과 (root/{요청 키}/{Result, Message})
                 case DataRequestTypes.WishList_AddContents:
@@ -444,11 +444,11 @@ namespace Evvinor.Plugin.MusicStore.Core
         }
 
         /// <summary>
-        /// ParsingNoticeQuavilorMobilService: root/MobileServiceNotice/{State, NoticeEndDate}.
+        /// ParsingNoticeQuavilorMobileService: root/MobileServiceNotice/{State, NoticeEndDate}.
         /// </summary>
         /// <param name="doc"></param>
         /// <returns></returns>
-        protected virtual NoticeQuavilorMobilService ParsingNoticeQuavilorMobilService(XDocument doc)
+        protected virtual NoticeQuavilorMobilService ParsingNoticeQuavilorMobileService(XDocument doc)
         {
             XElement element = doc.Root.Element("MobileServiceNotice");
             return new NoticeQuavilorMobilService()

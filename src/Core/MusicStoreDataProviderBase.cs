@@ -39,7 +39,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// </summary>
         /// <param name="doc"></param>
         /// <returns></returns>
-        protected virtual WishHeader parsingWishHeader(XDocument doc)
+        protected virtual WishHeader ParsingWishHeader(XDocument doc)
         {
             WishHeader WishHeaders = new WishHeader();
             try
@@ -54,7 +54,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             }
             catch (Exception ex)
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[parsingWishHeader] " + ex.ToString());
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[ParsingWishHeader] " + ex.ToString());
                 return null;
             }
 
@@ -287,14 +287,14 @@ namespace Evvinor.Plugin.MusicStore.Core
             return new Evvinor.Plugin.StoreLib.Models.ContinentList()
             {
                 Continents = ParsingContinent(doc),
-                CurrnetCountryCode = ParsingCurrnetCountryCode(doc)
+                CurrnetCountryCode = ParsingCurrentCountryCode(doc)
             };
         }
         
         /// <summary>
-        /// ParsingCurrnetCountryCode
+        /// ParsingCurrentCountryCode
         /// </summary>
-        protected virtual string ParsingCurrnetCountryCode(XDocument doc)
+        protected virtual string ParsingCurrentCountryCode(XDocument doc)
         {
             var currentCountryCode = ((string)doc.Root.Element("CurrnetCountryCode") ?? string.Empty).Trim();
             return currentCountryCode;

@@ -121,7 +121,7 @@ namespace Evvinor.Plugin.MusicStore.Core
     #endregion
     #endregion
     #endregion
-    #region -- Seach.. ------------------------------
+    #region -- Search.. ------------------------------
     SearchResultArtistLight,
     SearchResultRelatedContents,
     SearchResultSongLight,
@@ -235,7 +235,7 @@ namespace Evvinor.Plugin.MusicStore.Core
     Video,
     StoreMessage,
     ServiceAgreement,
-    StoreVideoAlramMessageBox,
+    StoreVideoAlarmMessageBox,
     QuavilorMobileNotice
   }
   public enum StoreDebugMessages

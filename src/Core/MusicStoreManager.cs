@@ -86,7 +86,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             base.InitializeHelpers();
         }
 
-        public string QuavilorMobieNoticeState { get; set; }
+        public string QuavilorMobileNoticeState { get; set; }
 
         public void SetStoreStatus(StoreStatus storeStatus)
         {
@@ -239,12 +239,12 @@ namespace Evvinor.Plugin.MusicStore.Core
 
         public void SetQuavilorMobileServiceNoticeState(string _state)
         {
-            QuavilorMobieNoticeState = _state.ToLower();
+            QuavilorMobileNoticeState = _state.ToLower();
         }
 
         public object GetQuavilorMobileServiceNoticeState()
         {
-            return QuavilorMobieNoticeState;
+            return QuavilorMobileNoticeState;
         }
         #endregion
 

@@ -1056,7 +1056,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 if (Plugin.PluginHost.MusicDB.AddItem(filePath))
                 {
                     this.AddPlaylist(EPlaylistType.BUY_LIST);
-                    MSDBManager.AddToPurchasedPlatlist(filePath);
+                    MSDBManager.AddToPurchasedPlaylist(filePath);
 
                     if (CurrentPlaylist != null && CurrentPlaylist.PlaylistType == EPlaylistType.BUY_LIST)
                     {

@@ -57,7 +57,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 case MusicStorePopupTypes.ServiceAgreement:
                     return new ServiceAgreementPopupVM(CommonResource.StringResource.MS_RES0327, true, false, true);
 
-                case MusicStorePopupTypes.StoreVideoAlramMessageBox:
+                case MusicStorePopupTypes.StoreVideoAlarmMessageBox:
                     return new StoreMessagePopupVM(popupParam.PopupTitle, true, false, true, new PopupParam(popupParam.PopupType,
                         new StoreMessage("뮤직비디오를 다운로드 하시겠습니까?", CommonResource.StringResource.MS_RES0001, CommonResource.StringResource.MS_RES0002), popupParam.PopupTitle));
 
@@ -103,7 +103,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 case MusicStorePopupTypes.ServiceAgreement:
                     return new ServiceAgreementPopup();
 
-                case MusicStorePopupTypes.StoreVideoAlramMessageBox:
+                case MusicStorePopupTypes.StoreVideoAlarmMessageBox:
                 case MusicStorePopupTypes.QuavilorMobileNotice:
                     return new StoreMessagePopup();
 

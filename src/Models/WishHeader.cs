@@ -1,6 +1,6 @@
 /*
  * Holds the wish-list summary: the count and total price of songs and of music videos, all as
- * strings, as parsingWishHeader reads them from the WishHeader element.
+ * strings, as ParsingWishHeader reads them from the WishHeader element.
  */
 namespace Evvinor.Plugin.MusicStore.Models
 {

@@ -533,7 +533,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             if (args != null)
             {
                 MusicStoreDragDropHelper.CheckIsOnDraggableControl(args.OriginalSource as FrameworkElement);
-                MusicStoreDragDropHelper.CheckPointIsInSelecteItems(args.OriginalSource as FrameworkElement, SelectedItems);
+                MusicStoreDragDropHelper.CheckPointIsInSelectedItems(args.OriginalSource as FrameworkElement, SelectedItems);
             }
         }
 

@@ -757,7 +757,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                             if (param is MusicVideo || param is MusicVideoList)
                             {
                                 IPopupProvider popup = MusicStoreManager.Instance.CPInfo.GetPopupProvider();
-                               PopupParam targetParam = new PopupParam(MusicStorePopupTypes.StoreVideoAlramMessageBox, null, "알림");
+                               PopupParam targetParam = new PopupParam(MusicStorePopupTypes.StoreVideoAlarmMessageBox, null, "알림");
                                 if(!popup.Popup(targetParam))
                                     return;
                             }
@@ -780,7 +780,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                             if (param is MusicVideo || param is MusicVideoList)
                             {
                                 IPopupProvider popup = MusicStoreManager.Instance.CPInfo.GetPopupProvider();
-                              PopupParam targetParam = new PopupParam(MusicStorePopupTypes.StoreVideoAlramMessageBox, null, "알림");
+                              PopupParam targetParam = new PopupParam(MusicStorePopupTypes.StoreVideoAlarmMessageBox, null, "알림");
                                 if(!popup.Popup(targetParam))
                                     return;
                             }

@@ -98,7 +98,7 @@ namespace MusicStore.Tests
             File.WriteAllBytes(file, new byte[16]);
             Assert.True(_store.Host.MusicDB.AddItem(file));
             _db.AddPlaylist(new PlaylistProperty(Res.MNU_PurchasedPlaylist, EContentsType.MUSIC, EPlaylistType.BUY_LIST));
-            Assert.True(_db.AddToPurchasedPlatlist(file));
+            Assert.True(_db.AddToPurchasedPlaylist(file));
             return file;
         }
 

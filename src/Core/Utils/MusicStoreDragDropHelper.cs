@@ -46,7 +46,7 @@ namespace Evvinor.Plugin.MusicStore.Core.Utils
             return s_isOnDraggableControl;
         }
 
-        public static bool CheckPointIsInSelecteItems(FrameworkElement element, IList selectedItems)
+        public static bool CheckPointIsInSelectedItems(FrameworkElement element, IList selectedItems)
         {
             s_pressedItem = (element != null) ? element.DataContext : null;
             s_isPointInSelectedItems = s_pressedItem == null || (selectedItems != null && selectedItems.Contains(s_pressedItem));
