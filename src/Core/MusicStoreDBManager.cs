@@ -361,11 +361,11 @@ namespace Evvinor.Plugin.MusicStore.Core
       {
          int count = 0;
          DataTable streamingTable = GetPlaylistItemsTable(oldPlaylistName, EPlaylistType.CUSTOM);
-         foreach (DataRow rename in streamingTable.Rows)
+         foreach (DataRow row in streamingTable.Rows)
          {
-            if (rename != null)
+            if (row != null)
             {
-               count += UpdatePlaylistNameInItem(oldPlaylistName, newPlaylistName, rename["SongUid"].ToString());
+               count += UpdatePlaylistNameInItem(oldPlaylistName, newPlaylistName, row["SongUid"].ToString());
             }
          }
       }

@@ -176,9 +176,9 @@ namespace Evvinor.Plugin.MusicStore.Core
                             MusicVideoPlayTime = ((string)item.Element("PlayTime") ?? string.Empty).Trim(),
                             MusicVideoViewGrade = GetMusicVideoViewGrade(((string)item.Element("MusicVideoViewGrade") ?? string.Empty).Trim())
                         };
-            foreach (MusicVideo items1 in items)
+            foreach (MusicVideo musicVideo in items)
             {
-                MusicVideos.MusicVideos.Add(items1);
+                MusicVideos.MusicVideos.Add(musicVideo);
             }
             return MusicVideos;
 
@@ -830,16 +830,16 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual AgreementList ParsingGoodsAgreement(XDocument doc)
         {
-            AgreementList Agreement = new AgreementList();
+            AgreementList agreementList = new AgreementList();
             var Agreements = from item in doc.Descendants("Agreement")
                              select new Agreement()
                              {
                                  AgreementType = ((string)item.Element("AgreementType") ?? string.Empty).Trim(),
                                  AgreementInfo = ((string)item.Element("AgreementInfo") ?? string.Empty).Trim()
                              };
-            Agreement.Agreements = Agreements;
+            agreementList.Agreements = Agreements;
 
-            return Agreement;
+            return agreementList;
         }
         
         /// <summary>
@@ -1090,9 +1090,9 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// </summary>
         /// <param name="doc"></param>
         /// <returns></returns>
-        protected Result ParsingResult(XDocument doc,string fndElement)
+        protected Result ParsingResult(XDocument doc,string elementName)
         {
-            var result = doc.Root.Element(fndElement);
+            var result = doc.Root.Element(elementName);
             return new Result()
             {
                 ResultCode = ((string)result.Element("Result") ?? String.Empty).Trim(),

@@ -21,14 +21,14 @@ namespace Evvinor.Plugin.MusicStore.Core
             Source = dataView;
 		}
 
-        public Song GetDataView(string path)
+        public Song GetSong(string path)
         {
             // Matching uses string.Equals, so it is ordinal and case-sensitive; the first song
             // with an equal URL wins, and null is returned when none match.
             return ((IEnumerable)Source).Cast<Song>().FirstOrDefault(p => p.StreamingUrl.Equals(path));
         }
 
-		public Song GetDataView(int index)
+		public Song GetSong(int index)
 		{
             // ElementAtOrDefault returns null for a negative or past-the-end index, which is what
             // lets Current and Image yield null instead of throwing.
@@ -58,7 +58,7 @@ namespace Evvinor.Plugin.MusicStore.Core
 			get
             {
                 string strURL = null;
-                Song info = GetDataView(CurrentIndex);
+                Song info = GetSong(CurrentIndex);
                 if (info != null)
                 {
                     strURL = info.StreamingUrl;
@@ -70,7 +70,7 @@ namespace Evvinor.Plugin.MusicStore.Core
 		public override System.Windows.Media.Imaging.BitmapImage Image
 		{
 			get {
-                Song info = GetDataView(CurrentIndex);
+                Song info = GetSong(CurrentIndex);
                 // There is no image when there is no song at CurrentIndex or its cover URL is
                 // empty; otherwise the thumbnail comes through the shared HTTP image cache.
                 if (info != null && info.AlbumImageUrl.Length > 0)

@@ -244,10 +244,10 @@ namespace Evvinor.Plugin.MusicStore.Core
 
         virtual public bool DeletePlaylistCommand_CanExecute(object sender)
         {
-            MenuItem cmd = sender as MenuItem;
-            if(cmd != null)
+            MenuItem menuItem = sender as MenuItem;
+            if(menuItem != null)
             {
-                var pluginItem = cmd.DataContext as IPluginTreeItem;
+                var pluginItem = menuItem.DataContext as IPluginTreeItem;
                 if (pluginItem != null && pluginItem.DataContext != null)
                 {
                     var playlist = pluginItem.DataContext as IPluginPlaylist;
@@ -283,10 +283,10 @@ namespace Evvinor.Plugin.MusicStore.Core
 
         virtual public bool RenamePlaylistCommand_CanExecute(object sender)
         {
-            MenuItem cmd = sender as MenuItem;
-            if(cmd != null)
+            MenuItem menuItem = sender as MenuItem;
+            if(menuItem != null)
             {
-                var pluginItem = cmd.DataContext as IPluginTreeItem;
+                var pluginItem = menuItem.DataContext as IPluginTreeItem;
                 if (pluginItem != null && pluginItem.DataContext != null)
                 {
                     var playlist = pluginItem.DataContext as IPluginPlaylist;
@@ -720,9 +720,9 @@ namespace Evvinor.Plugin.MusicStore.Core
             }
         }
 
-        private void ST_CheckStreaming(string arg3)
+        private void ST_CheckStreaming(string source)
         {
-            ST_CheckStreaming(arg3, false);
+            ST_CheckStreaming(source, false);
         }
 
         private bool CheckEnableUseStreaming()
@@ -770,7 +770,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             return true;
         }
 
-        private void ST_CheckStreaming(string arg3, bool IsPlayerSlider_Click)
+        private void ST_CheckStreaming(string source, bool IsPlayerSlider_Click)
         {
             if (!CheckEnableUseStreaming())
                 return;
@@ -782,7 +782,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             if (musicStorePlayListProvider == null)
                 return;
 
-            Song currentSong = musicStorePlayListProvider.GetDataView(arg3);
+            Song currentSong = musicStorePlayListProvider.GetSong(source);
 
             if (!CheckCurrentSong(currentSong))
             {
@@ -920,14 +920,14 @@ namespace Evvinor.Plugin.MusicStore.Core
         }
         #endregion  이어듣기
 
-        private void PlayPlayerItems(string arg3)
+        private void PlayPlayerItems(string source)
         {
-            ST_CheckStreaming(arg3);
+            ST_CheckStreaming(source);
 
-            MusicStorePlayListProvider manager = Player.PlayListProvider as MusicStorePlayListProvider;
-            if (manager != null)
+            MusicStorePlayListProvider musicStorePlayListProvider = Player.PlayListProvider as MusicStorePlayListProvider;
+            if (musicStorePlayListProvider != null)
             {
-                Song data = manager.GetDataView(arg3);
+                Song data = musicStorePlayListProvider.GetSong(source);
 
                 if (data == null) return;
                 Player.DisplayMessageMain = data.SongTitle;
@@ -1147,7 +1147,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             MusicStorePlayListProvider musicStorePlayListProvider = Player.PlayListProvider as MusicStorePlayListProvider;
             if (musicStorePlayListProvider != null)
             {
-                Song data = musicStorePlayListProvider.GetDataView(source);
+                Song data = musicStorePlayListProvider.GetSong(source);
                 if (data != null)
                     data.PlayState = PlayStates.PAUSE;
             }
@@ -1164,9 +1164,9 @@ namespace Evvinor.Plugin.MusicStore.Core
             MusicStorePlayListProvider musicStorePlayListProvider = Player.PlayListProvider as MusicStorePlayListProvider;
             if (musicStorePlayListProvider != null)
             {
-                if (musicStorePlayListProvider.GetDataView(source) != null)
+                if (musicStorePlayListProvider.GetSong(source) != null)
                 {
-                    Song data = musicStorePlayListProvider.GetDataView(source);
+                    Song data = musicStorePlayListProvider.GetSong(source);
                     data.PlayState = PlayStates.PLAYING;
                 }
             }
@@ -1183,9 +1183,9 @@ namespace Evvinor.Plugin.MusicStore.Core
             MusicStorePlayListProvider musicStorePlayListProvider = Player.PlayListProvider as MusicStorePlayListProvider;
             if (musicStorePlayListProvider != null)
             {
-                if (musicStorePlayListProvider.GetDataView(source) != null)
+                if (musicStorePlayListProvider.GetSong(source) != null)
                 {
-                    Song data = musicStorePlayListProvider.GetDataView(source);
+                    Song data = musicStorePlayListProvider.GetSong(source);
                     data.PlayState = PlayStates.PAUSE;
                 }
             }
@@ -1204,9 +1204,9 @@ namespace Evvinor.Plugin.MusicStore.Core
             MusicStorePlayListProvider musicStorePlayListProvider = Player.PlayListProvider as MusicStorePlayListProvider;
             if (musicStorePlayListProvider != null)
             {
-                if (musicStorePlayListProvider.GetDataView(source) != null)
+                if (musicStorePlayListProvider.GetSong(source) != null)
                 {
-                    Song data = musicStorePlayListProvider.GetDataView(source);
+                    Song data = musicStorePlayListProvider.GetSong(source);
                     if (data != null)
                     {
                         data.PlayState = PlayStates.PAUSE;

@@ -83,7 +83,7 @@ namespace Evvinor.Plugin.MusicStore.Core.Utils
         /// When d is null, the entries are built with no Command, so they appear but do nothing
         /// when clicked.
         /// </summary>
-        public static ObservableCollection<FrameworkElement> GetPlaylistMenuItems(DependencyObject d, PlaylistAddType songType)
+        public static ObservableCollection<FrameworkElement> GetPlaylistMenuItems(DependencyObject d, PlaylistAddType addType)
         {
             ObservableCollection<FrameworkElement> rtnPlaylistsMenu = new ObservableCollection<FrameworkElement>();
 
@@ -117,7 +117,7 @@ namespace Evvinor.Plugin.MusicStore.Core.Utils
 
                         // ALBUM binds AddAlbumToPlaylistCommand; any other value, including SONG
                         // and NONE, binds AddToPlaylistCommand.
-                        if (songType == PlaylistAddType.ALBUM)
+                        if (addType == PlaylistAddType.ALBUM)
                         {
                             if (d != null)
                             {
