@@ -309,9 +309,7 @@ namespace Evvinor.Plugin.MusicStore.Core
          else
          {
             playlistDataRow.Delete();
-            bool result = HostDBManager.UpdateTable(PLAYLIST_TABLE_NAME, playlistDataRow);
-            
-            return result;
+            return HostDBManager.UpdateTable(PLAYLIST_TABLE_NAME, playlistDataRow);
          }
       }
 

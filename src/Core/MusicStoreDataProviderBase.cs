@@ -83,7 +83,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual IEnumerable<WishItem> ParsingWishItem(XDocument doc)
         {
-            var Items = from item in doc.Descendants("WishItem")
+            return from item in doc.Descendants("WishItem")
                         select new WishItem()
                         {
                             ItemType = ((string)item.Element("ItemType") ?? string.Empty).Trim(),
@@ -105,7 +105,6 @@ namespace Evvinor.Plugin.MusicStore.Core
                             StreamingUrl = ((string)item.Element("StreamingUrl") ?? string.Empty).Trim(),
                             AlbumImageUrl = ((string)item.Element("AlbumImageUrl") ?? string.Empty).Trim()
                         };
-            return Items;
         }
 
         /// <summary>
@@ -192,8 +191,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual Bbs GetBbs(XDocument doc)
         {
-            var Bbss = ParsingBbs(doc).First();
-            return Bbss;
+            return ParsingBbs(doc).First();
         }
 
         /// <summary>
@@ -217,7 +215,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual IEnumerable<Bbs> ParsingBbs(XDocument doc)
         {
-            var Bbss = from item in doc.Descendants("Bbs")
+            return from item in doc.Descendants("Bbs")
                        select new Bbs()
                        {
                            BbsSeq = ((string)item.Element("BbsSeq") ?? string.Empty).Trim(),
@@ -227,7 +225,6 @@ namespace Evvinor.Plugin.MusicStore.Core
                            BbsViewCount = ((string)item.Element("BbsViewCount") ?? string.Empty).Trim(),
                            BbsRegDate = ((string)item.Element("BbsRegDate") ?? string.Empty).Trim()
                        };
-            return Bbss;
         }
 
         #endregion
@@ -239,8 +236,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual Faq GetFaq(XDocument doc)
         {
-            var Faqs = ParsingFaq(doc).First();
-            return Faqs;
+            return ParsingFaq(doc).First();
         }
 
         /// <summary>
@@ -264,7 +260,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual IEnumerable<Faq> ParsingFaq(XDocument doc)
         {
-            var Faqs = from item in doc.Descendants("Faq")
+            return from item in doc.Descendants("Faq")
                        select new Faq()
                        {
                            FaqSeq = ((string)item.Element("FaqSeq") ?? string.Empty).Trim(),
@@ -274,7 +270,6 @@ namespace Evvinor.Plugin.MusicStore.Core
                            FaqViewCount = ((string)item.Element("FaqViewCount") ?? string.Empty).Trim(),
                            FaqRegDate = ((string)item.Element("FaqRegDate") ?? string.Empty).Trim()
                        };
-            return Faqs;
         }
         
         /// <summary>
@@ -296,8 +291,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// </summary>
         protected virtual string ParsingCurrentCountryCode(XDocument doc)
         {
-            var currentCountryCode = ((string)doc.Root.Element("CurrnetCountryCode") ?? string.Empty).Trim();
-            return currentCountryCode;
+            return ((string)doc.Root.Element("CurrnetCountryCode") ?? string.Empty).Trim();
         }
 
         /// <summary>
@@ -307,13 +301,12 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual IEnumerable<Evvinor.Plugin.StoreLib.Models.Continent> ParsingContinent(XDocument doc)
         {
-            var Continents = from item in doc.Descendants("Continent")
+            return from item in doc.Descendants("Continent")
                              select new Evvinor.Plugin.StoreLib.Models.Continent()
                              {
                                  ContinentName = ((string)item.Element("ContinentName") ?? string.Empty).Trim(),
                                  CountryList = ParsingCountryList(item)
                              };
-            return Continents;
         }
 
         /// <summary>
@@ -336,7 +329,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual IEnumerable<Evvinor.Plugin.StoreLib.Models.Country> ParsingCountry(XElement doc)
         {
-            var Countrys = from item in doc.Descendants("Country")
+            return from item in doc.Descendants("Country")
                            select new Evvinor.Plugin.StoreLib.Models.Country()
                            {
                                CountryCode = ((string)item.Element("CountryCode") ?? string.Empty).Trim(),
@@ -344,7 +337,6 @@ namespace Evvinor.Plugin.MusicStore.Core
                                CpDomain = ((string)item.Element("CpDomain") ?? string.Empty).Trim(),
                                ResourceUrl = ((string)item.Element("ResourceUrl") ?? string.Empty).Trim()
                            };
-            return Countrys;
         }
 
         /// <summary>
@@ -361,8 +353,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log(string.Format("[GetAlbum] ERROR! Code=\"{0}\", Msg=\"{1}\"", error.ErrorCode, error.ErrorMsg));
                 return null;
             }
-            Album Album = ParsingAlbum(doc).First();
-            return Album;
+            return ParsingAlbum(doc).First();
         }
 
         /// <summary>
@@ -406,8 +397,8 @@ namespace Evvinor.Plugin.MusicStore.Core
                                            {
                                                AlbumUid = ((string)item.Element("AlbumUid") ?? string.Empty).Trim(),
                                                AlbumType = ((string)item.Element("AlbumType") ?? string.Empty).Trim(),
-                                               AlbumTitle = ((string)item.Element("AlbumTitle") ?? string.Empty).Trim().Trim(),
-                                               AlbumRank = ((string)item.Element("AlbumRank") ?? string.Empty).Trim().Trim(),
+                                               AlbumTitle = ((string)item.Element("AlbumTitle") ?? string.Empty).Trim(),
+                                               AlbumRank = ((string)item.Element("AlbumRank") ?? string.Empty).Trim(),
                                                AlbumGenre = ((string)item.Element("AlbumGenre") ?? string.Empty).Trim(),
                                                AlbumImageUrl = ((string)item.Element("AlbumImageUrl") ?? string.Empty).Trim(),
                                                AlbumSongCount = ((string)item.Element("AlbumSongCount") ?? string.Empty).Trim(),
@@ -467,7 +458,7 @@ namespace Evvinor.Plugin.MusicStore.Core
 
             if (!string.IsNullOrEmpty(value))
             {
-                string checkStr = value.Trim().ToString();
+                string checkStr = value.Trim();
                 switch (checkStr)
                 {
                     case ("2"):
@@ -548,8 +539,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual MusicVideo GetMusicVideo(XDocument doc)
         {
-            MusicVideo MvideoInfo = ParsingMusicVideo(doc).First();
-            return MvideoInfo;
+            return ParsingMusicVideo(doc).First();
         }
 
         /// <summary>
@@ -645,17 +635,16 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual IEnumerable<ValuationInfo> ParsingValuationInfo(XDocument doc, string elementName)
         {
-            var ValuationInfos = from item in doc.Descendants(elementName)
+            return from item in doc.Descendants(elementName)
                                  select new ValuationInfo()
                                  {
                                      CvSeq = ((string)item.Element("CvSeq") ?? string.Empty).Trim(),
                                      UserId = ((string)item.Element("UserId") ?? string.Empty).Trim(),
                                      Point = ((string)item.Element("Point") ?? string.Empty).Trim(),
                                      UserReview = ((string)item.Element("UserReview") ?? string.Empty).Trim(),
-                                     RegDateTime = ((string)item.Element("RegDatetime") ?? string.Empty).Trim().Trim(),
+                                     RegDateTime = ((string)item.Element("RegDatetime") ?? string.Empty).Trim(),
                                      Mine = ((string)item.Element("Mine") ?? string.Empty).Trim()
                                  };
-            return ValuationInfos;
         }
 
         /// <summary>
@@ -679,14 +668,13 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual IEnumerable<Banner> ParsingBanner(XDocument doc)
         {
-            var Banners = from item in doc.Descendants("Banner")
+            return from item in doc.Descendants("Banner")
                           select new Banner()
                           {
                               BannerImg = ((string)item.Element("BannerImg") ?? string.Empty).Trim(),
                               BannerLink = ((string)item.Element("BannerLink") ?? string.Empty).Trim(),
                               LinkFlag = ((string)item.Element("LinkFlag") ?? string.Empty).Trim()
                           };
-            return Banners;
         }
 
         /// <summary>
@@ -712,8 +700,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             if( doc.Descendants("VideoMainCategoryImage").Count() == 0)
                 return string.Empty;
 
-            var videoMainCategoryImage = ((string)doc.Descendants("VideoMainCategoryImage").First() ?? string.Empty).Trim();
-            return videoMainCategoryImage;
+            return ((string)doc.Descendants("VideoMainCategoryImage").First() ?? string.Empty).Trim();
         }
 
         /// <summary>
@@ -724,8 +711,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             if (doc.Descendants("MusicMainCategoryImage").Count() == 0)
                 return string.Empty;
            
-            var musicMainCategoryImage = ((string)doc.Descendants("MusicMainCategoryImage").First() ?? string.Empty).Trim();
-            return musicMainCategoryImage;
+            return ((string)doc.Descendants("MusicMainCategoryImage").First() ?? string.Empty).Trim();
         }   
       
         /// <summary>
@@ -735,8 +721,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual Artist GetArtist(XDocument doc)
         {
-            Artist ArtistInfo = ParsingArtist(doc).First();
-            return ArtistInfo;
+            return ParsingArtist(doc).First();
         }
 
         /// <summary>
@@ -760,7 +745,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual IEnumerable<Artist> ParsingArtist(XDocument doc)
         {
-            var Artist = from item in doc.Descendants("Artist")
+            return from item in doc.Descendants("Artist")
                          select new Artist()
                          {
                              ArtistUid = ((string)item.Element("ArtistUid") ?? string.Empty).Trim(),
@@ -773,7 +758,6 @@ namespace Evvinor.Plugin.MusicStore.Core
                              Management = ((string)item.Element("Management") ?? string.Empty).Trim(),
                              ArtistDescription = Verifier.OnHtmlClear(((string)item.Element("ArtistDescription") ?? string.Empty).Trim())
                          };
-            return Artist;
         }
 
         /// <summary>
@@ -810,7 +794,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual IEnumerable<MyComputer> ParsingMyComputer(XDocument doc)
         {
-            var myComputerInfo = from item in doc.Descendants("PcInfo")
+            return from item in doc.Descendants("PcInfo")
                                  select new MyComputer
                                  {
                                      No = ((string)item.Element("OrderSeq") ?? string.Empty).Trim(),
@@ -819,7 +803,6 @@ namespace Evvinor.Plugin.MusicStore.Core
                                      NickName = ((string)item.Element("NickName") ?? string.Empty).Trim(),
                                      RegisteredDate = ((string)item.Element("RegistDate") ?? string.Empty).Trim()
                                  };
-            return myComputerInfo;
 
         }
 
@@ -1066,7 +1049,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         /// <returns></returns>
         protected virtual IEnumerable<Goods> ParsingGoods(XElement doc)
         {
-            var Goods = from item in doc.Descendants("Goods")
+            return from item in doc.Descendants("Goods")
                         select new Goods()
                         {
                             ServiceType = ((string)item.Element("ServiceType") ?? string.Empty).Trim(),
@@ -1079,7 +1062,6 @@ namespace Evvinor.Plugin.MusicStore.Core
                             GoodsPrice = ((string)item.Element("GoodsPrice") ?? string.Empty).Trim(), 
                             PayImgUrl = ((string)item.Element("PayImgUrl") ?? string.Empty).Trim()                            
                         };
-            return Goods;
 
 
 

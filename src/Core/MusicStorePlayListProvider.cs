@@ -25,14 +25,14 @@ namespace Evvinor.Plugin.MusicStore.Core
         {
             // Matching uses string.Equals, so it is ordinal and case-sensitive; the first song
             // with an equal URL wins, and null is returned when none match.
-            return ((IEnumerable)Source).Cast<Song>().FirstOrDefault(p => p.StreamingUrl.Equals(path));
+            return Source.Cast<Song>().FirstOrDefault(p => p.StreamingUrl.Equals(path));
         }
 
 		public Song GetSong(int index)
 		{
             // ElementAtOrDefault returns null for a negative or past-the-end index, which is what
             // lets Current and Image yield null instead of throwing.
-            return ((IEnumerable)Source).Cast<Song>().ElementAtOrDefault(index);
+            return Source.Cast<Song>().ElementAtOrDefault(index);
 		}
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace Evvinor.Plugin.MusicStore.Core
         public int GetIndexOf(Song item)
         {
             int iResult = 0;
-            foreach (Song row in ((IEnumerable)Source).Cast<Song>())
+            foreach (Song row in Source.Cast<Song>())
             {
                 if (row.StreamingUrl.Equals(item.StreamingUrl))
                 {

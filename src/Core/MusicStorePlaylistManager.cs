@@ -908,8 +908,6 @@ namespace Evvinor.Plugin.MusicStore.Core
                         }));
                     }
                 }
-
-                XDocument re = XDocument.Parse(args.Data);
             }
             catch (Exception ex)
             {
@@ -1288,10 +1286,9 @@ namespace Evvinor.Plugin.MusicStore.Core
                 var iPlaylistFramework = this.Plugin as IPlaylistFramework;
                 if (iPlaylistFramework != null)
                 {
-                    IPluginPlaylist p = playlist;
-                    if (p != null)
+                    if (playlist != null)
                     {
-                        iPlaylistFramework.OnPlaylistSelected(p, true);
+                        iPlaylistFramework.OnPlaylistSelected(playlist, true);
                     }
                     else
                     {
