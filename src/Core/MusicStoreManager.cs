@@ -116,7 +116,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 var popupProvider = CPInfo.GetPopupProvider();
                 if (popupProvider == null)
                 {
-                    Instance.Plugin.PluginHost.EvvinorLogger.Log("[Popup] provider is null-14");
+                    Instance.Plugin.PluginHost.EvvinorLogger.Log("[Popup] provider is null");
                     return false;
                 }
                 return popupProvider.Popup(popupParam);
