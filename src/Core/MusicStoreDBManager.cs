@@ -179,7 +179,7 @@ namespace Evvinor.Plugin.MusicStore.Core
       }
 
       //////////////////////////////////////////////////////////////////////////////
-      public bool AddToPurchasedPlatlist(string filePath)
+      public bool AddToPurchasedPlaylist(string filePath)
       {
          bool addRow = false;
          DataRow row = GetPurchasedPlaylistItem(filePath);
@@ -198,7 +198,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             }
             catch (System.Exception e)
             {
-               MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[## DB ##] AddToPurchasedPlatlist[Rows.Add(row)] : " + e.ToString());
+               MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[## DB ##] AddToPurchasedPlaylist[Rows.Add(row)] : " + e.ToString());
             }
          }
 
@@ -309,9 +309,7 @@ namespace Evvinor.Plugin.MusicStore.Core
          else
          {
             playlistDataRow.Delete();
-            bool result = HostDBManager.UpdateTable(PLAYLIST_TABLE_NAME, playlistDataRow);
-            
-            return result;
+            return HostDBManager.UpdateTable(PLAYLIST_TABLE_NAME, playlistDataRow);
          }
       }
 
@@ -361,11 +359,11 @@ namespace Evvinor.Plugin.MusicStore.Core
       {
          int count = 0;
          DataTable streamingTable = GetPlaylistItemsTable(oldPlaylistName, EPlaylistType.CUSTOM);
-         foreach (DataRow rename in streamingTable.Rows)
+         foreach (DataRow row in streamingTable.Rows)
          {
-            if (rename != null)
+            if (row != null)
             {
-               count += UpdatePlaylistNameInItem(oldPlaylistName, newPlaylistName, rename["SongUid"].ToString());
+               count += UpdatePlaylistNameInItem(oldPlaylistName, newPlaylistName, row["SongUid"].ToString());
             }
          }
       }

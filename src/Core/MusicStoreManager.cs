@@ -86,7 +86,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             base.InitializeHelpers();
         }
 
-        public string QuavilorMobieNoticeState { get; set; }
+        public string QuavilorMobileNoticeState { get; set; }
 
         public void SetStoreStatus(StoreStatus storeStatus)
         {
@@ -116,7 +116,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 var popupProvider = CPInfo.GetPopupProvider();
                 if (popupProvider == null)
                 {
-                    Instance.Plugin.PluginHost.EvvinorLogger.Log("[Popup] provider is null-14");
+                    Instance.Plugin.PluginHost.EvvinorLogger.Log("[Popup] provider is null");
                     return false;
                 }
                 return popupProvider.Popup(popupParam);
@@ -239,12 +239,12 @@ namespace Evvinor.Plugin.MusicStore.Core
 
         public void SetQuavilorMobileServiceNoticeState(string _state)
         {
-            QuavilorMobieNoticeState = _state.ToLower();
+            QuavilorMobileNoticeState = _state.ToLower();
         }
 
         public object GetQuavilorMobileServiceNoticeState()
         {
-            return QuavilorMobieNoticeState;
+            return QuavilorMobileNoticeState;
         }
         #endregion
 
