@@ -13,10 +13,10 @@ namespace Evvinor.Plugin.MusicStore.Models
         /// Base form: empty title, OK and cancel texts taken from CommonResource.StringResource,
         /// and the cancel button collapsed.
         /// </summary>
-        public StoreMessage(string discription)
+        public StoreMessage(string description)
         {
             Title = string.Empty;
-            Discription = discription;
+            Description = description;
             OKButtonText = CommonResource.StringResource.MS_RES0001;
             CancelButtonText = CommonResource.StringResource.MS_RES0002;
             CancelButtonVisibility = Visibility.Collapsed;
@@ -26,8 +26,8 @@ namespace Evvinor.Plugin.MusicStore.Models
         /// Runs the base form first, so StringResource is still read, then replaces both button
         /// texts and makes the cancel button visible.
         /// </summary>
-        public StoreMessage(string discription, string okButtonText, string cancelButtonText)
-            : this(discription)
+        public StoreMessage(string description, string okButtonText, string cancelButtonText)
+            : this(description)
         {
             OKButtonText = okButtonText;
             CancelButtonText = cancelButtonText;
@@ -38,14 +38,14 @@ namespace Evvinor.Plugin.MusicStore.Models
         /// Sets the title and replaces the Visible state set by the three-argument form; for
         /// example, passing Collapsed gives an OK-only message with custom texts.
         /// </summary>
-        public StoreMessage(string title, string discription, string okButtonText, string cancelButtonText, Visibility cancelButtonVisibility)
-            : this(discription, okButtonText, cancelButtonText)
+        public StoreMessage(string title, string description, string okButtonText, string cancelButtonText, Visibility cancelButtonVisibility)
+            : this(description, okButtonText, cancelButtonText)
         {
             Title = title;
             CancelButtonVisibility = cancelButtonVisibility;
         }
 
-        public string Discription
+        public string Description
         {
             get;
             private set;
