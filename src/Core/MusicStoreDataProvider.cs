@@ -454,7 +454,7 @@ namespace Evvinor.Plugin.MusicStore.Core
             return new NoticeQuavilorMobilService()
             {
                 State = ((string)element.Element("State") ?? string.Empty).Trim(),
-                NoticeEndDateSTring = ((string)element.Element("NoticeEndDate") ?? string.Empty).Trim()
+                NoticeEndDateString = ((string)element.Element("NoticeEndDate") ?? string.Empty).Trim()
             };
         }
 

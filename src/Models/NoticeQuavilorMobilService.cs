@@ -10,6 +10,6 @@ namespace Evvinor.Plugin.MusicStore.Models
     {
         public string State { get; set; }
 
-        public string NoticeEndDateSTring { get; set; }
+        public string NoticeEndDateString { get; set; }
     }
 }

@@ -844,7 +844,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                         else
                         {
                             DateTime endTime;
-                            DateTime.TryParse(QuavilorMobilServiceData.NoticeEndDateSTring, out endTime);
+                            DateTime.TryParse(QuavilorMobilServiceData.NoticeEndDateString, out endTime);
                             DateTime now = DateTime.Today;
 
                             if (now.CompareTo(endTime) >= 0)
