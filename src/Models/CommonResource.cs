@@ -20,7 +20,7 @@ namespace Evvinor.Plugin.MusicStore.Models
         private static string _KTDomainName_Origin = "contents.example";
         private const string CP_CODE = "IXTADOR";
         private const string REG_VALUE_TESTSERVER_DOMAIN = "TestServerDomain";
-        private const string KTProtocal = @"http://";
+        private const string KTProtocol = @"http://";
         private static StringResource _stringResource;
         private static StoreSetting _storeSetting;
         private static CurrentCategory _currentCategory;
@@ -102,17 +102,17 @@ namespace Evvinor.Plugin.MusicStore.Models
         /// </summary>
         public static void InitKTDomain()
         {
-            object temp = StoreRegistryUtil.GetMusicStoreValue("KT_TestServerDomain");
+            object testServerDomain = StoreRegistryUtil.GetMusicStoreValue("KT_TestServerDomain");
 
-            if (temp != null)
+            if (testServerDomain != null)
             {
-                if (string.IsNullOrEmpty(temp.ToString()))
+                if (string.IsNullOrEmpty(testServerDomain.ToString()))
                 {
                 }
                 else
                 {
                     IsKTTestServer = true;
-                    _KTDomainName_Test = temp.ToString();
+                    _KTDomainName_Test = testServerDomain.ToString();
                 }
             }
         }
@@ -122,11 +122,11 @@ namespace Evvinor.Plugin.MusicStore.Models
             {
                 if (IsKTTestServer)
                 {
-                    return KTProtocal + _KTDomainName_Test;
+                    return KTProtocol + _KTDomainName_Test;
                 }
                 else
                 {
-                    return KTProtocal + _KTDomainName_Origin;
+                    return KTProtocol + _KTDomainName_Origin;
                 }
             }
         }
