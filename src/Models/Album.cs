@@ -115,7 +115,7 @@ namespace Evvinor.Plugin.MusicStore.Models
 
         #region INotifyPropertyChangedEvent
         public event PropertyChangedEventHandler PropertyChanged;
-        #region PropertyChanged Event Handling Uility Methods
+        #region PropertyChanged Event Handling Utility Methods
 
         /// <summary>
         /// Raises the event only when a handler is attached; being protected virtual, it lets a
