@@ -84,27 +84,27 @@ namespace Evvinor.Plugin.MusicStore.Core
         protected virtual IEnumerable<WishItem> ParsingWishItem(XDocument doc)
         {
             return from item in doc.Descendants("WishItem")
-                        select new WishItem()
-                        {
-                            ItemType = ((string)item.Element("ItemType") ?? string.Empty).Trim(),
-                            ItemUid = ((string)item.Element("ItemUid") ?? string.Empty).Trim(),
-                            ItemGenre = ((string)item.Element("ItemGenre") ?? string.Empty).Trim(),
-                            ItemTitle = ((string)item.Element("ItemTitle") ?? string.Empty).Trim(),
-                            ItemNormalPrice = ((string)item.Element("ItemNormalPrice") ?? string.Empty).Trim(),
-                            ItemSellingPrice = ((string)item.Element("ItemSellingPrice") ?? string.Empty).Trim(),
-                            ArtistUid = ((string)item.Element("ArtistUid") ?? string.Empty).Trim(),
-                            ArtistName = ((string)item.Element("ArtistName") ?? string.Empty).Trim(),
-                            AlbumUid = ((string)item.Element("AlbumUid") ?? string.Empty).Trim(),
-                            AlbumTitle = ((string)item.Element("AlbumTitle") ?? string.Empty).Trim(),
-                            PlayTime = ((string)item.Element("PlayTime") ?? string.Empty).Trim(),
-                            IsDrm = GetBoolValueFromString(((string)item.Element("IsDrm") ?? string.Empty).Trim()),
-                            IsLyric = GetBoolValueFromString(((string)item.Element("IsLyric") ?? string.Empty).Trim()),
-                            LyricUrl = ((string)item.Element("LyricUrl") ?? string.Empty).Trim(),
-                            Under19Yn = ((string)item.Element("Under19Yn") ?? string.Empty).Trim(),
-                            DownloadPossible = ((string)item.Element("DownloadPossible") ?? string.Empty).Trim(),
-                            StreamingUrl = ((string)item.Element("StreamingUrl") ?? string.Empty).Trim(),
-                            AlbumImageUrl = ((string)item.Element("AlbumImageUrl") ?? string.Empty).Trim()
-                        };
+                   select new WishItem()
+                   {
+                       ItemType = ((string)item.Element("ItemType") ?? string.Empty).Trim(),
+                       ItemUid = ((string)item.Element("ItemUid") ?? string.Empty).Trim(),
+                       ItemGenre = ((string)item.Element("ItemGenre") ?? string.Empty).Trim(),
+                       ItemTitle = ((string)item.Element("ItemTitle") ?? string.Empty).Trim(),
+                       ItemNormalPrice = ((string)item.Element("ItemNormalPrice") ?? string.Empty).Trim(),
+                       ItemSellingPrice = ((string)item.Element("ItemSellingPrice") ?? string.Empty).Trim(),
+                       ArtistUid = ((string)item.Element("ArtistUid") ?? string.Empty).Trim(),
+                       ArtistName = ((string)item.Element("ArtistName") ?? string.Empty).Trim(),
+                       AlbumUid = ((string)item.Element("AlbumUid") ?? string.Empty).Trim(),
+                       AlbumTitle = ((string)item.Element("AlbumTitle") ?? string.Empty).Trim(),
+                       PlayTime = ((string)item.Element("PlayTime") ?? string.Empty).Trim(),
+                       IsDrm = GetBoolValueFromString(((string)item.Element("IsDrm") ?? string.Empty).Trim()),
+                       IsLyric = GetBoolValueFromString(((string)item.Element("IsLyric") ?? string.Empty).Trim()),
+                       LyricUrl = ((string)item.Element("LyricUrl") ?? string.Empty).Trim(),
+                       Under19Yn = ((string)item.Element("Under19Yn") ?? string.Empty).Trim(),
+                       DownloadPossible = ((string)item.Element("DownloadPossible") ?? string.Empty).Trim(),
+                       StreamingUrl = ((string)item.Element("StreamingUrl") ?? string.Empty).Trim(),
+                       AlbumImageUrl = ((string)item.Element("AlbumImageUrl") ?? string.Empty).Trim()
+                   };
         }
 
         /// <summary>
@@ -216,15 +216,15 @@ namespace Evvinor.Plugin.MusicStore.Core
         protected virtual IEnumerable<Bbs> ParsingBbs(XDocument doc)
         {
             return from item in doc.Descendants("Bbs")
-                       select new Bbs()
-                       {
-                           BbsSeq = ((string)item.Element("BbsSeq") ?? string.Empty).Trim(),
-                           BbsType = ((string)item.Element("BbsType") ?? string.Empty).Trim(),
-                           BbsTitle = ((string)item.Element("BbsTitle") ?? string.Empty).Trim(),
-                           BbsContent = ((string)item.Element("BbsContent") ?? string.Empty).Trim(),
-                           BbsViewCount = ((string)item.Element("BbsViewCount") ?? string.Empty).Trim(),
-                           BbsRegDate = ((string)item.Element("BbsRegDate") ?? string.Empty).Trim()
-                       };
+                   select new Bbs()
+                   {
+                       BbsSeq = ((string)item.Element("BbsSeq") ?? string.Empty).Trim(),
+                       BbsType = ((string)item.Element("BbsType") ?? string.Empty).Trim(),
+                       BbsTitle = ((string)item.Element("BbsTitle") ?? string.Empty).Trim(),
+                       BbsContent = ((string)item.Element("BbsContent") ?? string.Empty).Trim(),
+                       BbsViewCount = ((string)item.Element("BbsViewCount") ?? string.Empty).Trim(),
+                       BbsRegDate = ((string)item.Element("BbsRegDate") ?? string.Empty).Trim()
+                   };
         }
 
         #endregion
@@ -261,15 +261,15 @@ namespace Evvinor.Plugin.MusicStore.Core
         protected virtual IEnumerable<Faq> ParsingFaq(XDocument doc)
         {
             return from item in doc.Descendants("Faq")
-                       select new Faq()
-                       {
-                           FaqSeq = ((string)item.Element("FaqSeq") ?? string.Empty).Trim(),
-                           FaqType = ((string)item.Element("FaqType") ?? string.Empty).Trim(),
-                           FaqTitle = ((string)item.Element("FaqTitle") ?? string.Empty).Trim(),
-                           FaqContent = ((string)item.Element("FaqContent") ?? string.Empty).Trim(),
-                           FaqViewCount = ((string)item.Element("FaqViewCount") ?? string.Empty).Trim(),
-                           FaqRegDate = ((string)item.Element("FaqRegDate") ?? string.Empty).Trim()
-                       };
+                   select new Faq()
+                   {
+                       FaqSeq = ((string)item.Element("FaqSeq") ?? string.Empty).Trim(),
+                       FaqType = ((string)item.Element("FaqType") ?? string.Empty).Trim(),
+                       FaqTitle = ((string)item.Element("FaqTitle") ?? string.Empty).Trim(),
+                       FaqContent = ((string)item.Element("FaqContent") ?? string.Empty).Trim(),
+                       FaqViewCount = ((string)item.Element("FaqViewCount") ?? string.Empty).Trim(),
+                       FaqRegDate = ((string)item.Element("FaqRegDate") ?? string.Empty).Trim()
+                   };
         }
         
         /// <summary>
@@ -302,11 +302,11 @@ namespace Evvinor.Plugin.MusicStore.Core
         protected virtual IEnumerable<Evvinor.Plugin.StoreLib.Models.Continent> ParsingContinent(XDocument doc)
         {
             return from item in doc.Descendants("Continent")
-                             select new Evvinor.Plugin.StoreLib.Models.Continent()
-                             {
-                                 ContinentName = ((string)item.Element("ContinentName") ?? string.Empty).Trim(),
-                                 CountryList = ParsingCountryList(item)
-                             };
+                   select new Evvinor.Plugin.StoreLib.Models.Continent()
+                   {
+                       ContinentName = ((string)item.Element("ContinentName") ?? string.Empty).Trim(),
+                       CountryList = ParsingCountryList(item)
+                   };
         }
 
         /// <summary>
@@ -330,13 +330,13 @@ namespace Evvinor.Plugin.MusicStore.Core
         protected virtual IEnumerable<Evvinor.Plugin.StoreLib.Models.Country> ParsingCountry(XElement doc)
         {
             return from item in doc.Descendants("Country")
-                           select new Evvinor.Plugin.StoreLib.Models.Country()
-                           {
-                               CountryCode = ((string)item.Element("CountryCode") ?? string.Empty).Trim(),
-                               CountryName = ((string)item.Element("CountryName") ?? string.Empty).Trim(),
-                               CpDomain = ((string)item.Element("CpDomain") ?? string.Empty).Trim(),
-                               ResourceUrl = ((string)item.Element("ResourceUrl") ?? string.Empty).Trim()
-                           };
+                   select new Evvinor.Plugin.StoreLib.Models.Country()
+                   {
+                       CountryCode = ((string)item.Element("CountryCode") ?? string.Empty).Trim(),
+                       CountryName = ((string)item.Element("CountryName") ?? string.Empty).Trim(),
+                       CpDomain = ((string)item.Element("CpDomain") ?? string.Empty).Trim(),
+                       ResourceUrl = ((string)item.Element("ResourceUrl") ?? string.Empty).Trim()
+                   };
         }
 
         /// <summary>
@@ -636,15 +636,15 @@ namespace Evvinor.Plugin.MusicStore.Core
         protected virtual IEnumerable<ValuationInfo> ParsingValuationInfo(XDocument doc, string elementName)
         {
             return from item in doc.Descendants(elementName)
-                                 select new ValuationInfo()
-                                 {
-                                     CvSeq = ((string)item.Element("CvSeq") ?? string.Empty).Trim(),
-                                     UserId = ((string)item.Element("UserId") ?? string.Empty).Trim(),
-                                     Point = ((string)item.Element("Point") ?? string.Empty).Trim(),
-                                     UserReview = ((string)item.Element("UserReview") ?? string.Empty).Trim(),
-                                     RegDateTime = ((string)item.Element("RegDatetime") ?? string.Empty).Trim(),
-                                     Mine = ((string)item.Element("Mine") ?? string.Empty).Trim()
-                                 };
+                   select new ValuationInfo()
+                   {
+                       CvSeq = ((string)item.Element("CvSeq") ?? string.Empty).Trim(),
+                       UserId = ((string)item.Element("UserId") ?? string.Empty).Trim(),
+                       Point = ((string)item.Element("Point") ?? string.Empty).Trim(),
+                       UserReview = ((string)item.Element("UserReview") ?? string.Empty).Trim(),
+                       RegDateTime = ((string)item.Element("RegDatetime") ?? string.Empty).Trim(),
+                       Mine = ((string)item.Element("Mine") ?? string.Empty).Trim()
+                   };
         }
 
         /// <summary>
@@ -669,12 +669,12 @@ namespace Evvinor.Plugin.MusicStore.Core
         protected virtual IEnumerable<Banner> ParsingBanner(XDocument doc)
         {
             return from item in doc.Descendants("Banner")
-                          select new Banner()
-                          {
-                              BannerImg = ((string)item.Element("BannerImg") ?? string.Empty).Trim(),
-                              BannerLink = ((string)item.Element("BannerLink") ?? string.Empty).Trim(),
-                              LinkFlag = ((string)item.Element("LinkFlag") ?? string.Empty).Trim()
-                          };
+                   select new Banner()
+                   {
+                       BannerImg = ((string)item.Element("BannerImg") ?? string.Empty).Trim(),
+                       BannerLink = ((string)item.Element("BannerLink") ?? string.Empty).Trim(),
+                       LinkFlag = ((string)item.Element("LinkFlag") ?? string.Empty).Trim()
+                   };
         }
 
         /// <summary>
@@ -746,18 +746,18 @@ namespace Evvinor.Plugin.MusicStore.Core
         protected virtual IEnumerable<Artist> ParsingArtist(XDocument doc)
         {
             return from item in doc.Descendants("Artist")
-                         select new Artist()
-                         {
-                             ArtistUid = ((string)item.Element("ArtistUid") ?? string.Empty).Trim(),
-                             ArtistName = ((string)item.Element("ArtistName") ?? string.Empty).Trim(),
-                             ArtistImageUrl = ((string)item.Element("ArtistImageUrl") ?? string.Empty).Trim(),
-                             YearsActive = ((string)item.Element("YearsActive") ?? string.Empty).Trim(),
-                             HomePage = ((string)item.Element("HomePage") ?? string.Empty).Trim(),
-                             Born = ((string)item.Element("Born") ?? string.Empty).Trim(),
-                             Occupation = ((string)item.Element("Occupation") ?? string.Empty).Trim(),
-                             Management = ((string)item.Element("Management") ?? string.Empty).Trim(),
-                             ArtistDescription = Verifier.OnHtmlClear(((string)item.Element("ArtistDescription") ?? string.Empty).Trim())
-                         };
+                   select new Artist()
+                   {
+                       ArtistUid = ((string)item.Element("ArtistUid") ?? string.Empty).Trim(),
+                       ArtistName = ((string)item.Element("ArtistName") ?? string.Empty).Trim(),
+                       ArtistImageUrl = ((string)item.Element("ArtistImageUrl") ?? string.Empty).Trim(),
+                       YearsActive = ((string)item.Element("YearsActive") ?? string.Empty).Trim(),
+                       HomePage = ((string)item.Element("HomePage") ?? string.Empty).Trim(),
+                       Born = ((string)item.Element("Born") ?? string.Empty).Trim(),
+                       Occupation = ((string)item.Element("Occupation") ?? string.Empty).Trim(),
+                       Management = ((string)item.Element("Management") ?? string.Empty).Trim(),
+                       ArtistDescription = Verifier.OnHtmlClear(((string)item.Element("ArtistDescription") ?? string.Empty).Trim())
+                   };
         }
 
         /// <summary>
@@ -795,14 +795,14 @@ namespace Evvinor.Plugin.MusicStore.Core
         protected virtual IEnumerable<MyComputer> ParsingMyComputer(XDocument doc)
         {
             return from item in doc.Descendants("PcInfo")
-                                 select new MyComputer
-                                 {
-                                     No = ((string)item.Element("OrderSeq") ?? string.Empty).Trim(),
-                                     ComputerID = ((string)item.Element("DeviceId") ?? string.Empty).Trim(),
-                                     MacAddress = ((string)item.Element("DevKey") ?? string.Empty).Trim(),
-                                     NickName = ((string)item.Element("NickName") ?? string.Empty).Trim(),
-                                     RegisteredDate = ((string)item.Element("RegistDate") ?? string.Empty).Trim()
-                                 };
+                   select new MyComputer
+                   {
+                       No = ((string)item.Element("OrderSeq") ?? string.Empty).Trim(),
+                       ComputerID = ((string)item.Element("DeviceId") ?? string.Empty).Trim(),
+                       MacAddress = ((string)item.Element("DevKey") ?? string.Empty).Trim(),
+                       NickName = ((string)item.Element("NickName") ?? string.Empty).Trim(),
+                       RegisteredDate = ((string)item.Element("RegistDate") ?? string.Empty).Trim()
+                   };
 
         }
 
@@ -1050,18 +1050,18 @@ namespace Evvinor.Plugin.MusicStore.Core
         protected virtual IEnumerable<Goods> ParsingGoods(XElement doc)
         {
             return from item in doc.Descendants("Goods")
-                        select new Goods()
-                        {
-                            ServiceType = ((string)item.Element("ServiceType") ?? string.Empty).Trim(),
-                            PayType= ((string)item.Element("PayType") ?? string.Empty).Trim(),
-                            SeqNo = ((string)item.Element("SeqNo") ?? string.Empty).Trim(),
-                            CollId = ((string)item.Element("CollId") ?? string.Empty).Trim(),
-                            DayPeriod = ((string)item.Element("DayPeriod") ?? string.Empty).Trim(),
-                            ProdId = ((string)item.Element("ProdId") ?? string.Empty).Trim(), 
-                            GoodsName = ((string)item.Element("GoodsName") ?? string.Empty).Trim(), 
-                            GoodsPrice = ((string)item.Element("GoodsPrice") ?? string.Empty).Trim(), 
-                            PayImgUrl = ((string)item.Element("PayImgUrl") ?? string.Empty).Trim()                            
-                        };
+                   select new Goods()
+                   {
+                       ServiceType = ((string)item.Element("ServiceType") ?? string.Empty).Trim(),
+                       PayType= ((string)item.Element("PayType") ?? string.Empty).Trim(),
+                       SeqNo = ((string)item.Element("SeqNo") ?? string.Empty).Trim(),
+                       CollId = ((string)item.Element("CollId") ?? string.Empty).Trim(),
+                       DayPeriod = ((string)item.Element("DayPeriod") ?? string.Empty).Trim(),
+                       ProdId = ((string)item.Element("ProdId") ?? string.Empty).Trim(), 
+                       GoodsName = ((string)item.Element("GoodsName") ?? string.Empty).Trim(), 
+                       GoodsPrice = ((string)item.Element("GoodsPrice") ?? string.Empty).Trim(), 
+                       PayImgUrl = ((string)item.Element("PayImgUrl") ?? string.Empty).Trim()                            
+                   };
 
 
 
