@@ -290,7 +290,7 @@ namespace Evvinor.Plugin.MusicStore.Core
                 case DataRequestTypes.ServiceAvailabilityNotice:
                     return ParsingServiceAvailabilityNotice(doc);
                 case DataRequestTypes.SeviceMobileServiceNotice:
-                    return ParsingNoticeQuavilorMobileService(doc);
+                    return ParsingNoticeQuavilorMobilService(doc);
                 case DataRequestTypes.StoreAlbumCategoryList:
                     return ParsingCategoryList(doc);
 
@@ -444,11 +444,11 @@ namespace Evvinor.Plugin.MusicStore.Core
         }
 
         /// <summary>
-        /// ParsingNoticeQuavilorMobileService: root/MobileServiceNotice/{State, NoticeEndDate}.
+        /// ParsingNoticeQuavilorMobilService: root/MobileServiceNotice/{State, NoticeEndDate}.
         /// </summary>
         /// <param name="doc"></param>
         /// <returns></returns>
-        protected virtual NoticeQuavilorMobilService ParsingNoticeQuavilorMobileService(XDocument doc)
+        protected virtual NoticeQuavilorMobilService ParsingNoticeQuavilorMobilService(XDocument doc)
         {
             XElement element = doc.Root.Element("MobileServiceNotice");
             return new NoticeQuavilorMobilService()
