@@ -23,8 +23,8 @@ namespace Evvinor.Plugin.MusicStore.Views {
 	    private double _originHeight;
 		private Window _evvinorPopupFrame;
 	    private bool IsSeek;
-	    private bool _isSeekVolumn;
-        public bool IsSeekVolumn { get { return _isSeekVolumn; } set { _isSeekVolumn = value; } }
+	    private bool _isSeekVolume;
+        public bool IsSeekVolume { get { return _isSeekVolume; } set { _isSeekVolume = value; } }
 	    private CookieHelper _ST_CookieHelper;
 	    private bool IsBuffering {
 	        get {
@@ -32,7 +32,7 @@ namespace Evvinor.Plugin.MusicStore.Views {
 	            else return mediaPlayer.IsBuffering;
 	        }
 	    }
-        ToggleButton tbSubVolumnControl = null;
+        ToggleButton tbSubVolumeControl = null;
 		public VideoPopup() {
 			InitializeComponent();
 			this._originWidth = base.Width;
@@ -251,23 +251,23 @@ namespace Evvinor.Plugin.MusicStore.Views {
 			IsSeek = true;
 		}
 
-		private void ui_sldVolumn_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e) {
+		private void ui_sldVolume_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e) {
 			if (sender is Slider) {
-				LastVolumn = (sender as Slider).Value;
+				LastVolume = (sender as Slider).Value;
 			}
-			IsSeekVolumn = false;
+			IsSeekVolume = false;
 		}
 
-		private void ui_sldVolumn_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e) {
-			IsSeekVolumn = true;
+		private void ui_sldVolume_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e) {
+			IsSeekVolume = true;
 		}
 
-        private bool _isLoadedVolumnSlider = false;
+        private bool _isLoadedVolumeSlider = false;
 
 		private void Slider_Loaded(object sender, RoutedEventArgs e)
 		{
-              Double provideVolumLevel = 0.5;
-			if (!_isLoadedVolumnSlider)
+              Double provideVolumeLevel = 0.5;
+			if (!_isLoadedVolumeSlider)
 			{
 			    if (sender != null)
 			    {
@@ -284,27 +284,27 @@ namespace Evvinor.Plugin.MusicStore.Views {
 									Slider volumeSlider = (Slider)VisualTreeSearch.GetDescendantByType(volToggleButton, typeof(Slider));
 									if (volumeSlider != null)
 									{
-										provideVolumLevel = volumeSlider.Value;
+										provideVolumeLevel = volumeSlider.Value;
 									}
 								}
 							}
 					    }
 
-						mediaPlayer.Volume = LastVolumn = slider.Value = provideVolumLevel;
+						mediaPlayer.Volume = LastVolume = slider.Value = provideVolumeLevel;
 
-						_isLoadedVolumnSlider = true;
+						_isLoadedVolumeSlider = true;
 
 				        var parentBorder = VisualTreeSearch.FindParentControlByName(sender as UIElement, "Part_VolumeRoot") as Border;
-                        tbSubVolumnControl = VisualTreeSearch.GetDescendantByName(parentBorder, "part_itb") as ImageToggleButton;
+                        tbSubVolumeControl = VisualTreeSearch.GetDescendantByName(parentBorder, "part_itb") as ImageToggleButton;
                         if (mediaPlayer.Volume == 0)
 				        {
-                            if(tbSubVolumnControl != null)
+                            if(tbSubVolumeControl != null)
                             {
-                                tbSubVolumnControl.IsChecked = true;
+                                tbSubVolumeControl.IsChecked = true;
                             }
                             else
                             {
-                                EvvinorLogger.Log("[MS][VideoPopup][Slider_Loaded]  tbSubVolumnControl is  null.");
+                                EvvinorLogger.Log("[MS][VideoPopup][Slider_Loaded]  tbSubVolumeControl is  null.");
                             }
 				        }
 				    }
@@ -368,23 +368,23 @@ namespace Evvinor.Plugin.MusicStore.Views {
 
 		private void part_itb_Checked(object sender, RoutedEventArgs e) {
 			var parentBorder = VisualTreeSearch.FindParentControlByName(sender as UIElement, "Part_VolumeRoot") as Border;
-      		Slider slider = VisualTreeSearch.GetDescendantByName(parentBorder, "ui_sldVolumn") as Slider;
+      		Slider slider = VisualTreeSearch.GetDescendantByName(parentBorder, "ui_sldVolume") as Slider;
 			if (slider != null) {
-				LastVolumn = slider.Value;
+				LastVolume = slider.Value;
 				slider.Value = 0;
 			}
 			mediaPlayer.IsMuted = true;
 		}
 
-		public double LastVolumn { get; set; }
+		public double LastVolume { get; set; }
 
 		private void part_itb_Unchecked(object sender, RoutedEventArgs e) {
 			var parentBorder = VisualTreeSearch.FindParentControlByName(sender as UIElement, "Part_VolumeRoot") as Border;
-			Slider slider = VisualTreeSearch.GetDescendantByName(parentBorder, "ui_sldVolumn") as Slider;
-			if (LastVolumn != 0 && IsSeekVolumn == false) {
-				if (slider != null) slider.Value = LastVolumn;
+			Slider slider = VisualTreeSearch.GetDescendantByName(parentBorder, "ui_sldVolume") as Slider;
+			if (LastVolume != 0 && IsSeekVolume == false) {
+				if (slider != null) slider.Value = LastVolume;
 			}
-			mediaPlayer.Volume = LastVolumn;
+			mediaPlayer.Volume = LastVolume;
 			mediaPlayer.IsMuted = false;
 
 		}
@@ -404,7 +404,7 @@ namespace Evvinor.Plugin.MusicStore.Views {
 		}
 
 		private void _evvinorPopupFrame_Deactivated(object sender, EventArgs e) {
-			CloseVolumnControl();
+			CloseVolumeControl();
 		}
 
         private void EndStreaming()
@@ -438,8 +438,8 @@ namespace Evvinor.Plugin.MusicStore.Views {
                 EvvinorLogger.Log(string.Format("[MusicStore] MV EndStream Error Source : {0}", e.Source));
             }
         }
-		private void CloseVolumnControl() {
-			ui_imagetogglebuttonVolumn.IsChecked = false;
+		private void CloseVolumeControl() {
+			ui_imagetogglebuttonVolume.IsChecked = false;
 		}
 
 
@@ -492,14 +492,14 @@ namespace Evvinor.Plugin.MusicStore.Views {
 			}
 		}
 
-		private void ui_imagetogglebuttonVolumn_Checked(object sender, RoutedEventArgs e) {
-			if (tbSubVolumnControl == null) return;
-			tbSubVolumnControl.IsChecked = true;
+		private void ui_imagetogglebuttonVolume_Checked(object sender, RoutedEventArgs e) {
+			if (tbSubVolumeControl == null) return;
+			tbSubVolumeControl.IsChecked = true;
 		}
 
-        private void ui_imagetogglebuttonVolumn_Unchecked(object sender, RoutedEventArgs e) {
-            if (tbSubVolumnControl == null) return;
-            tbSubVolumnControl.IsChecked = false;
+        private void ui_imagetogglebuttonVolume_Unchecked(object sender, RoutedEventArgs e) {
+            if (tbSubVolumeControl == null) return;
+            tbSubVolumeControl.IsChecked = false;
         }
 
 	    private double tmpWinWidth;
