@@ -27,7 +27,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 			DependencyProperty.Register("MaximumValue",
 			typeof(string),
 			typeof(LimitedValueBox),
-            new PropertyMetadata(string.Empty, OnMaximumValuPropertyChanged));  
+            new PropertyMetadata(string.Empty, OnMaximumValuePropertyChanged));  
 
 		/// <summary>
 		/// A raw copy of MaximumValue read by OnTextChanged. It stays null, meaning no cap, until
@@ -172,7 +172,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 		/// parsing and only takes effect at the next text change. Exactly "0" makes the box
 		/// read-only.
 		/// </summary>
-		public static void OnMaximumValuPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs args)
+		public static void OnMaximumValuePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs args)
 		{
 			if (args.NewValue == null)
 			{

@@ -48,7 +48,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
         /// <summary>
         /// The style given to every page button generated in OnApplyTemplate.
         /// </summary>
-        public static readonly DependencyProperty PageNumerButtonStyleProperty = DependencyProperty.Register("PageNumerButtonStyle", typeof(Style),
+        public static readonly DependencyProperty PageNumberButtonStyleProperty = DependencyProperty.Register("PageNumberButtonStyle", typeof(Style),
             typeof(NormalListPagingControl), new PropertyMetadata(null));
 
         /// <summary>
@@ -121,15 +121,15 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 
         }
 
-        public Style PageNumerButtonStyle
+        public Style PageNumberButtonStyle
         {
             get
             {
-                return (Style)this.GetValue(PageNumerButtonStyleProperty);
+                return (Style)this.GetValue(PageNumberButtonStyleProperty);
             }
             set
             {
-                this.SetValue(PageNumerButtonStyleProperty, value);
+                this.SetValue(PageNumberButtonStyleProperty, value);
             }
         }
 
@@ -606,17 +606,17 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
         {
             if (pageNumber > this.PageButtonCount)
             {
-                var multiPlyer = 0;
+                var multiplier = 0;
                 while (true)
                 {
                     // For example, with five buttons and page 13, start 6 only covers up to 10, so
                     // 11 is tried next and covers 11–15. With 13 pages, the end becomes 13.
-                    DisplayedPrimaryPageNumber = multiPlyer * this.PageButtonCount + this.PageButtonCount + 1;
+                    DisplayedPrimaryPageNumber = multiplier * this.PageButtonCount + this.PageButtonCount + 1;
 
                     if (pageNumber <= DisplayedPrimaryPageNumber + this.PageButtonCount - 1)
                         break;
                     else
-                        multiPlyer++;
+                        multiplier++;
                 }
 
                 DisplayedLastPageNumber = DisplayedPrimaryPageNumber + this.PageButtonCount - 1;
@@ -712,11 +712,11 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
         {
             int startNumber = 0;
             int lastNumber = totalPageNumber;
-            int modeSelectedKindCount = totalPageNumber % pageButtonCount;
-            if (modeSelectedKindCount == 0)
+            int mod = totalPageNumber % pageButtonCount;
+            if (mod == 0)
                 startNumber = totalPageNumber - pageButtonCount + 1;
             else
-                startNumber = totalPageNumber - modeSelectedKindCount + 1;
+                startNumber = totalPageNumber - mod + 1;
 
             if (startNumber <= selectedPageNumber && selectedPageNumber <= lastNumber)
                 return true;
@@ -736,8 +736,8 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
         {
             int totalPageCount = 0;
             totalPageCount = totalItemCount / itemCountPerPage;
-            int reminder = totalItemCount % itemCountPerPage;
-            if (reminder != 0)
+            int remainder = totalItemCount % itemCountPerPage;
+            if (remainder != 0)
                 totalPageCount++;
 
             return totalPageCount;
@@ -823,7 +823,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
                     RadioButton pageButton = new RadioButton();
                     pageButton.Content = (i + 1).ToString();
                     pageButton.Checked += new RoutedEventHandler(PageButton_Checked);
-                    pageButton.Style = this.PageNumerButtonStyle;
+                    pageButton.Style = this.PageNumberButtonStyle;
                     if (i == 0)
                     {
                         pageButton.Visibility = Visibility.Visible;

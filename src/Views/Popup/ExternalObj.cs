@@ -25,22 +25,22 @@ namespace Evvinor.Plugin.MusicStore.Views.Popup
     [PermissionSetAttribute(SecurityAction.Demand, Name = "FullTrust")]
     public class ExternalObj
     {
-        private PopupCloseEventHandler hd;
+        private PopupCloseEventHandler popupCloseCompleted;
 
         public event PopupCloseEventHandler PopupCloseCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { hd += value; }
+            add { popupCloseCompleted += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { hd -= value; }
+            remove { popupCloseCompleted -= value; }
         }
 
         public void OnPopupCloseCompleted(EventArgs args)
         {
-            if (hd == null)
+            if (popupCloseCompleted == null)
                 return;
 
-            hd(this, args);
+            popupCloseCompleted(this, args);
         }
 
         public void ClosePopup()
