@@ -344,8 +344,7 @@ namespace Evvinor.Plugin.MusicStore.Views {
             {
                 if (ts.TotalMilliseconds >= mediaPlayer.NaturalDuration.TimeSpan.TotalMilliseconds)
                 {// 10초를 더 했을 때 재생시간이 영상 길이보다 커지는 경우, 영상 길이 보다 3초 전으로 이동시킴
-                    TimeSpan tmp_ts = mediaPlayer.NaturalDuration.TimeSpan;
-                    mediaPlayer.Position = tmp_ts.Add(new TimeSpan(0, 0, -3));
+                    mediaPlayer.Position = mediaPlayer.NaturalDuration.TimeSpan.Add(new TimeSpan(0, 0, -3));
                 }
                 else
                     mediaPlayer.Position = ts;

@@ -26,7 +26,7 @@ namespace Evvinor.Plugin.MusicStore.Views
       CheckBox box = sender as CheckBox;
       if (box != null)
       {
-        if (box.IsChecked == true && true == box.IsChecked)
+        if (box.IsChecked == true)
         {
           this.ui_lsvWishListSongList.SelectAll();
         }
@@ -43,7 +43,7 @@ namespace Evvinor.Plugin.MusicStore.Views
 
       if (box != null)
       {
-        if (box.IsChecked == true && true == box.IsChecked)
+        if (box.IsChecked == true)
         {
           this.ui_lsvWishListMVList.SelectAll();
         }

@@ -119,11 +119,10 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
                 p.Inlines.Add(new Run(text));
             }
 
-            FlowDocument fd = new FlowDocument()
+            return new FlowDocument()
             {
                 Blocks = { p }
             };
-            return fd;
         }
 
         private static void OnTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

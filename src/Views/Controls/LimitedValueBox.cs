@@ -110,7 +110,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
                 // Integer division truncates toward zero, so 127 becomes 120 and -37 becomes -30.
                 // A changed Text runs OnTextChanged again, which sends the trimmed value to the
                 // source.
-                Text = (Math.Round((int.Parse(Text.ToString())) / 10 + 0.0000000000000001) * 10).ToString();
+                Text = (Math.Round((int.Parse(Text)) / 10 + 0.0000000000000001) * 10).ToString();
             }
         }
 

@@ -28,7 +28,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 		/// </summary>
 		public object SelectedItem
 		{
-			get { return (object)GetValue(SelectedItemProperty); }
+			get { return GetValue(SelectedItemProperty); }
 			set { SetValue(SelectedItemProperty, value); }
 		}
 		#endregion
@@ -44,7 +44,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 		{
 			if (obj is Promotion)
 			{
-				((Promotion)obj as Promotion).SelectionItem = args.NewValue;
+				((Promotion)obj).SelectionItem = args.NewValue;
 			}
 		}
 
@@ -106,19 +106,17 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 		/// </summary>
 		private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
-			DependencyObject t = (DependencyObject)d;
-
 			if (e.NewValue == null)
 				return;
 
 			foreach (object item in (IEnumerable)e.NewValue)
 			{
-				if (item is Evvinor.Plugin.MusicStore.Models.Album && t != null)
-					((Promotion)t).Albums.Add(item as Evvinor.Plugin.MusicStore.Models.Album);
+				if (item is Evvinor.Plugin.MusicStore.Models.Album && d != null)
+					((Promotion)d).Albums.Add(item as Evvinor.Plugin.MusicStore.Models.Album);
 			}
 
-			if (t != null)
-				((Promotion)t).OnApplyTemplate();
+			if (d != null)
+				((Promotion)d).OnApplyTemplate();
 		}
 
 		/// <summary>
