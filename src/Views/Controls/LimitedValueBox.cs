@@ -18,8 +18,8 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
     /// <summary>
     /// TextBox visible input number between 0 and MaximumValue.
     /// User cannot input number longer then Length of MaximumValue.
-    /// But, User connt input number biggger then MaximumValue.
-    /// If User want set is value to bigger number then MaximumValue property, change MaximumValue property with biggger number.
+    /// But, User cannot input number bigger then MaximumValue.
+    /// If User want set is value to bigger number then MaximumValue property, change MaximumValue property with bigger number.
     /// </summary>
 	public class LimitedValueBox : TextBox
 	{

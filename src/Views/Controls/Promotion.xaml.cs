@@ -79,7 +79,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 			set { SetValue(TitleProperty, value); }
 		}
 
-		// using a Dependency Property as the backeing store for items source
+		// using a Dependency Property as the backing store for items source
 		public static readonly DependencyProperty ItemsSourceProperty
 			= DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(Promotion), new FrameworkPropertyMetadata(null, new PropertyChangedCallback(OnItemsSourceChanged)));
 
