@@ -18,8 +18,8 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
     /// <summary>
     /// TextBox visible input number between 0 and MaximumValue.
     /// User cannot input number longer then Length of MaximumValue.
-    /// But, User connt input number biggger then MaximumValue.
-    /// If User want set is value to bigger number then MaximumValue property, change MaximumValue property with biggger number.
+    /// But, User cannot input number bigger then MaximumValue.
+    /// If User want set is value to bigger number then MaximumValue property, change MaximumValue property with bigger number.
     /// </summary>
 	public class LimitedValueBox : TextBox
 	{
@@ -27,7 +27,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 			DependencyProperty.Register("MaximumValue",
 			typeof(string),
 			typeof(LimitedValueBox),
-            new PropertyMetadata(string.Empty, OnMaximumValuPropertyChanged));  
+            new PropertyMetadata(string.Empty, OnMaximumValuePropertyChanged));  
 
 		/// <summary>
 		/// A raw copy of MaximumValue read by OnTextChanged. It stays null, meaning no cap, until
@@ -110,7 +110,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
                 // Integer division truncates toward zero, so 127 becomes 120 and -37 becomes -30.
                 // A changed Text runs OnTextChanged again, which sends the trimmed value to the
                 // source.
-                Text = (Math.Round((int.Parse(Text.ToString())) / 10 + 0.0000000000000001) * 10).ToString();
+                Text = (Math.Round((int.Parse(Text)) / 10 + 0.0000000000000001) * 10).ToString();
             }
         }
 
@@ -172,7 +172,7 @@ namespace Evvinor.Plugin.MusicStore.Views.Controls
 		/// parsing and only takes effect at the next text change. Exactly "0" makes the box
 		/// read-only.
 		/// </summary>
-		public static void OnMaximumValuPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs args)
+		public static void OnMaximumValuePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs args)
 		{
 			if (args.NewValue == null)
 			{
