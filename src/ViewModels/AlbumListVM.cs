@@ -48,7 +48,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         {
             if (param.DataRequestType == null)
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[AlbumListVM] param is null-37");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[AlbumListVM] param is null");
                 return;
             }
             if (param.Model != null)
@@ -146,17 +146,17 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                             }
                             else
                             {
-                                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] model is not Album list-40");
+                                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] model is not Album list");
                             }
                         }
                         else
                         {
-                            MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] args is null-41");
+                            MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] args is null");
                         }
                     }
                     else
                     {
-                        MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] args is null-40");
+                        MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] args is null");
                     }
                     break;
             }

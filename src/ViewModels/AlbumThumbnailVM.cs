@@ -54,7 +54,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         {
             if (param.DataRequestType == null)
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[AlbumThumbnailVM] param is null-5");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[AlbumThumbnailVM] param is null");
                 return;
             }
 
@@ -189,7 +189,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     ViewName = ViewName = CommonResource.StringResource.MS_RES0284;
                     break;
                 default:
-                    MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[AlbumThumbnailVM] type is wrong -30");
+                    MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[AlbumThumbnailVM] type is wrong");
                     break;
             }
         }
@@ -266,7 +266,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         {
             if (param == null)
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnSelectTab] param is null -31");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnSelectTab] param is null");
                 return;
             }
 
@@ -288,7 +288,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 }
             }
             else              
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnSelectTab] param type is wrong -32");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnSelectTab] param type is wrong");
         }
 
         public ICommand NextSummarizedAlbumInfoCommand

@@ -93,7 +93,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
             else
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] args is null -35");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] args is null");
             }
         }
 

@@ -46,7 +46,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             if (param is DataRequestTypes)
                 NavigateView(MusicStoreViewTypes.AlbumThumbnailView, (DataRequestTypes)param, null);
             else
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigateMusicList] param is wrong -33");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigateMusicList] param is wrong");
         }
 
         protected void OnNavigateMusicVideoList(object param)
@@ -54,7 +54,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             if(param is DataRequestTypes)
                 NavigateView(MusicStoreViewTypes.VideoThumbnailView, (DataRequestTypes)param, null);
             else
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigateMusicVideoList] param is wrong -33");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigateMusicVideoList] param is wrong");
         }
 
         public override void Refresh()

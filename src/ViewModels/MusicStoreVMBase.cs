@@ -197,7 +197,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
             else
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigateMyDownload] param type is wrong-18");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigateMyDownload] param type is wrong");
             }
         }
 
@@ -375,7 +375,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 }
                 else
                 {
-                    MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnAddContentsToWishList] param is wrong - 25");
+                    MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnAddContentsToWishList] param is wrong");
                 }
             }
             else if (param is MusicStoreDragDropObject)
@@ -625,7 +625,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
             else
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnDeleteContentsInWishList] param is wrong - 26");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnDeleteContentsInWishList] param is wrong");
             }
         }
 
@@ -1293,7 +1293,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
             catch
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigate] wrong param-9");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigate] wrong param");
             }
         }
 

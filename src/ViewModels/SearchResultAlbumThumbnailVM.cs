@@ -312,12 +312,12 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                         }
                         else
                         {
-                            MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] model is not Album list-40");
+                            MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] model is not Album list");
                         }
                     }
                     else
                     {
-                        MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] args is null-40");
+                        MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] args is null");
                     }
 
 

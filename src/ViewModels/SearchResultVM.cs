@@ -188,7 +188,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     ExistResult |= int.Parse(SearchResultSong.TotalCount) > 0;
                     break;
                 default:
-                    MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] wrong model type-9");
+                    MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] wrong model type");
                     break;
             }
         }

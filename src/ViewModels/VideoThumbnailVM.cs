@@ -288,7 +288,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 }
             }
             else
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] args is null -33");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnModelLoaded] args is null");
         }
         /// <summary>
         /// Normal download is always allowed in this view, whatever the parameter.

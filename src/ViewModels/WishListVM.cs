@@ -501,7 +501,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                             }
                             else
                             {
-                                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[Initialize] WishList Param is wrong!-16");
+                                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[Initialize] WishList Param is wrong!");
                             }
                         }
                         else
@@ -512,7 +512,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 }
                 else
                 {
-                    MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[Initialize] WishList Param is wrong!-16");
+                    MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[Initialize] WishList Param is wrong!");
                 }
             }
         }
