@@ -38,7 +38,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         }
         #endregion
 
-        #region Commnad
+        #region Command
 
         private ICommand _popupCommand = null;
         private ICommand navigateAlbumDetailCommand = null;

@@ -34,7 +34,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         #endregion
 
-        #region properiy
+        #region property
 
         public override string ContentsType
         {

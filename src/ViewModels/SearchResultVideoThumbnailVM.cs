@@ -112,7 +112,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         #endregion
 
-        #region OverridedMethod
+        #region OverriddenMethod
 
         public override void RefreshView()
         {

@@ -19,7 +19,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         #region Constructor
         public TopChartControlVM() { }
         #endregion
-        #region Propertys
+        #region Properties
         public ICommand SeeMoreTopChartListCommand
         {
             get

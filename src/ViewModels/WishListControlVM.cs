@@ -290,7 +290,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
         }
         #endregion
-        #region IDropTaget 구현
+        #region IDropTarget 구현
         void IDropTarget.DragOver(DropInfo dropInfo)
         {
             if (dropInfo.Data is Song || dropInfo.Data is Album || dropInfo.Data is MusicVideo
