@@ -60,18 +60,18 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             CurrentModel = param.Model;
             IsExistMyValuation = false;
             CurrentPageNumber = "1";
-            Album temp = param.Model as Album;
-            if (temp != null)
+            Album album = param.Model as Album;
+            if (album != null)
             {
-                if(temp.AlbumTitle != string.Empty)
+                if(album.AlbumTitle != string.Empty)
                 {
-                    this.ViewName = temp.AlbumTitle;
+                    this.ViewName = album.AlbumTitle;
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(temp.ArtistName))
+                    if (!string.IsNullOrEmpty(album.ArtistName))
                     {
-                        this.ViewName = temp.ArtistName;
+                        this.ViewName = album.ArtistName;
                     }
                     else
                     {

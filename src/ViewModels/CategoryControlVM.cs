@@ -119,16 +119,16 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 {
                     if (cat.SubCategories != null)
                     {
-                        foreach (SubCategory subCory in cat.SubCategories)
+                        foreach (SubCategory subCategory in cat.SubCategories)
                         {
                             // Check ERROR
-                            if (subCory.SubCategoryName == "NULL ERROR")
+                            if (subCategory.SubCategoryName == "NULL ERROR")
                             {
                                 cat.SubCategories = null;
                                 break;
                             }
 
-                            cat.SubCategoryList.Add(subCory);
+                            cat.SubCategoryList.Add(subCategory);
                         }
                     }
                     _categoryList.Add(cat);

@@ -406,8 +406,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         void AddAlbumToPlaylistCommand_Execute(object param)
         {
-            var album = param as IPluginPlaylist;
-            PlaylistSongsInAlbumVM vm = new PlaylistSongsInAlbumVM(album);
+            var playlist = param as IPluginPlaylist;
+            PlaylistSongsInAlbumVM vm = new PlaylistSongsInAlbumVM(playlist);
             vm.LoadSongItems(SelectedItems);
         }
 

@@ -304,13 +304,13 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 DataObject dataObject = dropInfo.Data as DataObject;
                 if (dataObject != null)
                 {
-                    bool isDataObjext = dataObject.GetDataPresent(MusicStoreDragDropObject.DataObjectKey);
-                    if (isDataObjext)
+                    bool isDataObject = dataObject.GetDataPresent(MusicStoreDragDropObject.DataObjectKey);
+                    if (isDataObject)
                     {
-                        MusicStoreDragDropObject msddobj = dataObject.GetData(MusicStoreDragDropObject.DataObjectKey) as MusicStoreDragDropObject;
-                        if (msddobj != null)
+                        MusicStoreDragDropObject dragDropObject = dataObject.GetData(MusicStoreDragDropObject.DataObjectKey) as MusicStoreDragDropObject;
+                        if (dragDropObject != null)
                         {
-                            MusicVideo mv = msddobj.Items[0] as MusicVideo;     //전체 선택했을 때는 MusicVideo가 아니라 InstalledList<object>로 넘어온다.
+                            MusicVideo mv = dragDropObject.Items[0] as MusicVideo;     //전체 선택했을 때는 MusicVideo가 아니라 InstalledList<object>로 넘어온다.
                             //wish list에서 MusicVideo가 아닌 다른 Type일때도 있음(Song/Album등)
                             if (mv != null)//Wish List에서 위로 올릴 수 있음.
                             {

@@ -369,11 +369,11 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     break;
 
                 case DataRequestTypes.WishList_SongList:                    
-                    Models.SongList song = args.Model as Models.SongList;
+                    Models.SongList songList = args.Model as Models.SongList;
 
-                    if (song != null)
+                    if (songList != null)
                     {
-                        this.SongWishList = song;
+                        this.SongWishList = songList;
                     }
                     else
                     {
@@ -385,11 +385,11 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     break;
 
                 case DataRequestTypes.WishList_MusicVideoList:
-                    Models.MusicVideoList mv = args.Model as Models.MusicVideoList;
+                    Models.MusicVideoList mvList = args.Model as Models.MusicVideoList;
 
-                    if (mv != null)
+                    if (mvList != null)
                     {
-                        this.MusicVideoWishList = mv;
+                        this.MusicVideoWishList = mvList;
                     }
                     else
                     {
@@ -519,11 +519,11 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private void OnPurchaseAllMusic(object param)
         {
-            DownloadGoods goots = new DownloadGoods();
-            goots.DownloadList = null;
-            goots.MyComputerDirectDragDownload = "NoDirectDrag";
+            DownloadGoods goods = new DownloadGoods();
+            goods.DownloadList = null;
+            goods.MyComputerDirectDragDownload = "NoDirectDrag";
 
-            MusicStoreManager.Instance.Popup(new Evvinor.Plugin.StoreLib.Popup.PopupParam(MusicStorePopupTypes.Download, goots, WishListType.SongType));
+            MusicStoreManager.Instance.Popup(new Evvinor.Plugin.StoreLib.Popup.PopupParam(MusicStorePopupTypes.Download, goods, WishListType.SongType));
 
             if (MusicStoreManager.Instance.DisplayingVM.ToString().Contains("WishListVM"))
             {
@@ -534,11 +534,11 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private void OnPurchaseAllMV(object param)
         {
-            DownloadGoods goots = new DownloadGoods();
-            goots.DownloadList = null;
-            goots.MyComputerDirectDragDownload = "NoDirectDrag";
+            DownloadGoods goods = new DownloadGoods();
+            goods.DownloadList = null;
+            goods.MyComputerDirectDragDownload = "NoDirectDrag";
 
-            MusicStoreManager.Instance.Popup(new Evvinor.Plugin.StoreLib.Popup.PopupParam(MusicStorePopupTypes.Download, goots, WishListType.MusicVideoType));
+            MusicStoreManager.Instance.Popup(new Evvinor.Plugin.StoreLib.Popup.PopupParam(MusicStorePopupTypes.Download, goods, WishListType.MusicVideoType));
 
             if (MusicStoreManager.Instance.DisplayingVM.ToString().Contains("WishListVM"))
             {
