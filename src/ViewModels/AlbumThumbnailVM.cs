@@ -36,7 +36,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         private Album _currSelectedAlbum;
         private Album _summarizedAlbum;
         private bool _isViewSummarizedInfo;
-        private DataRequestTypes _reqeustAlbumType;
+        private DataRequestTypes _requestAlbumType;
         private DataRequestTypes _requestSongType;
         private string _viewTitle;
         private bool _isSelectedSongs = true;
@@ -90,50 +90,50 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             switch ((DataRequestTypes)param.DataRequestType)
             {
                 case DataRequestTypes.MainNewAlbumList:		// 신보	- Main
-                    _reqeustAlbumType = DataRequestTypes.MainNewAlbumList;
+                    _requestAlbumType = DataRequestTypes.MainNewAlbumList;
                     _requestSongType = DataRequestTypes.MainNewSongList;
                     ViewTitle = CommonResource.StringResource.MS_RES0275;
                     ViewName = CommonResource.StringResource.MS_RES0059;
                     break;
                 case DataRequestTypes.MainHotAlbumList:     // 인기앨범 - Main
-                    _reqeustAlbumType = DataRequestTypes.MainHotAlbumList;
+                    _requestAlbumType = DataRequestTypes.MainHotAlbumList;
                     _requestSongType = DataRequestTypes.MainHotSongList;
                     ViewTitle = CommonResource.StringResource.MS_RES0276;
                     ViewName = CommonResource.StringResource.MS_RES0060;
                     break;
                 case DataRequestTypes.GenreMainHotAlbumList:	// 장르별 인기앨범 - Main
-                    _reqeustAlbumType = DataRequestTypes.GenreMainHotAlbumList;
+                    _requestAlbumType = DataRequestTypes.GenreMainHotAlbumList;
                     _requestSongType = DataRequestTypes.GenreMainHotSongList;
                     ViewTitle = CommonResource.StringResource.MS_RES0276;
                     ViewName = CommonResource.StringResource.MS_RES0276;
                     break;
                 case DataRequestTypes.GenreMainNewAlbumList:	//장르별 신보 - Main
-                    _reqeustAlbumType = DataRequestTypes.GenreMainNewAlbumList;
+                    _requestAlbumType = DataRequestTypes.GenreMainNewAlbumList;
                     _requestSongType = DataRequestTypes.GenreMainNewSongList;
                     ViewTitle = CommonResource.StringResource.MS_RES0275;
                     ViewName = CommonResource.StringResource.MS_RES0275;
                     break;
                 case DataRequestTypes.GenreHotAlbumList:		//장르별 인기앨범 - Detail
-                    _reqeustAlbumType = DataRequestTypes.GenreHotAlbumList;
+                    _requestAlbumType = DataRequestTypes.GenreHotAlbumList;
                     _requestSongType = DataRequestTypes.GenreHotSongList;
                     ViewTitle = string.Format(CommonResource.StringResource.MS_RES0277, CategoryName);
                     ViewName = string.Format(CommonResource.StringResource.MS_RES0060);
                     break;
                 case DataRequestTypes.GenreNewAlbumList:		//장르별 신보 - Detail
-                    _reqeustAlbumType = DataRequestTypes.GenreNewAlbumList;
+                    _requestAlbumType = DataRequestTypes.GenreNewAlbumList;
                     _requestSongType = DataRequestTypes.GenreNewSongList;
                     ViewTitle = string.Format(CommonResource.StringResource.MS_RES0278, CategoryName);
                     ViewName = string.Format(CommonResource.StringResource.MS_RES0059);
                     break;
                 case DataRequestTypes.MainTopChartAlbumList:	//톱차트 Album
-                    _reqeustAlbumType = DataRequestTypes.MainTopChartAlbumList;
+                    _requestAlbumType = DataRequestTypes.MainTopChartAlbumList;
                     _requestSongType = DataRequestTypes.MainTopChartSongList;
                     ViewTitle = CommonResource.StringResource.MS_RES0279;
                     ViewName = CommonResource.StringResource.MS_RES0279;
                     break;
 
                 case DataRequestTypes.MainNewSongList:		// 신보 수록곡
-                    _reqeustAlbumType = DataRequestTypes.MainNewAlbumList;
+                    _requestAlbumType = DataRequestTypes.MainNewAlbumList;
                     _requestSongType = DataRequestTypes.MainNewSongList;
                     IsSelectedSongs = true;
                     IsSelectedSongTab = true;
@@ -141,7 +141,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     ViewName = CommonResource.StringResource.MS_RES0280;
                     break;
                 case DataRequestTypes.MainHotSongList:		// 인기앨범 수록곡
-                    _reqeustAlbumType = DataRequestTypes.MainHotAlbumList;
+                    _requestAlbumType = DataRequestTypes.MainHotAlbumList;
                     _requestSongType = DataRequestTypes.MainHotSongList;
                     IsSelectedSongs = true;
                     IsSelectedSongTab = true;
@@ -149,7 +149,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     ViewName = CommonResource.StringResource.MS_RES0282;
                     break;
                 case DataRequestTypes.GenreMainHotSongList:		// 장르별 인기앨범 수록곡
-                    _reqeustAlbumType = DataRequestTypes.GenreMainHotAlbumList;
+                    _requestAlbumType = DataRequestTypes.GenreMainHotAlbumList;
                     _requestSongType = DataRequestTypes.GenreMainHotSongList;
                     ViewTitle = CommonResource.StringResource.MS_RES0282;
                     ViewName = CommonResource.StringResource.MS_RES0282;
@@ -157,7 +157,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     IsSelectedSongTab = true;
                     break;
                 case DataRequestTypes.GenreMainNewSongList:		// 장르별 신보 수록곡	
-                    _reqeustAlbumType = DataRequestTypes.GenreMainNewAlbumList;
+                    _requestAlbumType = DataRequestTypes.GenreMainNewAlbumList;
                     _requestSongType = DataRequestTypes.GenreMainNewSongList;
                     ViewTitle = CommonResource.StringResource.MS_RES0280;
                     ViewName = CommonResource.StringResource.MS_RES0280;
@@ -165,7 +165,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     IsSelectedSongTab = true;
                     break;
                 case DataRequestTypes.GenreHotSongList:			// 장르별 인기앨범 수록곡
-                    _reqeustAlbumType = DataRequestTypes.GenreHotAlbumList;
+                    _requestAlbumType = DataRequestTypes.GenreHotAlbumList;
                     _requestSongType = DataRequestTypes.GenreHotSongList;
                     ViewTitle = string.Format(CommonResource.StringResource.MS_RES0283, CategoryName);
                     ViewName = string.Format(CommonResource.StringResource.MS_RES0282);
@@ -173,7 +173,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     IsSelectedSongTab = true;
                     break;
                 case DataRequestTypes.GenreNewSongList:         // 장르별 신보 수록곡
-                    _reqeustAlbumType = DataRequestTypes.GenreNewAlbumList;
+                    _requestAlbumType = DataRequestTypes.GenreNewAlbumList;
                     _requestSongType = DataRequestTypes.GenreNewSongList;
                     ViewTitle = string.Format(CommonResource.StringResource.MS_RES0281, CategoryName);
                     ViewName = string.Format(CommonResource.StringResource.MS_RES0280);
@@ -181,7 +181,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     IsSelectedSongTab = true;
                     break;
                 case DataRequestTypes.MainTopChartSongList:		//톱차트 수록곡
-                    _reqeustAlbumType = DataRequestTypes.MainTopChartAlbumList;
+                    _requestAlbumType = DataRequestTypes.MainTopChartAlbumList;
                     _requestSongType = DataRequestTypes.MainTopChartSongList;
                     IsSelectedSongs = true;
                     IsSelectedSongTab = true;
@@ -284,7 +284,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 if (IsSelectedSongTab == true)
                 {
                     IsSelectedSongs = true;
-                    NavigateView(MusicStoreViewTypes.AlbumThumbnailView, _reqeustAlbumType, CurrentModel);                    
+                    NavigateView(MusicStoreViewTypes.AlbumThumbnailView, _requestAlbumType, CurrentModel);                    
                 }
             }
             else              
@@ -574,7 +574,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             {
                 Albums.Clear();
                 RequestData(new DataRequestParam(
-                    _reqeustAlbumType, CurrentModel, CurrentPageNumber) { TailModel = SelectedSortInfo },
+                    _requestAlbumType, CurrentModel, CurrentPageNumber) { TailModel = SelectedSortInfo },
                     ReflectionUtility.GetPropertyName(() => IsSongOrAlbumLoading));                
             }
         }

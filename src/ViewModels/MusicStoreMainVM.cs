@@ -42,7 +42,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         private ICommand _NavigateQuavilorMobile;
         private ICommand _reloadStoreCommand;
         private RelayCommand _KeyUpCommand;
-        private NoticeQuavilorMobilService QuavilorMobilServiceData;
+        private NoticeQuavilorMobilService QuavilorMobileServiceData;
         private Uri QuavilorMobileURI;
         #endregion
 
@@ -281,11 +281,11 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             set { _isShowQuavilorMobileNotice = value; this.OnPropertyChanged("IsShowQuavilorMobileNotice"); }
         }
 
-        private string _quavilorMobilImagePath;
-        public string QuavilorMobilImagePath
+        private string _quavilorMobileImagePath;
+        public string QuavilorMobileImagePath
         {
-            get { return _quavilorMobilImagePath; }
-            set { _quavilorMobilImagePath = value; this.OnPropertyChanged("QuavilorMobilImagePath"); }
+            get { return _quavilorMobileImagePath; }
+            set { _quavilorMobileImagePath = value; this.OnPropertyChanged("QuavilorMobileImagePath"); }
         }
 
         #endregion
@@ -834,17 +834,17 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     }
                     break;
                 case DataRequestTypes.SeviceMobileServiceNotice:
-                    QuavilorMobilServiceData = args.Model as NoticeQuavilorMobilService;
-                    if (QuavilorMobilServiceData != null)
+                    QuavilorMobileServiceData = args.Model as NoticeQuavilorMobilService;
+                    if (QuavilorMobileServiceData != null)
                     {
-                        if (QuavilorMobilServiceData.State.ToString().ToLower().Trim().Equals("none"))
+                        if (QuavilorMobileServiceData.State.ToString().ToLower().Trim().Equals("none"))
                         {
                             IsShowQuavilorMobileNotice = false;
                         }
                         else
                         {
                             DateTime endTime;
-                            DateTime.TryParse(QuavilorMobilServiceData.NoticeEndDateSTring, out endTime);
+                            DateTime.TryParse(QuavilorMobileServiceData.NoticeEndDateSTring, out endTime);
                             DateTime now = DateTime.Today;
 
                             if (now.CompareTo(endTime) >= 0)
@@ -856,7 +856,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                                 IsShowQuavilorMobileNotice = true;
                             }
                         }
-                        MusicStoreManager.Instance.SetQuavilorMobileServiceNoticeState(QuavilorMobilServiceData.State);
+                        MusicStoreManager.Instance.SetQuavilorMobileServiceNoticeState(QuavilorMobileServiceData.State);
                     }
                     break;
 

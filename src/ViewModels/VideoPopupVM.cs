@@ -51,7 +51,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels {
             else if (param.Model is MusicVideo)
             {
                 this.MusicVideoInfo = param.Model as MusicVideo;
-                LoadMusicVideoStreamming();
+                LoadMusicVideoStreaming();
             }
         }
 
@@ -142,11 +142,11 @@ namespace Evvinor.Plugin.MusicStore.ViewModels {
             if (requestType == DataRequestTypes.VideoDetailInfo)
             {
                 this.MusicVideoInfo = args.Model as MusicVideo;
-                LoadMusicVideoStreamming();
+                LoadMusicVideoStreaming();
             }
         }
 
-        private void LoadMusicVideoStreamming()
+        private void LoadMusicVideoStreaming()
         {
             if (this.MusicVideoInfo != null && !string.IsNullOrEmpty(this.MusicVideoInfo.MusicVideoStreamingUrl))
             {
