@@ -163,7 +163,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     return;
                 }
                 this.priority = value;
-                this.OnPropertyChanged("Priority", "IsAnotherAlbumPriority", "IsMusicVideoPriority", "IsRecommandAlbumPriority");
+                this.OnPropertyChanged("Priority", "IsAnotherAlbumPriority", "IsMusicVideoPriority", "IsRecommendAlbumPriority");
             }
         }
 
@@ -191,15 +191,15 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
         }
 
-        public bool IsRecommandAlbumPriority
+        public bool IsRecommendAlbumPriority
         {
             get
             {
-                return this.Priority == Priority.RecommandAlbum;
+                return this.Priority == Priority.RecommendAlbum;
             }
             set
             {
-                this.Priority = value ? Priority.RecommandAlbum : this.Priority;
+                this.Priority = value ? Priority.RecommendAlbum : this.Priority;
             }
         }
 

@@ -283,7 +283,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     OnPropertyChanged("Priority", 
                         "IsAnotherAlbumPriority", 
                         "IsMusicVideoPriority", 
-                        "IsRecommandAlbumPriority");
+                        "IsRecommendAlbumPriority");
                 }
             }
         }
@@ -300,10 +300,10 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             set { Priority = value ? Priority.MusicVideo : Priority; }
         }
 
-        public bool IsRecommandAlbumPriority
+        public bool IsRecommendAlbumPriority
         {
-            get { return Priority == Priority.RecommandAlbum; }
-            set { Priority = value ? Priority.RecommandAlbum : Priority; }
+            get { return Priority == Priority.RecommendAlbum; }
+            set { Priority = value ? Priority.RecommendAlbum : Priority; }
         }
 
         public Artist ArtistDetailInfo

@@ -4,6 +4,6 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
   {
     AnotherAlbum = 0,
     MusicVideo = 1,
-    RecommandAlbum = 2,
+    RecommendAlbum = 2,
   }
 }

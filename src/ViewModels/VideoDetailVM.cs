@@ -250,7 +250,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 }
 
                 this.priority = value;
-                this.OnPropertyChanged("Priority", "IsAnotherAlbumPriority", "IsRecommandAlbumPriority");
+                this.OnPropertyChanged("Priority", "IsAnotherAlbumPriority", "IsRecommendAlbumPriority");
             }
         }
 
@@ -272,15 +272,15 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         /// <summary>
         /// 어떤 앨범을 보여줘야 하는 것인지 여부
         /// </summary>
-        public bool IsRecommandAlbumPriority
+        public bool IsRecommendAlbumPriority
         {
             get
             {
-                return this.Priority == Priority.RecommandAlbum;
+                return this.Priority == Priority.RecommendAlbum;
             }
             set
             {
-                this.Priority = value ? Priority.RecommandAlbum : this.Priority;
+                this.Priority = value ? Priority.RecommendAlbum : this.Priority;
             }
         }
 
