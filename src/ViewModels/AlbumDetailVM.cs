@@ -32,7 +32,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private Priority priority;
         private Album _albumInfo;
-        private Album _albumDiscription;
+        private Album _albumDescription;
         private AlbumList _detailAnotherAlbumList;
         private CommentList _albumCommentList;
         private bool _isExistMyValuation = false;
@@ -216,16 +216,16 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
         }
 
-        public Album AlbumDiscription
+        public Album AlbumDescription
         {
             get
             {
-                return _albumDiscription;
+                return _albumDescription;
             }
             set
             {
-                _albumDiscription = value;
-                this.OnPropertyChanged("AlbumDiscription");
+                _albumDescription = value;
+                this.OnPropertyChanged("AlbumDescription");
             }
         }
 
@@ -425,7 +425,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     break;
 
                 case DataRequestTypes.AlbumDetailReview:
-                    this.AlbumDiscription = args.Model as Album;
+                    this.AlbumDescription = args.Model as Album;
                     break;
 
                 case DataRequestTypes.AlbumCommentList:
