@@ -200,8 +200,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
             try
             {
-                Int64 seconds = time;
-                TimeSpan playTime = TimeSpan.FromSeconds(seconds);
+                TimeSpan playTime = TimeSpan.FromSeconds(time);
                 if (playTime.Hours > 0)
                 {
                     songPlayTime = string.Format("{0}:{1}:{2}",
@@ -384,8 +383,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             var song = data as Song;
             if (song != null)
             {
-                var art = song.ExtraTagInfo as byte[];
-                return art;
+                return song.ExtraTagInfo as byte[];
             }
 
             return null;

@@ -15,7 +15,6 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         public MusicMainPromotionTemplateVM(INavigationParam naviParam)
             : base()
         {
-            var model = naviParam.Model;
             CurrentModel = new CurrentCategory
             {
                 CategoryID = CommonResource.CurrentCategory.CategoryID,

@@ -880,8 +880,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
                 if (_isShowQuavilorMobileNotice == true)
                 {
-                    var temp2 = Properties.Settings.Default.DonotPopupNoticeDate;
-                    bool donotShow = temp2.Date.Equals(DateTime.Today);
+                    bool donotShow = Properties.Settings.Default.DonotPopupNoticeDate.Date.Equals(DateTime.Today);
                     if (donotShow == false)
                     {
                         IPopupProvider popup = MusicStoreManager.Instance.CPInfo.GetPopupProvider();

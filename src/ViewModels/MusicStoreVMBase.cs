@@ -530,21 +530,18 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                                 IsAllSelected = true;
                             else if (IsAllSelected)
                                 IsAllSelected = false;
-                            IList SelectedIList = view.SelectedItems;
-                            this.SelectedItems = SelectedIList;
+                            this.SelectedItems = view.SelectedItems;
                             this.OnItemSelectionChanged();
                         }
                         else
                         {
-                            IList SelectedIList = view.SelectedItems;
-                            this.SelectedItems = SelectedIList;
+                            this.SelectedItems = view.SelectedItems;
                             this.OnItemSelectionChanged();
                         }
                     }
                     else
                     {
-                        IList SelectedIList = e.AddedItems;
-                        this.SelectedItems = SelectedIList;
+                        this.SelectedItems = e.AddedItems;
                         this.OnItemSelectionChanged();
                     }
                 }
