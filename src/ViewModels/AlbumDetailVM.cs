@@ -32,7 +32,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private Priority priority;
         private Album _albumInfo;
-        private Album _albumDiscription;
+        private Album _albumDescription;
         private AlbumList _detailAnotherAlbumList;
         private CommentList _albumCommentList;
         private bool _isExistMyValuation = false;
@@ -60,18 +60,18 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             CurrentModel = param.Model;
             IsExistMyValuation = false;
             CurrentPageNumber = "1";
-            Album temp = param.Model as Album;
-            if (temp != null)
+            Album album = param.Model as Album;
+            if (album != null)
             {
-                if(temp.AlbumTitle != string.Empty)
+                if(album.AlbumTitle != string.Empty)
                 {
-                    this.ViewName = temp.AlbumTitle;
+                    this.ViewName = album.AlbumTitle;
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(temp.ArtistName))
+                    if (!string.IsNullOrEmpty(album.ArtistName))
                     {
-                        this.ViewName = temp.ArtistName;
+                        this.ViewName = album.ArtistName;
                     }
                     else
                     {
@@ -163,7 +163,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     return;
                 }
                 this.priority = value;
-                this.OnPropertyChanged("Priority", "IsAnotherAlbumPriority", "IsMusicVideoPriority", "IsRecommandAlbumPriority");
+                this.OnPropertyChanged("Priority", "IsAnotherAlbumPriority", "IsMusicVideoPriority", "IsRecommendAlbumPriority");
             }
         }
 
@@ -191,15 +191,15 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
         }
 
-        public bool IsRecommandAlbumPriority
+        public bool IsRecommendAlbumPriority
         {
             get
             {
-                return this.Priority == Priority.RecommandAlbum;
+                return this.Priority == Priority.RecommendAlbum;
             }
             set
             {
-                this.Priority = value ? Priority.RecommandAlbum : this.Priority;
+                this.Priority = value ? Priority.RecommendAlbum : this.Priority;
             }
         }
 
@@ -216,16 +216,16 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
         }
 
-        public Album AlbumDiscription
+        public Album AlbumDescription
         {
             get
             {
-                return _albumDiscription;
+                return _albumDescription;
             }
             set
             {
-                _albumDiscription = value;
-                this.OnPropertyChanged("AlbumDiscription");
+                _albumDescription = value;
+                this.OnPropertyChanged("AlbumDescription");
             }
         }
 
@@ -425,7 +425,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                     break;
 
                 case DataRequestTypes.AlbumDetailReview:
-                    this.AlbumDiscription = args.Model as Album;
+                    this.AlbumDescription = args.Model as Album;
                     break;
 
                 case DataRequestTypes.AlbumCommentList:

@@ -38,7 +38,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
         }
         #endregion
 
-        #region Commnad
+        #region Command
 
         private ICommand _popupCommand = null;
         private ICommand navigateAlbumDetailCommand = null;
@@ -197,7 +197,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
             else
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigateMyDownload] param type is wrong-18");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigateMyDownload] param type is wrong");
             }
         }
 
@@ -375,7 +375,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                 }
                 else
                 {
-                    MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnAddContentsToWishList] param is wrong - 25");
+                    MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnAddContentsToWishList] param is wrong");
                 }
             }
             else if (param is MusicStoreDragDropObject)
@@ -530,21 +530,18 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
                                 IsAllSelected = true;
                             else if (IsAllSelected)
                                 IsAllSelected = false;
-                            IList SelectedIList = view.SelectedItems;
-                            this.SelectedItems = SelectedIList;
+                            this.SelectedItems = view.SelectedItems;
                             this.OnItemSelectionChanged();
                         }
                         else
                         {
-                            IList SelectedIList = view.SelectedItems;
-                            this.SelectedItems = SelectedIList;
+                            this.SelectedItems = view.SelectedItems;
                             this.OnItemSelectionChanged();
                         }
                     }
                     else
                     {
-                        IList SelectedIList = e.AddedItems;
-                        this.SelectedItems = SelectedIList;
+                        this.SelectedItems = e.AddedItems;
                         this.OnItemSelectionChanged();
                     }
                 }
@@ -625,7 +622,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
             else
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnDeleteContentsInWishList] param is wrong - 26");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnDeleteContentsInWishList] param is wrong");
             }
         }
 
@@ -1293,7 +1290,7 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
             }
             catch
             {
-                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigate] wrong param-9");
+                MusicStoreManager.Instance.Plugin.PluginHost.EvvinorLogger.Log("[OnNavigate] wrong param");
             }
         }
 
