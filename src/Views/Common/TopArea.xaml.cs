@@ -1,6 +1,6 @@
 /*
- * Code-behind for the header, which holds a CategoryControl and a Loading overlay. When first
- * unloaded, it detaches its handler and clears DataContext. CategoryControl sets its own
+ * Code-behind for the header, which holds a SearchBox, a CategoryControl and a Loading overlay.
+ * When first unloaded, it detaches its handler and clears DataContext. CategoryControl sets its own
  * DataContext, so clearing this one does not detach the category tree's view model.
  */
 using System.Windows;

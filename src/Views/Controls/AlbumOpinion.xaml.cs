@@ -1,6 +1,6 @@
 /*
- * Only builds its XAML, a grid holding a NormalNextListPagingControl; all behavior comes from that
- * control and whatever data is bound to it.
+ * Only builds its XAML, the rating, comment box, buttons and comment list with a
+ * NormalNextListPagingControl; all behavior comes from those controls and the data bound to them.
  */
 using System.Windows;
 using System.Windows.Controls;

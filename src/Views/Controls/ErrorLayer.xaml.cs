@@ -1,6 +1,6 @@
 /*
- * Only builds its XAML, an empty grid; the unused imports carry no behavior, and all content and
- * handling come from elsewhere.
+ * Only builds its XAML, a failed-to-load message with a Reload button bound to the screen's view
+ * model; the unused imports carry no behavior.
  */
 using System.Windows;
 using System.Windows.Controls;
