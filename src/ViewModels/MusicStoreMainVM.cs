@@ -733,8 +733,8 @@ namespace Evvinor.Plugin.MusicStore.ViewModels
 
         private bool? _isLoadCategoryList;   // Load category List. (Music ,Video)
         private bool? _isLoadStoreSetting; // Store Setting
-        private bool? _isLoadStringResource; // Country String Rescource
-        private bool? _isLoadCPStringResource; // CP String Rescource
+        private bool? _isLoadStringResource; // Country String Resource
+        private bool? _isLoadCPStringResource; // CP String Resource
         private bool? _isLoadGoodsAgreement; // 동의 사항
 
         private static Predicate<object> fw;
